@@ -34,9 +34,10 @@ namespace FenroVio.DeviceProgramming
         }
 
         /// <summary>
-        /// Sends a command byte with no payload, so the packet body is one byte long.
+        /// Sends a command byte with no payload, so the packet body is one byte long. A status-only
+        /// reply is one byte, the default length.
         /// </summary>
-        public byte[] Command(byte CMD, int timeout, uint expectedRecLen)
+        public byte[] Command(byte CMD, int timeout, uint expectedRecLen = 1)
         {
             byte[] Command = new byte[1];
             Command[0] = CMD;
@@ -44,7 +45,7 @@ namespace FenroVio.DeviceProgramming
 
         }
 
-        public byte[] Command(byte CMD,byte[] data, int timeout, uint expectedRecLen)
+        public byte[] Command(byte CMD,byte[] data, int timeout, uint expectedRecLen = 1)
         {
             byte[] packet = new byte[1+data.Length];
             packet[0] = CMD;
@@ -101,7 +102,7 @@ namespace FenroVio.DeviceProgramming
 
             status = fTDI.SendData(ReceiveData, ReceiveData.Length,out outputMessage);
 
-            if ((uint)status != (uint)FTDI_Interface.FTDI_Info.FTDI_Info_SUCCESS)
+            if ((uint)status != (uint)FTDI_Interface.FTDI_Info.OK)
             {
                 GenericOutputDebug("Failed to Send Data\r\n");
                 return null;
@@ -113,7 +114,7 @@ namespace FenroVio.DeviceProgramming
             // replaced by the received buffer here.
             status = fTDI.GetReceiveData((expectedByteLengthReceived + 4),(int)(timeout_ms * DelayMultiplier), out ReceiveData, out uint readBytes, out outputMessage);
 
-            if ((uint)status != (uint)FTDI_Interface.FTDI_Info.FTDI_Info_SUCCESS)
+            if ((uint)status != (uint)FTDI_Interface.FTDI_Info.OK)
             {
                 GenericOutputDebug(outputMessage);
                 GenericOutputDebug("Failed to Receive Data\r\n");

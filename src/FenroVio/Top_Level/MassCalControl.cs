@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using PN034_ProgrammingDLL;
 using System.Security.Cryptography;
-using PN034_ProgrammingDLL.MassCalEEPROMMaps;
 using System.Timers;
 using System.Diagnostics;
 

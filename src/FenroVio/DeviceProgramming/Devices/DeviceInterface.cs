@@ -10,7 +10,7 @@ namespace FenroVio.DeviceProgramming.Devices
     [BitFieldNumberOfBitsAttribute((byte)16)]
     public struct BasicRegister_t : IBitField
     {
-        [BitFieldInfoAttribute(startBit: 0x0, numBits: 16)]
+        [BitFieldInfoAttribute(offset: 0x0, length: 16)]
         public UInt16 Value { get; set; }
     }
 
@@ -18,7 +18,7 @@ namespace FenroVio.DeviceProgramming.Devices
     [BitFieldNumberOfBitsAttribute((byte)16)]
     public struct BasicSignedRegister_t : IBitField
     {
-        [BitFieldInfoAttribute(startBit: 0x0, numBits: 16)]
+        [BitFieldInfoAttribute(offset: 0x0, length: 16)]
         public Int16 Value { get; set; }
     }
 

@@ -109,6 +109,11 @@ namespace FenroVio.DeviceProgramming.Devices
             return false;  // success
         }
 
+        public string FormatDeviceConfigurationAsString()
+        {
+            return BitConverter.ToString(ZSC31150_EEPROMMAP.toArray8bit()).Replace("-", "");
+        }
+
         /// <summary>
         /// Stores a 32-bit number as two big-endian words at addresses 16 and 17. These are the
         /// same slots as FreeMem1 and FreeMem2 in the map order. For example, 0x12345678 writes

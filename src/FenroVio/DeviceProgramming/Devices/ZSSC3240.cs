@@ -1,4 +1,3 @@
-using FenroVio.DeviceProgramming.EEPROMStructs;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -91,6 +90,11 @@ namespace FenroVio.DeviceProgramming.Devices
             }
             ZSSC3240_EEPROM_MAP.SetFromArray8bit(tmp);
             return false;
+        }
+
+        public string FormatDeviceConfigurationAsString()
+        {
+            return BitConverter.ToString(ZSSC3240_EEPROM_MAP.toArray8bit()).Replace("-", "");
         }
         #endregion
 
