@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using FTD2XX_NET;
-using System.Windows.Forms.DataVisualization.Charting;
 
 
 namespace FenroVio.Engineering

@@ -857,9 +857,11 @@ namespace FenroVio.Engineering
         /// </summary>
         private float TemperatureConversionForCalibration(double T)
         {
+            // T was read from a box before the switch, so it is converted the way the boxes are.
+            if (TempF_RadioButton.Checked)
+                T = Convert.ToDouble(FarenheitToCelsius(T.ToString()));
             TempC_RadioButton.Checked = true;
             TempF_RadioButton.Checked = false;
-            this.TempC_RadioButton_CheckedChanged(this, new EventArgs());   // Updates the Tmin and Tmax labels to "degree C"
 
             double Tmin = System.Convert.ToDouble(TminC_TextBox.Text);
             double TLow = System.Convert.ToDouble(TLowC_TextBox.Text);
@@ -869,9 +871,9 @@ namespace FenroVio.Engineering
             double TminPerc = System.Convert.ToDouble(TminPerc_TextBox.Text);
             double TmaxPerc = System.Convert.ToDouble(TmaxPerc_TextBox.Text);
 
-            // The percent term is added inside the multiplier rather than to the result. Tmax
-            // equal to Tmin divides by zero and gives infinity or NaN instead of throwing.
-            double Tdoub = (double) ((T - Tmin) * ((TmaxPerc - TminPerc) / (Tmax - Tmin) + TminPerc/100));
+            // The target percent as in CalcTempTargetPercs, returned as a fraction. Tmax equal to
+            // Tmin divides by zero and gives infinity or NaN instead of throwing.
+            double Tdoub = ((T - Tmin) / (Tmax - Tmin) * (TmaxPerc - TminPerc) + TminPerc) / 100;
             return (float) Tdoub;
         }
     }

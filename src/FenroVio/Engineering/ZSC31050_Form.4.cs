@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.IO.Ports;
 using System.Threading.Tasks;
-using FenroVio.Shared;
 
 namespace FenroVio.Engineering
 {
@@ -670,7 +669,7 @@ namespace FenroVio.Engineering
             try
             {
                 //Alarm2 Controls
-                if (PortmodeIO1_ComboBox.Text == "ALARM2")
+                if (PortmodeIO2_ComboBox.Text == "ALARM2")
                 {
                     // Same percent-to-count scaling and delay packing as Alarm1.
                     editRegister(Alarm2Threshold_TextBox, 15, 0, (int)System.Convert.ToUInt16(System.Convert.ToDouble(Alarm2ThresOnPerc_TextBox.Text) * 655.36));
@@ -847,6 +846,265 @@ namespace FenroVio.Engineering
             // with the file's values.
             MassCal.ZSC31050_EEPROMMAP.setFromArray8bit(arr);
             populateTextboxFromEEPROM();
+        }
+
+        /// <summary>
+        /// Sets the controls from a map, the inverse of each editRegister write. The controls'
+        /// handlers run as they change and rewrite the edit boxes, so callers apply the map to the
+        /// boxes again afterwards.
+        /// </summary>
+        private void PopulateSettingsFromNewEEPROM(FenroVio.DeviceProgramming.Devices.ZSC31050_EEPROMMAP_Class newEEPROM)
+        {
+            C0_box.Text = Convert.ToString(newEEPROM.Offset);
+            C1_box.Text = Convert.ToString(newEEPROM.Gain);
+            C2_box.Text = Convert.ToString(newEEPROM.NonLinearity2ndOrder);
+            C3_box.Text = Convert.ToString(newEEPROM.NonLinearity3rdOrder);
+            C4_box.Text = Convert.ToString(newEEPROM.TemperatureCoefficientBridgeOffset1stOrder);
+            C5_box.Text = Convert.ToString(newEEPROM.TemperatureCoefficientBridgeOffset2ndOrder);
+            C6_box.Text = Convert.ToString(newEEPROM.TemperatureCoefficientGain1stOrder);
+            C7_box.Text = Convert.ToString(newEEPROM.TemperatureCoefficientGain2ndOrder);
+            Ct0_box.Text = Convert.ToString(newEEPROM.OffsetTemperature1);
+            Ct1_box.Text = Convert.ToString(newEEPROM.GainTemperature1);
+            Ct2_box.Text = Convert.ToString(newEEPROM.NonLinearity2ndOrderTemperature1);
+            Min1_TextBox.Text = Convert.ToString(newEEPROM.Lmin / 20d);
+            Max1_TextBox.Text = Convert.ToString(newEEPROM.Lmax / 20d);
+
+            // The bridge mode comes first: its handler forces the XZC and T1 settings, which are
+            // then set from the map, the T1 type and gain only in voltage mode.
+            BridgeMode_ComboBox.SelectedIndex = readRegister(newEEPROM.CFGAPP, 8) + 2 * readRegister(newEEPROM.CFGAPP, 3);
+            BridgeModeCurrentAdjust_ComboBox.SelectedIndex = readRegister(newEEPROM.ADJREF, 15, 13);
+            BridgeSignalPolarityPos_RadioButton.Checked = readRegister(newEEPROM.CFGAPP, 15) == 0;
+            BridgeSignalPolarityNeg_RadioButton.Checked = readRegister(newEEPROM.CFGAPP, 15) == 1;
+            enaXZC_CheckBox.Checked = readRegister(newEEPROM.CFGAPP, 7) == 1;
+            Span_ComboBox.SelectedIndex = readRegister(newEEPROM.CFGAFE, 3, 0);
+            XZC_ComboBox.SelectedIndex = readRegister(newEEPROM.CFGAFE, 8, 4);
+            XZCNegative_Button.Text = readRegister(newEEPROM.CFGAFE, 9) == 1 ? "+" : "-";
+            ADCRange_ComboBox.SelectedIndex = readRegister(newEEPROM.CFGAFE, 11, 10);
+            // Order 1 without the VFC divider allows every resolution, so the order and resolution
+            // pass through it and no handler sees a combination it refuses.
+            VFCClkDiv_CheckBox.Checked = false;
+            ADCOrder_ComboBox.SelectedIndex = 0;
+            ADCBitResolution_ComboBox.SelectedIndex = readRegister(newEEPROM.CFGAFE, 15, 13);
+            ADCOrder_ComboBox.SelectedIndex = readRegister(newEEPROM.CFGAFE, 12);
+            VFCClkDiv_CheckBox.Checked = readRegister(newEEPROM.CFGOUT, 8) == 1;
+            if (readRegister(newEEPROM.CFGAPP, 8) == 0)
+            {
+                T1SensorType_ComboBox.SelectedIndex = readRegister(newEEPROM.CFGTMP, 1, 0);
+                T1AnalogGain_ComboBox.SelectedIndex = readRegister(newEEPROM.CFGTMP, 13, 12);
+            }
+            T1ZPointShift_ComboBox.SelectedIndex = readRegister(newEEPROM.CFGTMP, 6, 4);
+            T1SensVdd_RadioButton.Checked = readRegister(newEEPROM.CFGTMP, 10) == 1;
+            T1SensVss_RadioButton.Checked = readRegister(newEEPROM.CFGTMP, 10) == 0;
+
+            // The T2 type handler enables the T2 controls whatever the T2 box says, and a box
+            // that keeps its state raises no event, so the T2 handler is run once more.
+            T2SensorType_ComboBox.SelectedIndex = readRegister(newEEPROM.CFGTMP, 3, 2);
+            T2AnalogGain_ComboBox.SelectedIndex = readRegister(newEEPROM.CFGTMP, 15, 14);
+            T2ZPointShift_ComboBox.SelectedIndex = readRegister(newEEPROM.CFGTMP, 9, 7);
+            T2SensVdd_RadioButton.Checked = readRegister(newEEPROM.CFGTMP, 11) == 1;
+            T2SensVss_RadioButton.Checked = readRegister(newEEPROM.CFGTMP, 11) == 0;
+            IN3Mode_ComboBox.SelectedIndex = readRegister(newEEPROM.CFGAPP, 11, 10);
+            ADCRangeShiftIN3_ComboBox.SelectedIndex = readRegister(newEEPROM.CFGAPP, 13, 12);
+            EnableT2Measurement_CheckBox.Checked = readRegister(newEEPROM.CFGCYC, 1) == 1;
+            EnableT2Measurement_CheckBox_CheckedChanged(this, new EventArgs());
+
+            // The port modes come before the boxes their registers are rebuilt from, so the last
+            // rebuild uses the mode and every box as the map has them.
+            OutputModeOUT_ComboBox.SelectedIndex = readRegister(newEEPROM.CFGOUT, 1, 0);
+            PortmodeIO1_ComboBox.SelectedIndex = readRegister(newEEPROM.CFGOUT, 3, 2) - 1;
+            PortmodeIO2_ComboBox.SelectedIndex = readRegister(newEEPROM.CFGOUT, 4);
+            if (PortmodeIO1_ComboBox.Text == "PWM1")
+            {
+                Min2_TextBox.Text = Convert.ToString(newEEPROM.Alarm1Threshold / 20d);
+                Max2_TextBox.Text = Convert.ToString(newEEPROM.Alarm1Hysteresis / 20d);
+            }
+            else if (PortmodeIO1_ComboBox.Text == "ALARM1")
+            {
+                Alarm1ThresOnPerc_TextBox.Text = Convert.ToString(newEEPROM.Alarm1Threshold / 655.36);
+                Alarm1ThresOffPerc_TextBox.Text = Convert.ToString((newEEPROM.Alarm1Threshold - newEEPROM.Alarm1Hysteresis) / 655.36);
+                Alarm1Onms_TextBox.Text = Convert.ToString(readRegister(newEEPROM.Alarm1OnOffDelay, 7, 0) * 2);
+                Alarm1Offms_TextBox.Text = Convert.ToString(readRegister(newEEPROM.Alarm1OnOffDelay, 15, 8) * 20);
+            }
+            if (PortmodeIO2_ComboBox.Text == "ALARM2")
+            {
+                Alarm2ThresOnPerc_TextBox.Text = Convert.ToString(newEEPROM.Alarm2Threshold / 655.36);
+                Alarm2ThresOffPerc_TextBox.Text = Convert.ToString((newEEPROM.Alarm2Threshold - newEEPROM.Alarm2Hysteresis) / 655.36);
+                Alarm2Onms_TextBox.Text = Convert.ToString(readRegister(newEEPROM.Alarm2OnOffDelay, 7, 0) * 2);
+                Alarm2Offms_TextBox.Text = Convert.ToString(readRegister(newEEPROM.Alarm2OnOffDelay, 15, 8) * 20);
+            }
+            ALARM1H_RadioButton.Checked = readRegister(newEEPROM.CFGOUT, 5) == 1;
+            ALARM1L_RadioButton.Checked = readRegister(newEEPROM.CFGOUT, 5) == 0;
+            ALARM2H_RadioButton.Checked = readRegister(newEEPROM.CFGOUT, 6) == 1;
+            ALARM2L_RadioButton.Checked = readRegister(newEEPROM.CFGOUT, 6) == 0;
+            WinMode_CheckBox.Checked = readRegister(newEEPROM.CFGOUT, 7) == 1;
+            PWM1LActive_RadioButton.Checked = readRegister(newEEPROM.CFGOUT, 10) == 1;
+            PWM1HActive_RadioButton.Checked = readRegister(newEEPROM.CFGOUT, 10) == 0;
+            PWM2LActive_RadioButton.Checked = readRegister(newEEPROM.CFGOUT, 11) == 1;
+            PWM2HActive_RadioButton.Checked = readRegister(newEEPROM.CFGOUT, 11) == 0;
+            PWMClkDiv_ComboBox.SelectedIndex = readRegister(newEEPROM.CFGOUT, 13, 12);
+            PWMResol_ComboBox.SelectedIndex = readRegister(newEEPROM.CFGOUT, 15, 14);
+
+            VDDAReg_CheckBox.Checked = readRegister(newEEPROM.CFGAPP, 0) == 1;
+            CoarseVoltage_ComboBox.SelectedIndex = readRegister(newEEPROM.CFGAPP, 2, 1);
+            ClockExt_RadioButton.Checked = readRegister(newEEPROM.CFGAPP, 4) == 1;
+            ClockInt_RadioButton.Checked = readRegister(newEEPROM.CFGAPP, 4) == 0;
+            CoarseOscillator_ComboBox.SelectedIndex = readRegister(newEEPROM.CFGAPP, 6, 5);
+            DisableSensorConnCheck_CheckBox.Checked = readRegister(newEEPROM.CFGAPP, 9) == 1;
+            EnableStartUpROMTest_CheckBox.Checked = readRegister(newEEPROM.CFGCYC, 0) == 1;
+            EnableCMVMeasurement_CheckBox.Checked = readRegister(newEEPROM.CFGCYC, 2) == 1;
+            AccessWithOUT_ComboBox.SelectedIndex = readRegister(newEEPROM.CFGCYC, 4, 3) - 1;
+            AccessWithPWM1_ComboBox.SelectedIndex = readRegister(newEEPROM.CFGCYC, 6, 5) - 1;
+            PressMeasCycle_ComboBox.SelectedIndex = readRegister(newEEPROM.CFGCYC, 9, 7);
+            BandgapTCAdjust_ComboBox.SelectedIndex = readRegister(newEEPROM.ADJREF, 3, 0);
+            BiasCurrent_ComboBox.SelectedIndex = readRegister(newEEPROM.ADJREF, 6, 4);
+            FineOscillator_ComboBox.SelectedIndex = readRegister(newEEPROM.ADJREF, 12, 10);
+            FineVoltage_ComboBox.SelectedIndex = readRegister(newEEPROM.ADJREF, 12, 10);
+        }
+
+        private void CopyReadToWrite_Button_Click(object sender, EventArgs e)
+        {
+            Offset_TextBox.Text = Offset_Read_TextBox.Text;
+            Gain_TextBox.Text = Gain_Read_TextBox.Text;
+            NonLinearity2ndOrder_TextBox.Text = NonLinearity2ndOrder_Read_TextBox.Text;
+            NonLinearity3rdOrder_TextBox.Text = NonLinearity3rdOrder_Read_TextBox.Text;
+            TemperatureCoefficientBridgeOffset1stOrder_TextBox.Text = TemperatureCoefficientBridgeOffset1stOrder_Read_TextBox.Text;
+            TemperatureCoefficientBridgeOffset2ndOrder_TextBox.Text = TemperatureCoefficientBridgeOffset2ndOrder_Read_TextBox.Text;
+            TemperatureCoefficientGain1stOrder_TextBox.Text = TemperatureCoefficientGain1stOrder_Read_TextBox.Text;
+            TemperatureCoefficientGain2ndOrder_TextBox.Text = TemperatureCoefficientGain2ndOrder_Read_TextBox.Text;
+            Lmin_TextBox.Text = Lmin_Read_TextBox.Text;
+            Lmax_TextBox.Text = Lmax_Read_TextBox.Text;
+            OffsetTemperature1_TextBox.Text = OffsetTemperature1_Read_TextBox.Text;
+            GainTemperature1_TextBox.Text = GainTemperature1_Read_TextBox.Text;
+            NonLinearity2ndOrderTemperature1_TextBox.Text = NonLinearity2ndOrderTemperature1_Read_TextBox.Text;
+            OffsetTemperature2_TextBox.Text = OffsetTemperature2_Read_TextBox.Text;
+            GainTemperature2_TextBox.Text = GainTemperature2_Read_TextBox.Text;
+            NonLinearity2ndOrderTemperature2_TextBox.Text = NonLinearity2ndOrderTemperature2_Read_TextBox.Text;
+            Alarm1Threshold_TextBox.Text = Alarm1Threshold_Read_TextBox.Text;
+            Alarm1Hysteresis_TextBox.Text = Alarm1Hysteresis_Read_TextBox.Text;
+            Alarm1OnOffDelay_TextBox.Text = Alarm1OnOffDelay_Read_TextBox.Text;
+            Alarm2Threshold_TextBox.Text = Alarm2Threshold_Read_TextBox.Text;
+            Alarm2Hysteresis_TextBox.Text = Alarm2Hysteresis_Read_TextBox.Text;
+            Alarm2OnOffDelay_TextBox.Text = Alarm2OnOffDelay_Read_TextBox.Text;
+            CFGCYC_TextBox.Text = CFGCYC_Read_TextBox.Text;
+            CFGSIF_TextBox.Text = CFGSIF_Read_TextBox.Text;
+            CFGAPP_TextBox.Text = CFGAPP_Read_TextBox.Text;
+            CFGAFE_TextBox.Text = CFGAFE_Read_TextBox.Text;
+            CFGTMP_TextBox.Text = CFGTMP_Read_TextBox.Text;
+            CFGOUT_TextBox.Text = CFGOUT_Read_TextBox.Text;
+            ADJREF_TextBox.Text = ADJREF_Read_TextBox.Text;
+            Signature_TextBox.Text = Signature_Read_TextBox.Text;
+            FreeMem1_TextBox.Text = FreeMem1_Read_TextBox.Text;
+            FreeMem2_TextBox.Text = FreeMem2_Read_TextBox.Text;
+            // As in LoadConfiguration: the settings come from a copy of the map, and the map is
+            // applied again once their handlers have run.
+            populateEEPROMFromTextbox();
+            byte[] arr = MassCal.ZSC31050_EEPROMMAP.toArray8bit();
+            FenroVio.DeviceProgramming.Devices.ZSC31050_EEPROMMAP_Class hexmap = new DeviceProgramming.Devices.ZSC31050_EEPROMMAP_Class();
+            hexmap.setFromArray8bit(arr);
+            PopulateSettingsFromNewEEPROM(hexmap);
+            MassCal.ZSC31050_EEPROMMAP.setFromArray8bit(arr);
+            populateTextboxFromEEPROM();
+        }
+
+        private void SaveCalibrationCoefficients_Button_Click(object sender, EventArgs e)
+        {
+            Main.BridgeCoefficients_Wrapper wrapper = new Main.BridgeCoefficients_Wrapper();
+            wrapper.B1L = P1L_box.Text;
+            wrapper.B2L = P2L_box.Text;
+            wrapper.B1M = P1M_box.Text;
+            wrapper.B2M = P2M_box.Text;
+            wrapper.B3M = P3M_box.Text;
+            wrapper.B4M = P4M_box.Text;
+            wrapper.B1U = P1U_box.Text;
+            wrapper.B2U = P2U_box.Text;
+            wrapper.TempLow = Temp_Low_box.Text;
+            wrapper.TempMed = Temp_Med_box.Text;
+            wrapper.TempHigh = Temp_Upp_box.Text;
+            wrapper.Perc1 = Low_perc_box.Text;
+            wrapper.Perc2 = High_perc_box.Text;
+            wrapper.Perc3 = Low_Med_perc_box.Text;
+            wrapper.Perc4 = High_Med_perc_box.Text;
+            wrapper.RangeLimit = RngChk_CheckBox.Checked;
+            wrapper.DeltaRange = deltaRange_TextBox.Text;
+            wrapper.PressureCalibTypeIndex = Pressure_Calib_combobox.SelectedIndex;
+            wrapper.TemperatureCalibTypeIndex = Temp_Calib_combobox.SelectedIndex;
+            wrapper.SkipCount = SkipCnt_NumericBox.Value;
+            wrapper.AverageCount = AvgCnt_NumericBox.Value;
+            wrapper.C0 = C0_box.Text;
+            wrapper.C1 = C1_box.Text;
+            wrapper.C2 = C2_box.Text;
+            wrapper.C3 = C3_box.Text;
+            wrapper.C4 = C4_box.Text;
+            wrapper.C5 = C5_box.Text;
+            wrapper.C6 = C6_box.Text;
+            wrapper.C7 = C7_box.Text;
+            wrapper.TempTarget_Tmin = TminC_TextBox.Text;
+            wrapper.TempTarget_TLow = TLowC_TextBox.Text;
+            wrapper.TempTarget_TMed = TMedC_TextBox.Text;
+            wrapper.TempTarget_TUpp = TUppC_TextBox.Text;
+            wrapper.TempTarget_Tmax = TmaxC_TextBox.Text;
+            wrapper.TempTarget_PercTmin = TminPerc_TextBox.Text;
+            wrapper.TempTarget_PercTLow = TLowPerc_TextBox.Text;
+            wrapper.TempTarget_PercTMed = TMedPerc_TextBox.Text;
+            wrapper.TempTarget_PercTUpp = TUppPerc_TextBox.Text;
+            wrapper.TempTarget_PercTmax = TmaxPerc_TextBox.Text;
+            wrapper.TempUnit_CnotF = TempC_RadioButton.Checked;
+            wrapper.Ct0 = Ct0_box.Text;
+            wrapper.Ct1 = Ct1_box.Text;
+            wrapper.Ct2 = Ct2_box.Text;
+            MainFormControl.SaveBridgeCoefficientsWrapper(wrapper);
+        }
+
+        private void LoadCalibrationCoefficients_Button_Click(object sender, EventArgs e)
+        {
+            Main.BridgeCoefficients_Wrapper wrapper = MainFormControl.LoadBrigeCoefficientsWrapper();
+            if (wrapper == null)
+                return;
+            P1L_box.Text = wrapper.B1L;
+            P2L_box.Text = wrapper.B2L;
+            P1M_box.Text = wrapper.B1M;
+            P2M_box.Text = wrapper.B2M;
+            P3M_box.Text = wrapper.B3M;
+            P4M_box.Text = wrapper.B4M;
+            P1U_box.Text = wrapper.B1U;
+            P2U_box.Text = wrapper.B2U;
+            Temp_Low_box.Text = wrapper.TempLow;
+            Temp_Med_box.Text = wrapper.TempMed;
+            Temp_Upp_box.Text = wrapper.TempHigh;
+            Low_perc_box.Text = wrapper.Perc1;
+            High_perc_box.Text = wrapper.Perc2;
+            Low_Med_perc_box.Text = wrapper.Perc3;
+            High_Med_perc_box.Text = wrapper.Perc4;
+            RngChk_CheckBox.Checked = wrapper.RangeLimit;
+            deltaRange_TextBox.Text = wrapper.DeltaRange;
+            Pressure_Calib_combobox.SelectedIndex = wrapper.PressureCalibTypeIndex;
+            Temp_Calib_combobox.SelectedIndex = wrapper.TemperatureCalibTypeIndex;
+            SkipCnt_NumericBox.Value = wrapper.SkipCount;
+            AvgCnt_NumericBox.Value = wrapper.AverageCount;
+            C0_box.Text = wrapper.C0;
+            C1_box.Text = wrapper.C1;
+            C2_box.Text = wrapper.C2;
+            C3_box.Text = wrapper.C3;
+            C4_box.Text = wrapper.C4;
+            C5_box.Text = wrapper.C5;
+            C6_box.Text = wrapper.C6;
+            C7_box.Text = wrapper.C7;
+            // The unit comes before the temperatures, because switching it converts the boxes.
+            TempC_RadioButton.Checked = wrapper.TempUnit_CnotF;
+            TempF_RadioButton.Checked = !wrapper.TempUnit_CnotF;
+            TminC_TextBox.Text = wrapper.TempTarget_Tmin;
+            TLowC_TextBox.Text = wrapper.TempTarget_TLow;
+            TMedC_TextBox.Text = wrapper.TempTarget_TMed;
+            TUppC_TextBox.Text = wrapper.TempTarget_TUpp;
+            TmaxC_TextBox.Text = wrapper.TempTarget_Tmax;
+            TminPerc_TextBox.Text = wrapper.TempTarget_PercTmin;
+            TLowPerc_TextBox.Text = wrapper.TempTarget_PercTLow;
+            TMedPerc_TextBox.Text = wrapper.TempTarget_PercTMed;
+            TUppPerc_TextBox.Text = wrapper.TempTarget_PercTUpp;
+            TmaxPerc_TextBox.Text = wrapper.TempTarget_PercTmax;
+            Ct0_box.Text = wrapper.Ct0;
+            Ct1_box.Text = wrapper.Ct1;
+            Ct2_box.Text = wrapper.Ct2;
         }
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using FTD2XX_NET;
 using FenroVio.Top_Level;
 
 namespace FenroVio.Engineering
