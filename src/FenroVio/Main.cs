@@ -1,5 +1,4 @@
 using FTD2XX_NET;
-using OpenControls.Wpf.SurfacePlot;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -155,6 +154,10 @@ namespace FenroVio
             }
             // Bind event to raise when we modify properties. This way we automatically save default path
             // when we modify it in the debugging window
+            // Under Mono the first Save() below stores a setting still at its default as empty, so the
+            // production configurations are read and set to their own values first.
+            Properties.Settings.Default.ZSSC3240_ProductionConfig = Properties.Settings.Default.ZSSC3240_ProductionConfig;
+            Properties.Settings.Default.RAA2S4251B_ProductionConfig = Properties.Settings.Default.RAA2S4251B_ProductionConfig;
             Properties.Settings.Default.PropertyChanged += Default_PropertyChanged;
 
             // Then we can set default path, as this will cause property changed event to write the settings file
@@ -185,7 +188,7 @@ namespace FenroVio
                 // This assumes the wizard form is always registered. Find returns null otherwise,
                 // and the cast and member access would then throw.
                 FenroVio.Top_Level.ProductionWizard_Form f = (FenroVio.Top_Level.ProductionWizard_Form)ActiveForms.Find(x => x.Name == "ProductionWizard_Form");
-                if(f.device != FTDI_Interface.FTDI_PID.INVALID)
+                if(f.device != 0)
                 {
                     f.MassCal.SetDevice(f.device);
                 }
@@ -366,6 +369,8 @@ namespace FenroVio
         private void USBConnection_Tick()
         {
             MassCalibratorStatus = MassCal.TimerEvent();
+            bool connected = MassCalibratorStatus == FTDI_Interface.FTDI_Info.OK;
+            BeginInvoke((Action)(() => debug.MassCalibratorConnected_CheckBox.Checked = connected));
             if (MassCalibratorStatus != FTDI_Interface.FTDI_Info.OK)
             {
                 CurrentOperation = "Searching for programmer";

@@ -457,6 +457,8 @@ namespace FenroVio.Engineering
             // A child form with TopLevel turned off is not visible until Show is called, even
             // after it has been added to the panel.
             MassCalibratorControls.Show();
+            // The chip is selected again each time the screen is shown, since other screens select theirs.
+            VisibleChanged += (sender, e) => { if (Visible) MassCal.SetDevice(PN034_ProgrammingDLL.Device.ZSC31050); };
         }
 
 

@@ -3,9 +3,8 @@ using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using OpenControls.Wpf.SurfacePlot;
 using FenroVio.DeviceProgramming.Devices;
-using Main;
+using static FenroVio.Main;
 using System.Threading.Tasks;
 
 namespace FenroVio.Engineering

@@ -1,5 +1,3 @@
-using FenroVio.FTDI;
-using FenroVio.Serial;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -267,6 +267,8 @@ namespace FenroVio.Engineering
             MassCalibratorControls.FormBorderStyle = FormBorderStyle.None;
             MassCalibratorControls.Dock = DockStyle.Fill;
             MassCalibratorControls.Show();
+            // The chip is selected again each time the screen is shown, since other screens select theirs.
+            VisibleChanged += (sender, e) => { if (Visible) MassCal.SetDevice(Device.ZSC31150); };
         }
 
         /// <summary>

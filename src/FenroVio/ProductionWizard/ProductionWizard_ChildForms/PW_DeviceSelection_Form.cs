@@ -275,7 +275,7 @@ namespace FenroVio.ProductionWizard.ProductionWizard_ChildForms
             // 
             // imageList1
             // 
-            this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
+            this.imageList1.Images.AddRange(new System.Drawing.Image[] { new System.Drawing.Bitmap(16, 16), new System.Drawing.Bitmap(16, 16) }); // blank placeholders for the two pictures
             this.imageList1.TransparentColor = System.Drawing.Color.Transparent;
             this.imageList1.Images.SetKeyName(0, "IUA Front.png");
             this.imageList1.Images.SetKeyName(1, "IPA Front.png");
