@@ -20,9 +20,8 @@ namespace FTD2XX_NET
         /// <summary>The memories of the chips on one channel, in big-endian words or cells.</summary>
         class Channel
         {
-            public ushort[] Zsc31150Eeprom = new ushort[19], Zsc31150Ram = new ushort[19];
-            public ushort Zsc31150Osc;
-            public ushort[] Zsc31050Eeprom = new ushort[32], Zsc31050Ram = new ushort[64];
+            public ushort[] Zsc31150Eeprom = new ushort[19];
+            public ushort[] Zsc31050Eeprom = new ushort[32];
             public byte[] MlxCells = new byte[55];
             public byte[] IntaccInternal = new byte[0x28], IntaccAccel = new byte[0x100];
             public ushort[] RaaShadow = new ushort[58], RaaNvm = new ushort[58], RaaOutput = new ushort[32];
@@ -76,7 +75,7 @@ namespace FTD2XX_NET
             switch (cmd)
             {
                 // The board's own commands
-                case 0x01: case 0x02: case 0x03: case 0xC0: case 0xC1: case 0xC2: return None;
+                case 0x01: case 0x03: case 0xC0: return None;
                 case 0x04: PowerCycle(c); return None;
                 case 0x05: channel = p[0]; return None;
                 case 0xC3: startChannel = p[0]; return None;
@@ -84,53 +83,33 @@ namespace FTD2XX_NET
                 case 0xC5: return p.SequenceEqual(new byte[] { 0x49, 0x43, 0x45 }) ? None : null;
 
                 // ZSC31150
-                case 0x06: case 0x07: case 0x08: case 0x09: case 0x0A: case 0x0B: case 0x0C: case 0x0D: case 0x0E:
-                case 0x12: case 0x13: case 0x16: return None;
-                case 0x0F: return Word(c.Zsc31150Ram[p[0]]);
+                case 0x06: case 0x09: return None;
                 case 0x10: return Word(c.Zsc31150Eeprom[p[0]]);
-                case 0x11: return Word(c.Zsc31150Osc);
-                case 0x14: c.Zsc31150Osc = ToWord(p, 0); return None;
                 case 0x15: return Word(0);
-                case 0x17: c.Zsc31150Ram[p[0]] = ToWord(p, 1); return None;
                 case 0x18: c.Zsc31150Eeprom[p[0]] = ToWord(p, 1); return None;
-                case 0x19: Array.Copy(c.Zsc31150Eeprom, c.Zsc31150Ram, 19); return None;
-                case 0x1A: Array.Copy(c.Zsc31150Ram, c.Zsc31150Eeprom, 19); return None;
-                case 0x1B: return Word(c.Zsc31150Eeprom[15]);
                 case 0x1C: c.Zsc31150Eeprom[15] = Signature(c.Zsc31150Eeprom, 15); return None;
-                case 0x1D: return Word(Signature(c.Zsc31150Ram, 15));
-                case 0x1E: return Word(0x3115);
-                case 0x1F: case 0x23: case 0x26: return Word(Reading("bridge"));
-                case 0x20: case 0x24: case 0x27: return Word(Reading("temperature"));
-                case 0x21: case 0x22: case 0x25: case 0x28: case 0x29: return Word(Reading("cmv"));
+                case 0x26: return Word(Reading("bridge"));
+                case 0x27: return Word(Reading("temperature"));
+                case 0x29: return Word(Reading("cmv"));
                 case 0x60: return Bytes(c.Zsc31150Eeprom);
                 case 0x61: c.Zsc31150Eeprom = Words(p, 0, 19); return None;
 
                 // ZSC31050
-                case 0x32: case 0x33: case 0x34: case 0x37: case 0x38: case 0x39: case 0x3A: case 0x3B: case 0x3C: return None;
-                case 0x35: return Word(c.Zsc31050Ram[p[0]]);
+                case 0x32: case 0x3B: return None;
                 case 0x36: return Word(c.Zsc31050Eeprom[p[0]]);
-                case 0x3D: c.Zsc31050Ram[p[0]] = ToWord(p, 1); return None;
                 case 0x3E: c.Zsc31050Eeprom[p[0]] = ToWord(p, 1); return None;
-                case 0x3F: Array.Copy(c.Zsc31050Eeprom, c.Zsc31050Ram, 32); return None;
-                case 0x40: Array.Copy(c.Zsc31050Ram, c.Zsc31050Eeprom, 32); return None;
-                case 0x41: return Word(c.Zsc31050Eeprom[29]);
                 case 0x42: c.Zsc31050Eeprom[29] = Signature(c.Zsc31050Eeprom, 29); return None;
-                case 0x43: return Word(Signature(c.Zsc31050Ram, 29));
-                case 0x44: c.Zsc31050Ram[29] = Signature(c.Zsc31050Ram, 29); return None;
-                case 0x45: c.Zsc31050Eeprom[0] = c.Zsc31050Eeprom[4] = c.Zsc31050Eeprom[9] = 0xFFF0; return None;
-                case 0x46: return Word(0x3105);
-                case 0x47: case 0x4A: case 0x4D: return Word(Reading("bridge"));
-                case 0x48: case 0x49: case 0x4B: case 0x4C: case 0x4E: case 0x4F: return Word(Reading("temperature"));
+                case 0x4D: return Word(Reading("bridge"));
+                case 0x4E: return Word(Reading("temperature"));
                 case 0x50: return Word(Reading("cmv"));
                 case 0x62: return Bytes(c.Zsc31050Eeprom);
                 case 0x63: c.Zsc31050Eeprom = Words(p, 0, 32); return None;
 
                 // MLX90320: one nibble and its parity bit a cell
-                case 0x2A: case 0x2B: case 0x31: return None;
+                case 0x31: return None;
                 case 0x2C: return new byte[] { 0 };
-                case 0x2D: case 0x2E: return new[] { c.MlxCells[p[0]] };
+                case 0x2D: return new[] { c.MlxCells[p[0]] };
                 case 0x2F: c.MlxCells[p[0]] = p[1]; return None;
-                case 0x30: return Word(Reading("bridge"));
                 case 0x64: return (byte[])c.MlxCells.Clone();
                 case 0x65: if (p.Length != 55) return null; c.MlxCells = p; return None;
 
@@ -157,24 +136,18 @@ namespace FTD2XX_NET
                 case 0x87: return Bytes(c.RaaOutput.Skip(p[0]).Take(Count(c.RaaOutput, p[0], p[1])));
 
                 // ZSSC3240
-                case 0xA4: case 0xAC: case 0xAD: case 0xAE: case 0xB2: return None;
+                case 0xA4: return None;
                 case 0x9E: return Word(c.Zssc3240Nvm[p[0]]);
                 case 0x9F: c.Zssc3240Nvm[p[0]] = ToWord(p, 1); return None;
                 case 0xA0: c.Zssc3240Nvm[53] = (ushort)c.Zssc3240Nvm.Take(53).Sum(w => w); return None;
                 case 0xA1: return Reading24("bridge");
                 case 0xA2: return Reading24("temperature");
-                case 0xAB: return Word(0);
             }
             return null;
         }
 
-        /// <summary>Power to the chips is switched off and on: their working copies reload.</summary>
-        static void PowerCycle(Channel c)
-        {
-            Array.Copy(c.RaaNvm, c.RaaShadow, 58);
-            Array.Copy(c.Zsc31150Eeprom, c.Zsc31150Ram, 19);
-            Array.Copy(c.Zsc31050Eeprom, c.Zsc31050Ram, 32);
-        }
+        /// <summary>Power to the chip is switched off and on: the RAA2S4251B's shadow reloads from its NVM.</summary>
+        static void PowerCycle(Channel c) => Array.Copy(c.RaaNvm, c.RaaShadow, 58);
 
         /// <summary>A RAA2S4251B measurement cycle: the 32-bit bridge result as LSW then MSW, the temperatures.</summary>
         void Measure(Channel c)

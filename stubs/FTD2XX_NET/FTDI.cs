@@ -12,10 +12,8 @@ namespace FTD2XX_NET
         public enum FT_STATUS
         {
             FT_OK = 0,
-            FT_INVALID_HANDLE,
             FT_DEVICE_NOT_FOUND,
             FT_DEVICE_NOT_OPENED,
-            FT_IO_ERROR,
             FT_INVALID_PARAMETER
         }
 
