@@ -817,7 +817,7 @@ namespace FenroVio.DeviceProgramming.Devices
             bytes[21] = (byte)((DACOffsetO2 >> 4) & 0xf);
             bytes[22] = (byte)((DACOffsetO2 >> 8) & 0xf);
             //ClampL  TMPSelect  TMPOffset(LSB)
-            bytes[23] = (byte)(((data >> 1) & 0b1000) | ((data >> 2) & 0b100) | ((TMPSelect << 1) & 0b10) | (TMPOffset & 0b1));
+            bytes[23] = (byte)(((data >> 1) & 0b1000) | ((data >> 3) & 0b100) | ((TMPSelect << 1) & 0b10) | (TMPOffset & 0b1));
             //DACOffsetO1
             bytes[24] = (byte)(DACOffsetO1 & 0xf);
             bytes[25] = (byte)((DACOffsetO1 >> 4) & 0xf);
@@ -950,7 +950,7 @@ namespace FenroVio.DeviceProgramming.Devices
             bytes[21] = (byte)((DACOffsetO2 >> 4) & 0xf);
             bytes[22] = (byte)((DACOffsetO2 >> 8) & 0xf);
             //ClampL  TMPSelect  TMPOffset(LSB)
-            bytes[23] = (byte)(((data >> 1) & 0b1000) | ((data >> 2) & 0b100) | ((TMPSelect << 1) & 0b10) | (TMPOffset & 0b1));
+            bytes[23] = (byte)(((data >> 1) & 0b1000) | ((data >> 3) & 0b100) | ((TMPSelect << 1) & 0b10) | (TMPOffset & 0b1));
             //DACOffsetO1
             bytes[24] = (byte)(DACOffsetO1 & 0xf);
             bytes[25] = (byte)((DACOffsetO1 >> 4) & 0xf);

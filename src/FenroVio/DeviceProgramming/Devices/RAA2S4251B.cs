@@ -270,9 +270,9 @@ namespace FenroVio.DeviceProgramming.Devices
             // callers must check the returned result.
             bool result = RunMeasurementCycle(out RAA2S4251B_OutputMemory mem);
 
-            // The LSW field is shifted into the high half and the MSW field is OR'd into the low
-            // half. This order must match how RAA2S4251B_OutputMemory fills those fields.
-            value = (mem.MeasRsltBrsLsw << 16) | (UInt16)mem.MeasRsltBrsMsw;
+            // The MSW field is shifted into the high half and the LSW field, taken unsigned, is
+            // OR'd into the low half.
+            value = (mem.MeasRsltBrsMsw << 16) | (UInt16)mem.MeasRsltBrsLsw;
 
             return result; 
         }
@@ -494,11 +494,13 @@ namespace FenroVio.DeviceProgramming.Devices
         {
             byte[] regBytes = { register, numRegisters };
             byte[] resp = programmingUtility.Command(0x87, regBytes, _defaultTimeout, ((uint)numRegisters*2)+1);
+            outputData = null;
+            if (programmingUtility.isFail(resp)) return true;
             // The status byte is dropped. The last data byte is not copied and stays 0.
             outputData = new byte[resp.Length - 1];
             Array.Copy(resp, 1, outputData, 0, outputData.Length - 1);
 
-            return programmingUtility.isFail(resp);
+            return false;
         }
         
         public bool CalcCRCForShadowSection()

@@ -1512,12 +1512,6 @@ namespace FenroVio.DeviceProgramming.Devices
                         val2 = BitConverter.ToInt16(arr, i*2);
                     }
 
-                    // Index 48 is 0x30 (BrsLimMax). Its unsigned reading is capped at 0x7FFF, so
-                    // for example 0x8000 is stored as 0x7FFF.
-                    if (i==48)
-                    {
-                        val =(ushort)  ((val <= 0x7FFF) ? val : 0x7FFF);
-                    }
                     // The dispatch is by the runtime type of the slot, not by its address. A slot
                     // whose stored type has been replaced will change which path is taken.
                     if (RegisterMap[i] is BrsOffsCoeff0_t
@@ -1534,6 +1528,8 @@ namespace FenroVio.DeviceProgramming.Devices
                         || RegisterMap[i] is BrsNonlinCoeff3_t
                         || RegisterMap[i] is BrscCoeffOffs_t
                         || RegisterMap[i] is BrscCoeffT_t
+                        || RegisterMap[i] is BrsLimMin_t
+                        || RegisterMap[i] is BrsLimMax_t
                         )
                     {
                         // The signed load keeps negative values. For example, 0xFFFE becomes -2.

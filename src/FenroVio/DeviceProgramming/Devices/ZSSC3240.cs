@@ -236,10 +236,11 @@ namespace FenroVio.DeviceProgramming.Devices
             byte[] sensorMeasurementByteArray = new byte[3];
             // The reply is five bytes, and bytes 1 to 3 hold the 24-bit reading.
             byte[] response = programmingUtility.Command(0xA1, _defaultTimeout, 5);
+            if (programmingUtility.isFail(response)) { return true; }
 
             Array.Copy(response, 1, sensorMeasurementByteArray, 0, 3);
             sensorMeasurement = ParseByteArrayTo24bitInt(sensorMeasurementByteArray);
-            return programmingUtility.isFail(response);
+            return false;
         }
 
         /// <summary>
@@ -251,10 +252,11 @@ namespace FenroVio.DeviceProgramming.Devices
             if (!CommsStatus && StartDUTComms()) { return true; }
             byte[] sensorMeasurementByteArray = new byte[3];
             byte[] response = programmingUtility.Command(0xA2, _defaultTimeout, 5);
+            if (programmingUtility.isFail(response)) { return true; }
 
             Array.Copy(response, 1, sensorMeasurementByteArray, 0, 3);
             temperatureMeasurement = ParseByteArrayTo24bitInt(sensorMeasurementByteArray);
-            return programmingUtility.isFail(response);
+            return false;
         }
 
         public bool SetDAC(UInt16 val)
