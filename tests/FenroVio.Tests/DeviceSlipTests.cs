@@ -1,0 +1,71 @@
+using FenroVio.DeviceProgramming.Devices;
+using PN034_ProgrammingDLL;
+using Xunit;
+
+// The program's async methods do their work in Task.Run; the tests wait for them.
+#pragma warning disable xUnit1031
+
+namespace FenroVio.Tests
+{
+    /// <summary>Issue 6: slips in the device layer.</summary>
+    [Collection("Programmer board")]
+    public class DeviceSlipTests
+    {
+        [Fact]
+        public void Mlx90320ClampKeepsBit5ThroughTheEepromAndItsHexView()
+        {
+            var massCal = ProgrammerTests.Connect();
+            massCal.SetDevice(Device.MLX90320);
+            massCal.MLX90320_EEPROMMAP.CLAMP = 42;
+            Assert.False(massCal.WriteEEPROM().GetAwaiter().GetResult());
+            massCal.MLX90320_EEPROMMAP.CLAMP = 0;
+            Assert.False(massCal.ReadEEPROM().GetAwaiter().GetResult());
+            Assert.Equal(42u, massCal.MLX90320_EEPROMMAP.CLAMP);
+            // Cell 23 holds CLAMP bit 4 in its bit 3 and CLAMP bit 5 in its bit 2.
+            Assert.Equal("04", massCal.DeviceUnderTest.FormatDeviceConfigurationAsString().Substring(2 * 23, 2));
+        }
+
+        [Fact]
+        public void Raa2s4251bBridgeReadingKeepsItsHighWord()
+        {
+            ProgrammerTests.Readings(bridge: -100000, temperature: 0);
+            var massCal = ProgrammerTests.Connect();
+            massCal.SetDevice(Device.RAA2S4251B);
+            Assert.Equal((false, -100000), massCal.MeasureBridgeAZC().GetAwaiter().GetResult());
+        }
+
+        [Fact]
+        public void Raa2s4251bMeasurementReportsALostReplyAsFailure()
+        {
+            // The link drops once the measurement cycle has started, before the output memory is read.
+            var massCal = ProgrammerTests.Connect(dropAfter: "A5-5A-03-6F-00-01");
+            massCal.SetDevice(Device.RAA2S4251B);
+            Assert.Equal((true, 0), massCal.MeasureBridgeAZC().GetAwaiter().GetResult());
+        }
+
+        [Fact]
+        public void Zssc3240MeasurementsReportALostReplyAsFailure()
+        {
+            // The link drops once comms with the chip have started.
+            var massCal = ProgrammerTests.Connect(dropAfter: "A5-5A-01-A4");
+            massCal.SetDevice(Device.ZSSC3240);
+            Assert.Equal((true, 0), massCal.MeasureBridgeAZC().GetAwaiter().GetResult());
+            Assert.Equal((true, 0), massCal.MeasureTempAZC().GetAwaiter().GetResult());
+        }
+
+        [Fact]
+        public void Raa2s4251bNegativeBridgeLimitsSurviveReadingTheEeprom()
+        {
+            var massCal = ProgrammerTests.Connect();
+            massCal.SetDevice(Device.RAA2S4251B);
+            var map = massCal.RAA2S4251B_EEPROMMAP;
+            map.BrsLimMin = new RAA2S4251B_EEPROM_MAP.BrsLimMin_t { Value = -1000 };
+            map.BrsLimMax = new RAA2S4251B_EEPROM_MAP.BrsLimMax_t { Value = -10 };
+            Assert.False(massCal.WriteEEPROM().GetAwaiter().GetResult());
+            map.setFromArray8bit(new byte[116]);
+            Assert.False(massCal.ReadEEPROM().GetAwaiter().GetResult());
+            Assert.Equal(-1000, map.BrsLimMin.Value);
+            Assert.Equal(-10, map.BrsLimMax.Value);
+        }
+    }
+}
