@@ -478,11 +478,18 @@ namespace FenroVio.Engineering
         }
 
         /// <summary>
+        /// Set while the boxes are filled from the map, when each box's handler would otherwise
+        /// copy the boxes not yet filled back into the map.
+        /// </summary>
+        private bool FillingTextboxes;
+
+        /// <summary>
         /// Shows each map field as hex with no padding. For example, 0x00A5 appears as "A5", which
         /// parses back to the same value.
         /// </summary>
         private void populateTextboxFromEEPROM()
         {
+            FillingTextboxes = true;
             Offset_TextBox.Text = MassCal.ZSC31050_EEPROMMAP.Offset.ToString("X");
             Gain_TextBox.Text = MassCal.ZSC31050_EEPROMMAP.Gain.ToString("X");
             NonLinearity2ndOrder_TextBox.Text = MassCal.ZSC31050_EEPROMMAP.NonLinearity2ndOrder.ToString("X");
@@ -515,6 +522,7 @@ namespace FenroVio.Engineering
             Signature_TextBox.Text = MassCal.ZSC31050_EEPROMMAP.Signature.ToString("X");
             FreeMem1_TextBox.Text = MassCal.ZSC31050_EEPROMMAP.FreeMem1.ToString("X");
             FreeMem2_TextBox.Text = MassCal.ZSC31050_EEPROMMAP.FreeMem2.ToString("X");
+            FillingTextboxes = false;
         }
 
         /// <summary>

@@ -8,6 +8,7 @@ namespace FenroVio.Engineering
 	{	
 		private void EEPROM_TextBox_TextChanged(object sender, System.EventArgs e)
 		{
+			if (FillingTextboxes) return;
 			try
 			{
 				// Every field is parsed as hex with Convert.ToUInt16, so text that isn't valid hex
