@@ -91,7 +91,7 @@ namespace FenroVio.ProductionWizard.ProductionWizard_ChildForms
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "NewChannelDialog";
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Start New Calibration";
             ((System.ComponentModel.ISupportInitialize)(this.Channel_NumericControl)).EndInit();
             this.ResumeLayout(false);
