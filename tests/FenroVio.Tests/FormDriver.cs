@@ -33,6 +33,8 @@ namespace FenroVio.Tests
         {
             Directory.CreateDirectory(Folder);
             Environment.SetEnvironmentVariable("FENROVIO_READINGS", readingsFile);
+            // The program's settings start from their defaults, in a folder of the tests.
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Folder);
             Main created = null;
             var shown = new ManualResetEventSlim();
             var thread = new Thread(() =>
@@ -57,6 +59,8 @@ namespace FenroVio.Tests
         {
             Directory.CreateDirectory(Folder);
             Environment.SetEnvironmentVariable("FENROVIO_READINGS", readingsFile);
+            // The program's settings start from their defaults, in a folder of the tests.
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Folder);
             File.WriteAllText(readingsFile, $"bridge = {bridge}\ntemperature = {temperature}\ncmv = {cmv}\n");
         }
 
