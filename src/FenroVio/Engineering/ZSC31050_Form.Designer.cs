@@ -16,11 +16,11 @@ namespace FenroVio.Engineering
             // The MassCal panel
             MassCalPanel = new Panel();
             MassCalPanel.Name = "MassCalPanel";
-            MassCalPanel.Bounds = new Rectangle(12, 12, 150, 165);
+            MassCalPanel.Bounds = new Rectangle(12, 12, 170, 185);
             // EEPROM
             EEPROM_GroupBox = new GroupBox();
             EEPROM_GroupBox.Name = "EEPROM_GroupBox";
-            EEPROM_GroupBox.Bounds = new Rectangle(7, 183, 357, 738);
+            EEPROM_GroupBox.Bounds = new Rectangle(7, 203, 357, 738);
             EEPROM_GroupBox.Text = "EEPROM";
             RAMWrite_Button = new Button();
             RAMWrite_Button.Name = "RAMWrite_Button";
@@ -1790,7 +1790,7 @@ namespace FenroVio.Engineering
             // The form
             Name = "ZSC31050_Form";
             Text = "ZSC31050 Configuration Tool";
-            ClientSize = new Size(1631, 931);
+            ClientSize = new Size(1631, 951);
             Controls.AddRange(new Control[] { MassCalPanel, EEPROM_GroupBox, BridgeSensorAdaptation,
                 TemperatureSensorAdaptation_GroupBox, OutputIOConfiguration_GroupBox, ApplicationAdjust_GroupBox,
                 ChipAdjust_GroupBox, Calibration_GroupBox, groupBox7, TempTarget_GroupBox, groupBox6,
