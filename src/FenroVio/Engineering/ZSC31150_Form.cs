@@ -644,7 +644,7 @@ namespace FenroVio.Engineering
                 case 1:
                     result *= 0.724; break;
                 case 2:
-                    result *= 0.628; break;
+                    result *= 0.682; break;
                 case 3:
                     result *= 0.639; break;
                 case 4:
