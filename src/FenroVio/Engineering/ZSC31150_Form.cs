@@ -658,7 +658,7 @@ namespace FenroVio.Engineering
                 case 8:
                     result *= 0.426; break;
                 case 9:
-                    result *= 0.382; break;
+                    result *= 0.383; break;
                 case 10:
                     result *= 0.341; break;
                 case 11:
