@@ -106,7 +106,6 @@ namespace FenroVio.Engineering
             this.Controls.Add(this.EEPROM_GroupBox);
             this.Name = "IntegratedAccelerometer_Form";
             this.Text = "Integrated Accelerometer Configuration Tool";
-            this.VisibleChanged += new System.EventHandler(this.IntegratedAccelerometer_Form_VisibleChanged);
             this.EEPROM_GroupBox.ResumeLayout(false);
             this.EEPROM_GroupBox.PerformLayout();
             this.ResumeLayout(false);

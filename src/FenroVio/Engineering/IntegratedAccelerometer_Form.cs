@@ -35,18 +35,16 @@ namespace FenroVio.Engineering
             MassCalibratorControls.FormBorderStyle = FormBorderStyle.None;
             MassCalibratorControls.Dock = DockStyle.Fill;
             MassCalibratorControls.Show();
-        }
-
-        /// <summary>
-        /// The screens share one MassCal, so the chip is selected each time this screen is shown.
-        /// </summary>
-        private void IntegratedAccelerometer_Form_VisibleChanged(object sender, EventArgs e)
-        {
-            if (Visible)
+            // The chip is selected again each time the screen is shown, since other screens select
+            // theirs, and the box shows its map.
+            VisibleChanged += (sender, e) =>
             {
-                MassCal.SetDevice(Device.PN004_INTACC);
-                ShowConfiguration();
-            }
+                if (Visible)
+                {
+                    MassCal.SetDevice(Device.PN004_INTACC);
+                    ShowConfiguration();
+                }
+            };
         }
 
         private byte[] ConfigurationImage()

@@ -106,7 +106,6 @@ namespace FenroVio.Engineering
             this.Controls.Add(this.EEPROM_GroupBox);
             this.Name = "RAA2S4251B_Form";
             this.Text = "RAA2S4251B Configuration Tool";
-            this.VisibleChanged += new System.EventHandler(this.RAA2S4251B_Form_VisibleChanged);
             this.EEPROM_GroupBox.ResumeLayout(false);
             this.EEPROM_GroupBox.PerformLayout();
             this.ResumeLayout(false);

@@ -34,18 +34,16 @@ namespace FenroVio.Engineering
             MassCalibratorControls.FormBorderStyle = FormBorderStyle.None;
             MassCalibratorControls.Dock = DockStyle.Fill;
             MassCalibratorControls.Show();
-        }
-
-        /// <summary>
-        /// The screens share one MassCal, so the chip is selected each time this screen is shown.
-        /// </summary>
-        private void RAA2S4251B_Form_VisibleChanged(object sender, EventArgs e)
-        {
-            if (Visible)
+            // The chip is selected again each time the screen is shown, since other screens select
+            // theirs, and the box shows its map.
+            VisibleChanged += (sender, e) =>
             {
-                MassCal.SetDevice(Device.RAA2S4251B);
-                Configuration_TextBox.Text = MassCal.DeviceUnderTest.FormatDeviceConfigurationAsString();
-            }
+                if (Visible)
+                {
+                    MassCal.SetDevice(Device.RAA2S4251B);
+                    Configuration_TextBox.Text = MassCal.DeviceUnderTest.FormatDeviceConfigurationAsString();
+                }
+            };
         }
 
         /// <summary>

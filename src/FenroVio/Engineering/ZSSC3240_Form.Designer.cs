@@ -106,7 +106,6 @@ namespace FenroVio.Engineering
             this.Controls.Add(this.EEPROM_GroupBox);
             this.Name = "ZSSC3240_Form";
             this.Text = "ZSSC3240 Configuration Tool";
-            this.VisibleChanged += new System.EventHandler(this.ZSSC3240_Form_VisibleChanged);
             this.EEPROM_GroupBox.ResumeLayout(false);
             this.EEPROM_GroupBox.PerformLayout();
             this.ResumeLayout(false);
