@@ -49,6 +49,9 @@ namespace FenroVio.Tests
             WaitFor(() => created.MassCalibratorStatus == FTDI_Interface.FTDI_Info.OK, created);
             // The poll that saw the connection goes on to read the start channel and select it.
             Thread.Sleep(1000);
+            // The trace window is paused, as a user can: once shown, under Mono it takes about a
+            // second to show each command's trace.
+            created.Invoke((Action)(() => ((CheckBox)created.DebugTrace.Controls.Find("PauseButton", true).Single()).Checked = true));
             TitleAtStart = (string)created.Invoke((Func<string>)(() => created.Text));
             OperationAtStart = (string)created.Invoke((Func<string>)(() => created.Controls.Find("CurrentOpertion_TextBox", true).Single().Text));
             return created;

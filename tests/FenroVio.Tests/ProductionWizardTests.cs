@@ -22,16 +22,8 @@ namespace FenroVio.Tests
     /// settings screen, on the stand-in board.
     /// </summary>
     [Collection("Programmer board")]
-    public class ProductionWizardTests : IDisposable
+    public class ProductionWizardTests
     {
-        // Once a test has shown the trace window, every board command's trace is slow to display
-        // under Mono (about a second a word written); the trace is paused while the wizard runs.
-        public ProductionWizardTests() => PauseTrace(true);
-
-        public void Dispose() => PauseTrace(false);
-
-        static void PauseTrace(bool paused) => Ui(() => Find<CheckBox>(FormDriver.Main.DebugTrace, "PauseButton").Checked = paused);
-
         /// <summary>Sets an amplifier's production configuration on the programmer settings screen.</summary>
         static void SetProductionConfig(string button, byte[] config)
         {

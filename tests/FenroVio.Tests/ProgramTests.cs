@@ -102,6 +102,7 @@ namespace FenroVio.Tests
             var pause = FormDriver.Find<CheckBox>(trace, "PauseButton");
             var log = FormDriver.Find<CheckBox>(trace, "LogEnable");
 
+            FormDriver.Ui(() => pause.Checked = false);
             trace.AppendText("first line\n");
             Assert.Contains("first line", FormDriver.Ui(() => output.Text));
             FormDriver.Ui(() => FormDriver.Find<Button>(trace, "ClearButton").PerformClick());
@@ -111,7 +112,7 @@ namespace FenroVio.Tests
             Directory.CreateDirectory(desktop);
             FormDriver.Ui(() => { pause.Checked = true; log.Checked = true; });
             trace.AppendText("while paused\n");
-            FormDriver.Ui(() => { pause.Checked = false; log.Checked = false; });
+            FormDriver.Ui(() => log.Checked = false);
             Assert.Equal("", FormDriver.Ui(() => output.Text));
             string logged = File.ReadAllText(Path.Combine(desktop, "SoftwareLog.dat"));
             Assert.Contains("Software Version: " + MelriTo.SVNVersionDetails.VersionString, logged);
