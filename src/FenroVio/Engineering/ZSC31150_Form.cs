@@ -644,7 +644,7 @@ namespace FenroVio.Engineering
                 case 1:
                     result *= 0.724; break;
                 case 2:
-                    result *= 0.628; break;
+                    result *= 0.682; break;
                 case 3:
                     result *= 0.639; break;
                 case 4:
@@ -658,7 +658,7 @@ namespace FenroVio.Engineering
                 case 8:
                     result *= 0.426; break;
                 case 9:
-                    result *= 0.382; break;
+                    result *= 0.383; break;
                 case 10:
                     result *= 0.341; break;
                 case 11:
