@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using System.Windows.Forms;
 using Xunit;
@@ -7,16 +6,8 @@ namespace FenroVio.Tests
 {
     /// <summary>The RAA2S4251B, ZSSC3240 and integrated accelerometer screens.</summary>
     [Collection("Programmer board")]
-    public class EngineeringScreensTests : IDisposable
+    public class EngineeringScreensTests
     {
-        // As in ProductionWizardTests: once a test has shown the trace window, its display of each
-        // board command is slow under Mono, so the trace is paused while these screens run.
-        public EngineeringScreensTests() => PauseTrace(true);
-
-        public void Dispose() => PauseTrace(false);
-
-        static void PauseTrace(bool paused) => FormDriver.Ui(() => FormDriver.Find<CheckBox>(FormDriver.Main.DebugTrace, "PauseButton").Checked = paused);
-
         /// <summary>
         /// Text that is not hex is refused; an edited word goes to the chip, which keeps it through a
         /// power cycle; the configuration is saved to a file and another one loaded from it. The word
