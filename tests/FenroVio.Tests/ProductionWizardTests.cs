@@ -137,6 +137,8 @@ namespace FenroVio.Tests
             Ui(() => Find<Button>(dialog, "OK_Button").PerformClick());
             WaitFor(() => Find<TextBox>(calibration, "SerialNumber_TextBox").Text == "3333");
             Assert.Equal("3", Find<TextBox>(calibration, "CurrentChannel_Textbox").Text);
+            // The new calibration goes on to read the chip's settings.
+            WaitFor(() => FormDriver.Main.CurrentOperation == "Successfully read EEPROM");
         }
 
         [Fact]
