@@ -1,6 +1,6 @@
 namespace FenroVio.Engineering
 {
-    partial class RAA2S4251B_Form
+    partial class ConfigurationImage_Form
     {
         private System.ComponentModel.IContainer components = null;
 
@@ -97,15 +97,13 @@ namespace FenroVio.Engineering
             this.Configuration_TextBox.Size = new System.Drawing.Size(601, 105);
             this.Configuration_TextBox.TabIndex = 4;
             // 
-            // RAA2S4251B_Form
+            // ConfigurationImage_Form
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(800, 190);
             this.Controls.Add(this.MassCalPanel);
             this.Controls.Add(this.EEPROM_GroupBox);
-            this.Name = "RAA2S4251B_Form";
-            this.Text = "RAA2S4251B Configuration Tool";
             this.EEPROM_GroupBox.ResumeLayout(false);
             this.EEPROM_GroupBox.PerformLayout();
             this.ResumeLayout(false);
