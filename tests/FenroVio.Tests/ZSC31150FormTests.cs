@@ -170,6 +170,7 @@ namespace FenroVio.Tests
         {
             string file = Path.Combine(FormDriver.Folder, Guid.NewGuid().ToString("N") + ".txt");
             Set(first);
+            Set("Offset_TextBox", "1111", "NL2nd_TextBox", "0", "GTC2nd_TextBox", "7777", "FreeRegister1_TextBox", "34", "FreeRegister3_TextBox", "B2B2");
             string[] words = Registers();
             string settings = Settings();
 
@@ -179,6 +180,7 @@ namespace FenroVio.Tests
             Assert.Equal(Hex(words), File.ReadAllText(file));
 
             Set(second);
+            Set("Offset_TextBox", "2222", "NL2nd_TextBox", "7", "GTC2nd_TextBox", "8888", "FreeRegister1_TextBox", "12", "FreeRegister3_TextBox", "A1A1");
             Assert.NotEqual(settings, Settings());
             FormDriver.Click(Get<Button>("LoadConfiguration_Button"));
             FormDriver.AnswerFileDialog(file);

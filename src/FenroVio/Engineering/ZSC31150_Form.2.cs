@@ -247,11 +247,18 @@ namespace FenroVio.Engineering
 		}
 
 		/// <summary>
+		/// Set while the boxes are filled from the map, when each box's handler would otherwise
+		/// copy the boxes not yet filled back into the map.
+		/// </summary>
+		private bool FillingTextboxes;
+
+		/// <summary>
 		/// Shows the map in the edit boxes as uppercase hex without leading zeros, for example
 		/// 0x00A5 shows as "A5".
 		/// </summary>
 		private void populateTextboxFromEEPROM()
 		{
+			FillingTextboxes = true;
 			Offset_TextBox.Text = MassCal.ZSC31150_EEPROMMAP.Offset.ToString("X");
 			Gain_TextBox.Text = MassCal.ZSC31150_EEPROMMAP.Gain.ToString("X");
 			NL2nd_TextBox.Text = MassCal.ZSC31150_EEPROMMAP.NonLinearity2ndOrder.ToString("X");
@@ -271,6 +278,7 @@ namespace FenroVio.Engineering
 			FreeRegister1_TextBox.Text = MassCal.ZSC31150_EEPROMMAP.FreeMem1.ToString("X");
 			FreeRegister2_TextBox.Text = MassCal.ZSC31150_EEPROMMAP.FreeMem2.ToString("X");
 			FreeRegister3_TextBox.Text = MassCal.ZSC31150_EEPROMMAP.FreeMem3.ToString("X");
+			FillingTextboxes = false;
 		}
 
 		/// <summary>
@@ -345,6 +353,7 @@ namespace FenroVio.Engineering
 		/// </summary>
 		private void EEPROM_TextBox_TextChanged(object sender, System.EventArgs e)
 		{
+			if (FillingTextboxes) return;
 			try
 			{
 				MassCal.ZSC31150_EEPROMMAP.Offset = Convert.ToUInt16(Offset_TextBox.Text, 16);
