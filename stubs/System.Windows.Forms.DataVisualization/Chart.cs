@@ -12,11 +12,11 @@ namespace System.Windows.Forms.DataVisualization.Charting
 {
     public enum ChartElementType { Nothing, DataPoint }
 
-    public enum MarkerStyle { None, Square, Circle, Diamond, Triangle, Cross }
+    public enum MarkerStyle { None, Circle, Diamond, Cross }
 
     public enum SeriesChartType { Point }
 
-    public enum Docking { Top, Right, Bottom, Left }
+    public enum Docking { Bottom }
 
     public class Chart : Control, ISupportInitialize
     {
@@ -140,13 +140,9 @@ namespace System.Windows.Forms.DataVisualization.Charting
             using (var pen = new Pen(brush, Math.Max(2, size / 5f)))
                 switch (style)
                 {
-                    case MarkerStyle.Square: g.FillRectangle(brush, c.X - r, c.Y - r, size, size); break;
                     case MarkerStyle.Circle: g.FillEllipse(brush, c.X - r, c.Y - r, size, size); break;
                     case MarkerStyle.Diamond:
                         g.FillPolygon(brush, new[] { new PointF(c.X, c.Y - r), new PointF(c.X + r, c.Y), new PointF(c.X, c.Y + r), new PointF(c.X - r, c.Y) });
-                        break;
-                    case MarkerStyle.Triangle:
-                        g.FillPolygon(brush, new[] { new PointF(c.X, c.Y - r), new PointF(c.X + r, c.Y + r), new PointF(c.X - r, c.Y + r) });
                         break;
                     case MarkerStyle.Cross:
                         g.DrawLine(pen, c.X - r, c.Y - r, c.X + r, c.Y + r);
@@ -320,7 +316,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
     public class Legend
     {
         public string Name { get; set; }
-        public Docking Docking { get; set; } = Docking.Right;
+        public Docking Docking { get; set; }
     }
 
     public class Title

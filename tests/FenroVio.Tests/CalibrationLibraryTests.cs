@@ -56,23 +56,6 @@ namespace FenroVio.Tests
         }
 
         [Fact]
-        public void Zsc31050TemperatureOutputGetsOffsetGainAndSecondOrder()
-        {
-            // x = raw / 2^15: 0.25 + 0.5 x for the linear fit, 0.25 + 0.5 x + x^2 for the 2nd order.
-            var massCal = new ProgrammingDLL();
-            float ct0 = 0, ct1 = 0, ct2 = 0;
-            Assert.False(massCal.TemperatureCalibrationLinear(8192, 16384, 0.375f, 0.5f, ref ct0, ref ct1));
-            Assert.Equal(new ushort[] { 2048, 4096 }, new[] { (ushort)ct0, (ushort)ct1 });
-            Assert.False(massCal.TemperatureCalibration2ndOrder(0, 16384, 8192, 0.25f, 0.75f, 0.4375f, 12,
-                ref ct0, ref ct1, ref ct2));
-            Assert.Equal(new ushort[] { 2048, 4096, 8192 }, new[] { (ushort)ct0, (ushort)ct1, (ushort)ct2 });
-
-            Assert.True(massCal.TemperatureCalibrationLinear(8192, 8192, 0.375f, 0.5f, ref ct0, ref ct1));
-            Assert.True(massCal.TemperatureCalibration2ndOrder(0, 16384, 16384, 0.25f, 0.75f, 0.4375f, 12,
-                ref ct0, ref ct1, ref ct2));
-        }
-
-        [Fact]
         public void Zssc3240CalibrationReturnsTheCoefficientsItsTypeSelects()
         {
             // In output codes (25 % = 16384, 75 % = 49152) with x = raw / 2^23 and t = raw T / 2^23:

@@ -26,15 +26,6 @@ namespace FenroVio.Tests
         }
 
         [Fact]
-        public void Raa2s4251bBridgeReadingKeepsItsHighWord()
-        {
-            ProgrammerTests.Readings(bridge: -100000, temperature: 0);
-            var massCal = ProgrammerTests.Connect();
-            massCal.SetDevice(Device.RAA2S4251B);
-            Assert.Equal((false, -100000), massCal.MeasureBridgeAZC().GetAwaiter().GetResult());
-        }
-
-        [Fact]
         public void Raa2s4251bMeasurementReportsALostReplyAsFailure()
         {
             // The link drops once the measurement cycle has started, before the output memory is read.

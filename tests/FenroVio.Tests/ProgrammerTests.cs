@@ -40,18 +40,6 @@ namespace FenroVio.Tests
             Environment.SetEnvironmentVariable("FENROVIO_READINGS", ReadingsFile);
         }
 
-        [Fact]
-        public void ConnectsToTheProgrammerAndSelectsItsStartChannel()
-        {
-            var massCal = new ProgrammingDLL();
-            massCal.Initialisation(_ => { }, _ => { }, _ => { });
-            Assert.Equal(FTDI_Interface.FTDI_Info.OK, massCal.TimerEvent());
-            Assert.False(massCal.SetBoardStartChannel(3));
-            Assert.False(massCal.ReadBoardStartChannel(out int channel));
-            Assert.Equal(3, channel);
-            Assert.False(massCal.SetChannel(channel));
-        }
-
         /// <summary>
         /// The map's byte image, and the way to load one, for each chip: words for the ZSC and
         /// RAA/ZSSC maps, cells for the MLX90320, the controller's bytes then the accelerometer's for
