@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
+using System.Xml.Serialization;
 using FenroVio.DeviceProgramming.Devices;
 using FenroVio.ProductionWizard.ProductionWizard_ChildForms;
 using FenroVio.Top_Level;
@@ -51,13 +52,14 @@ namespace FenroVio.Tests
         static T Page<T>(ProductionWizard_Form wizard) where T : Form =>
             Ui(() => Find<Panel>(wizard, "Wizard_Panel").Controls.OfType<T>().SingleOrDefault(page => page.Visible));
 
-        /// <summary>Chooses an amplifier, starting a new calibration, and gives the AFE page.</summary>
-        static PW_AFE_Form ChooseAmplifier(ProductionWizard_Form wizard, string button)
+        /// <summary>Chooses an amplifier, starting a new calibration (or continuing one), and gives the AFE page.</summary>
+        static PW_AFE_Form ChooseAmplifier(ProductionWizard_Form wizard, string button, string continueExisting = "No")
         {
             Click(Find<Button>(wizard.Stored_PW_DeviceSelection_Form, button));
             Form box = null;
             WaitFor(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.GetType().Name == "MessageBoxForm")) != null);
-            Ui(() => box.Controls.OfType<Button>().Single(b => b.Text.Replace("&", "") == "No").PerformClick());
+            Ui(() => box.Controls.OfType<Button>().Single(b => b.Text.Replace("&", "") == continueExisting).PerformClick());
+            if (continueExisting == "Yes") return null;
             WaitFor(() => Page<PW_AFE_Form>(wizard) != null);
             return Page<PW_AFE_Form>(wizard);
         }
@@ -139,6 +141,29 @@ namespace FenroVio.Tests
             Assert.Equal("3", Find<TextBox>(calibration, "CurrentChannel_Textbox").Text);
             // The new calibration goes on to read the chip's settings.
             WaitFor(() => FormDriver.Main.CurrentOperation == "Successfully read EEPROM");
+        }
+
+        [Fact]
+        public void ContinuesAThirdOrderIpaCalibrationFromItsFileAndCalibrates()
+        {
+            ProductionWizard_Form wizard = OpenWizard();
+            string file = Path.Combine(Folder, "third-order.xml");
+            var saved = new PW_Calibration_Form.CalibrationUtility { P1T1 = 100000, P2T1 = 400000, P3T1 = 700000, P4T1 = 1100000,
+                MainCalType = PW_Calibration_Form.CalibrationUtility.MainCalibrationType_Enum.NL3 };
+            using (var stream = File.Create(file))
+                new XmlSerializer(saved.GetType()).Serialize(stream, saved);
+
+            ChooseAmplifier(wizard, "IPA_Button", continueExisting: "Yes");
+            AnswerFileDialog(file);
+            WaitFor(() => Page<PW_Calibration_Form>(wizard) != null);
+            PW_Calibration_Form calibration = Page<PW_Calibration_Form>(wizard);
+            Assert.Equal(("3RD ORDER", "NONE", "Voltage (0V to 5V)"), Ui(() => (Find<ComboBox>(calibration, "MainType_ComboBox").Text,
+                Find<ComboBox>(calibration, "TempType_ComboBox").Text, Find<ComboBox>(calibration, "OutputType_ComboBox").Text)));
+            Assert.Equal(new[] { "100000", "400000", "700000", "1100000" },
+                Ui(() => Find<Chart>(calibration, "CalPoints_Chart").Series.FindByName("CalPoints").Points.Select(p => p.Label).ToArray()));
+
+            Click(Find<Button>(calibration, "Calibrate_Button"));
+            WaitFor(() => FormDriver.Main.MassCal.deviceType == DeviceType.Voltage);
         }
 
         [Fact]

@@ -151,10 +151,6 @@ namespace FenroVio.Top_Level
                     {
                         currentForm                                     = Stored_PW_Calibration_Form;
                     }
-
-                    // Existing calibration data is loaded only on the continue path, where the AFE
-                    // page was skipped.
-                    if (ContinueExistingCal) Stored_PW_Calibration_Form.Load_Calibration();
                     break;
 
                 default:
@@ -168,6 +164,10 @@ namespace FenroVio.Top_Level
             currentForm.Enabled = true;
             Wizard_Panel.Controls.Add(currentForm);
             currentForm.Show();
+
+            // Existing calibration data is loaded only on the continue path, where the AFE
+            // page was skipped, once the page shown has its device's lists.
+            if (wizardPage == WizardPage_Enum.Calibration && ContinueExistingCal) Stored_PW_Calibration_Form.Load_Calibration();
         }
 
         public void PW_Back()
