@@ -155,7 +155,7 @@ namespace FenroVio.Tests
 
             ChooseAmplifier(wizard, "IPA_Button", continueExisting: "Yes");
             AnswerFileDialog(file);
-            WaitFor(() => Page<PW_Calibration_Form>(wizard) != null);
+            WaitFor(() => Page<PW_Calibration_Form>(wizard) is PW_Calibration_Form page && Find<ComboBox>(page, "MainType_ComboBox").SelectedIndex >= 0);
             PW_Calibration_Form calibration = Page<PW_Calibration_Form>(wizard);
             Assert.Equal(("3RD ORDER", "NONE", "Voltage (0V to 5V)"), Ui(() => (Find<ComboBox>(calibration, "MainType_ComboBox").Text,
                 Find<ComboBox>(calibration, "TempType_ComboBox").Text, Find<ComboBox>(calibration, "OutputType_ComboBox").Text)));
