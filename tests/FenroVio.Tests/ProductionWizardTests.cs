@@ -52,14 +52,13 @@ namespace FenroVio.Tests
         static T Page<T>(ProductionWizard_Form wizard) where T : Form =>
             Ui(() => Find<Panel>(wizard, "Wizard_Panel").Controls.OfType<T>().SingleOrDefault(page => page.Visible));
 
-        /// <summary>Chooses an amplifier, starting a new calibration (or continuing one), and gives the AFE page.</summary>
-        static PW_AFE_Form ChooseAmplifier(ProductionWizard_Form wizard, string button, string continueExisting = "No")
+        /// <summary>Chooses an amplifier, starting a new calibration, and gives the AFE page.</summary>
+        static PW_AFE_Form ChooseAmplifier(ProductionWizard_Form wizard, string button)
         {
             Click(Find<Button>(wizard.Stored_PW_DeviceSelection_Form, button));
             Form box = null;
             WaitFor(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.GetType().Name == "MessageBoxForm")) != null);
-            Ui(() => box.Controls.OfType<Button>().Single(b => b.Text.Replace("&", "") == continueExisting).PerformClick());
-            if (continueExisting == "Yes") return null;
+            Ui(() => box.Controls.OfType<Button>().Single(b => b.Text.Replace("&", "") == "No").PerformClick());
             WaitFor(() => Page<PW_AFE_Form>(wizard) != null);
             return Page<PW_AFE_Form>(wizard);
         }
@@ -153,7 +152,8 @@ namespace FenroVio.Tests
             using (var stream = File.Create(file))
                 new XmlSerializer(saved.GetType()).Serialize(stream, saved);
 
-            ChooseAmplifier(wizard, "IPA_Button", continueExisting: "Yes");
+            Click(Find<Button>(wizard.Stored_PW_DeviceSelection_Form, "IPA_Button"));
+            Assert.Equal("Continue Existing Calibration?", AnswerMessageBox());
             AnswerFileDialog(file);
             WaitFor(() => Page<PW_Calibration_Form>(wizard) is PW_Calibration_Form page && Find<ComboBox>(page, "MainType_ComboBox").SelectedIndex >= 0);
             PW_Calibration_Form calibration = Page<PW_Calibration_Form>(wizard);
