@@ -555,7 +555,8 @@ namespace PN034_ProgrammingDLL
 			};
 		 
 			// Picks the table entry nearest GOut_M, taking the lower index on a tie. If GOut_M is
-			// at or above 318.744, no entry is greater, so CG stays 0.
+			// at or above 318.744, no entry is greater, so CG keeps the highest stage, 7.
+			CG = 7;
 			for (int index = 0; index < 8; index++)
 			{
 				if (RValues[index] > GOut_M)
@@ -669,6 +670,7 @@ namespace PN034_ProgrammingDLL
 				20.506, 32.025, 51.009, 79.686, 82.026, 128.14, 204.036, 318.744
 			};
 		 
+			CG = 7;
 			for (int index = 0; index < 8; index++)
 			{
 				if (RValues[index] > GOut_M)
@@ -819,6 +821,7 @@ namespace PN034_ProgrammingDLL
 				20.506, 32.025, 51.009, 79.686, 82.026, 128.14, 204.036, 318.744
 			};
 		 
+			CG = 7;
 			for (int index = 0; index < 8; index++)
 			{
 				if (RValues[index] > GOut_M)

@@ -118,6 +118,15 @@ namespace FenroVio.Tests
             var map = massCal.MLX90320_EEPROMMAP;
             Assert.Equal(new uint[] { 0, 86, 227, 504, 1000, 1000 },
                 new[] { map.CG, map.CSOF, map.DACGainG0, map.DACOffsetO0, map.DACGainT1, map.DACOffsetT1 });
+
+            // A slope of 400, above the table's last entry but within the highest stage's reach.
+            Assert.Equal(new[] { 0, 0, 0 }, new[]
+            {
+                massCal.Calibrate_MLX90320(0.0, 0.01, 1000, 90, 10, out int cg1, out _, out _, out _, out _, out _, out _, out _),
+                massCal.Calibrate_MLX90320(0.0, 0.01, 0.0, 0.01, 1000, 1000, 90, 10, out int cg2, out _, out _, out _, out _, out _, out _, out _),
+                massCal.Calibrate_MLX90320(0.0, 0.01, 0.0, 0.01, 0.0, 0.01, 1000, 1000, 1000, 90, 10, out int cg3, out _, out _, out _, out _, out _, out _, out _),
+            });
+            Assert.Equal(new[] { 7, 7, 7 }, new[] { cg1, cg2, cg3 });
         }
 
         [Fact]
