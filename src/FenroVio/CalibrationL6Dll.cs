@@ -146,8 +146,8 @@ namespace FenroVio
 
         /// <summary>
         /// Builds point lists for the chosen type and calls the native solver. It throws
-        /// ArithmeticException when VerifyCoefficients returns 1. The solver's return code is not
-        /// checked.
+        /// ArithmeticException when the solver returns an error code or VerifyCoefficients
+        /// returns 1.
         /// </summary>
         public static ZSSC3240_CalibrationCoefficients Calibrate(CalibrationStruct calstruct)
         {
@@ -276,7 +276,7 @@ namespace FenroVio
 
             errorcode = VerifyCoefficients(coefficients);
 
-            if (errorcode == 1)
+            if (calculate_errorcode != 0 || errorcode == 1)
                 throw new System.ArithmeticException();
 
             return new ZSSC3240_CalibrationCoefficients()
