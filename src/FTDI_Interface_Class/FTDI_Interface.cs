@@ -178,6 +178,7 @@ namespace FTDI_Interface_Class
                 {
                     DialogOutput = DialogOutput + "Failed to set Baud rate (error " + ftStatus.ToString() + ") \r\n";
                     DialogOutput = DialogOutput + "Device Disconnected \r\n";
+                    myFtdiDevice.Close();
                     return FTDI_Info.CLOSED;
                 }
                 else
@@ -193,6 +194,7 @@ namespace FTDI_Interface_Class
                 {
                     DialogOutput = DialogOutput + "Failed to set data characteristics (error " + ftStatus.ToString() + ") \r\n";
                     DialogOutput = DialogOutput + "Device Disconnected \r\n";
+                    myFtdiDevice.Close();
                     return FTDI_Info.CLOSED;
                 }
                 else
@@ -206,6 +208,7 @@ namespace FTDI_Interface_Class
                 {
                     DialogOutput = DialogOutput + "Failed to set flow control (error " + ftStatus.ToString() + ") \r\n";
                     DialogOutput = DialogOutput + "Device Disconnected \r\n";
+                    myFtdiDevice.Close();
                     return FTDI_Info.CLOSED;
                 }
                 else
@@ -219,6 +222,7 @@ namespace FTDI_Interface_Class
                 {
                     DialogOutput = DialogOutput + "Failed to set timeouts (error " + ftStatus.ToString() + ") \r\n";
                     DialogOutput = DialogOutput + "Device Disconnected \r\n";
+                    myFtdiDevice.Close();
                     return FTDI_Info.CLOSED;
                 }
                 else
@@ -478,6 +482,7 @@ namespace FTDI_Interface_Class
                     DialogOutput = DialogOutput + "Failed to write to device (error " + ftStatus.ToString() + ") \r\n";
                     DialogOutput = DialogOutput + "Device Disconnected \r\n";
 
+                    myFtdiDevice.Close();
                     FTDIStatus = FTDI_Info.CLOSED;
                     return FTDIStatus;
                 }
@@ -511,6 +516,7 @@ namespace FTDI_Interface_Class
                 DialogOutput = DialogOutput + "Failed to write to device (error " + ftStatus.ToString() + ") \r\n";
                 DialogOutput = DialogOutput + "Device Disconnected \r\n";
 
+                myFtdiDevice.Close();
                 FTDIStatus = FTDI_Info.CLOSED;
             }
             else 

@@ -14,7 +14,8 @@ namespace FTD2XX_NET
             FT_OK = 0,
             FT_DEVICE_NOT_FOUND,
             FT_DEVICE_NOT_OPENED,
-            FT_INVALID_PARAMETER
+            FT_INVALID_PARAMETER,
+            FT_IO_ERROR
         }
 
         public enum FT_DEVICE
@@ -42,6 +43,9 @@ namespace FTD2XX_NET
         readonly Queue<byte> received = new Queue<byte>();
         bool open;
 
+        /// <summary>Test switch: the next call that needs the device open fails, as on a driver error.</summary>
+        public static bool FailNext;
+
         public FT_STATUS GetNumberOfDevices(ref uint devcount)
         {
             devcount = 1;
@@ -60,18 +64,25 @@ namespace FTD2XX_NET
 
         public FT_STATUS OpenByDescription(string description)
         {
+            // As with the driver, an open device opens again only once it has been closed.
+            if (open) return FT_STATUS.FT_DEVICE_NOT_OPENED;
             open = description == Description;
             return open ? FT_STATUS.FT_OK : FT_STATUS.FT_DEVICE_NOT_FOUND;
         }
 
         public FT_STATUS Rescan() => FT_STATUS.FT_OK;
         public FT_STATUS CyclePort() => FT_STATUS.FT_OK;
+        public FT_STATUS Close() { open = false; return FT_STATUS.FT_OK; }
         public FT_STATUS SetBaudRate(uint baud) => Opened();
         public FT_STATUS SetDataCharacteristics(byte dataBits, byte stopBits, byte parity) => Opened();
         public FT_STATUS SetFlowControl(ushort flow, byte xon, byte xoff) => Opened();
         public FT_STATUS SetTimeouts(uint readMs, uint writeMs) => Opened();
 
-        FT_STATUS Opened() => open ? FT_STATUS.FT_OK : FT_STATUS.FT_DEVICE_NOT_OPENED;
+        FT_STATUS Opened()
+        {
+            if (FailNext) { FailNext = false; return FT_STATUS.FT_IO_ERROR; }
+            return open ? FT_STATUS.FT_OK : FT_STATUS.FT_DEVICE_NOT_OPENED;
+        }
 
         public FT_STATUS GetRxBytesAvailable(ref uint rxQueue)
         {
@@ -94,7 +105,8 @@ namespace FTD2XX_NET
         /// </summary>
         public FT_STATUS Write(byte[] buf, int toWrite, ref uint written)
         {
-            if (!open) return FT_STATUS.FT_DEVICE_NOT_OPENED;
+            FT_STATUS status = Opened();
+            if (status != FT_STATUS.FT_OK) return status;
             written = (uint)toWrite;
             byte[] frame = new byte[toWrite];
             Array.Copy(buf, frame, toWrite);

@@ -130,6 +130,22 @@ namespace FenroVio.Tests
         }
 
         [Fact]
+        public void ReconnectsAfterADriverErrorInSetupOrWrite()
+        {
+            var massCal = new ProgrammingDLL();
+            massCal.Initialisation(_ => { }, _ => { }, _ => { });
+            // Setting the baud rate fails once the device is open; the next tick connects.
+            FTD2XX_NET.FTDI.FailNext = true;
+            Assert.Equal(FTDI_Interface.FTDI_Info.CLOSED, massCal.TimerEvent());
+            Assert.Equal(FTDI_Interface.FTDI_Info.OK, massCal.TimerEvent());
+            // A write fails once; the next tick connects again and commands go through.
+            FTD2XX_NET.FTDI.FailNext = true;
+            Assert.True(massCal.SetChannel(1));
+            Assert.Equal(FTDI_Interface.FTDI_Info.OK, massCal.TimerEvent());
+            Assert.False(massCal.SetChannel(1));
+        }
+
+        [Fact]
         public void ReportsACommandTheBoardRefusesAsFailure()
         {
             var massCal = Connect();
