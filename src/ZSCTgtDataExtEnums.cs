@@ -13,9 +13,9 @@ internal enum ZSCTgtDataExtEnums
     ZSC_P11tgt,
     ZSC_P12tgt,
     /// <summary>
-    /// P13tgt and P14tgt both equal 13, so P15tgt is 14, P16tgt 15 and TgtLast 16.
+    /// P13tgt is 12 and P14tgt 13, so P15tgt is 14, P16tgt 15 and TgtLast 16.
     /// </summary>
-    ZSC_P13tgt = 13,
+    ZSC_P13tgt = 12,
     ZSC_P14tgt = 13,
     ZSC_P15tgt,
     ZSC_P16tgt,
