@@ -352,6 +352,7 @@ namespace FTDI_Interface_Class
                     // Error getting number of bytes, close port
                     DialogOutput = DialogOutput + "Failed to get number of bytes available to read (error " + ftStatus.ToString() + ") \n";
                     DialogOutput = DialogOutput + "Device Disconnected \r\n";
+                    this.Stop_Timeout();
                     return FTDI_Info.CLOSED;
                 }
 
@@ -366,8 +367,7 @@ namespace FTDI_Interface_Class
                     // check read status
                     if (ftStatus != FTDI.FT_STATUS.FT_OK)
                     {
-                        // This returns without Stop_Timeout, so the timer object stays alive until
-                        // it fires.
+                        this.Stop_Timeout();
                         return FTDI_Info.CLOSED;
                     }
 
@@ -426,6 +426,7 @@ namespace FTDI_Interface_Class
                                 {
                                     DialogOutput = DialogOutput + "Erroneous Data Received: - " + BitConverter.ToString(dataTemp).Replace(" ", " ") + "\r\n";
 
+                                    this.Stop_Timeout();
                                     return FTDI_Info.CLOSED;
                                 }
 
