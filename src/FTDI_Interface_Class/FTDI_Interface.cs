@@ -400,18 +400,22 @@ namespace FTDI_Interface_Class
                                 }
                                 else
                                 {
-                                    // A second byte that is not 5A restarts the hunt even if that
-                                    // byte is A5, so the sequence A5 A5 5A is missed.
-                                    state = ReceiveState.PREAMBLE_A5;
+                                    // A second byte that is not 5A restarts the hunt, unless that
+                                    // byte is A5, so the sequence A5 A5 5A is still found.
+                                    state = (Data_byte == 0xa5) ? ReceiveState.PREAMBLE_5A : ReceiveState.PREAMBLE_A5;
                                 }
                                 break;
 
                             case ReceiveState.LENGTH:
                                 // 1 byte length of data
                                 Length = Data_byte;
-                                // A length of 0 is never matched, because DataCount is checked
-                                // only after it has been incremented. The parser then reads until
-                                // the buffer check or the timeout trips.
+                                // A length of 0 ends the frame here, because DataCount is checked
+                                // only after a data byte has been stored.
+                                if (Length == 0)
+                                {
+                                    this.Stop_Timeout();
+                                    return FTDI_Info.OK;
+                                }
                                 state = ReceiveState.DATA;
                                 break;
 
