@@ -470,10 +470,10 @@ namespace PN034_ProgrammingDLL
 
 		public int convertTo2sComplement(int value, int bits)
 		{
-			// A value of exactly +2^(bits-1) passes this check. For bits=12, 2048 is returned
-			// unchanged and lies outside a 12-bit signed range. Values outside the range return 0,
-			// which cannot be told apart from a real zero.
-			if (value > Math.Pow(2, bits - 1) || value < -(Math.Pow(2, bits - 1)))
+			// A value of +2^(bits-1) or more lies outside the signed range; for bits=12, 2048
+			// would read back as -2048. Values outside the range return 0, which cannot be told
+			// apart from a real zero.
+			if (value >= Math.Pow(2, bits - 1) || value < -(Math.Pow(2, bits - 1)))
 			{
 				return 0;
 			}
