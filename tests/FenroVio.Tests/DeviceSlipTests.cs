@@ -58,5 +58,14 @@ namespace FenroVio.Tests
             Assert.Equal(-1000, map.BrsLimMin.Value);
             Assert.Equal(-10, map.BrsLimMax.Value);
         }
+
+        [Fact]
+        public void Raa2s4251bSerialNumberWriteReportsAFailedCopyToNvm()
+        {
+            // The link drops at the NVM write authorisation, once both shadow words are written.
+            var massCal = ProgrammerTests.Connect(dropAfter: "A5-5A-01-77");
+            massCal.SetDevice(Device.RAA2S4251B);
+            Assert.True(massCal.writeSerialNo(0x2468ACE1).GetAwaiter().GetResult());
+        }
     }
 }

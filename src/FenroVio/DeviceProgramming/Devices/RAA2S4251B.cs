@@ -171,10 +171,9 @@ namespace FenroVio.DeviceProgramming.Devices
             else if (WriteShadowWord(31, (UInt16)(number & 0xFFFF))) return true;
             else
             {
-                // The shadow is committed to NVM only after both words are written. The result of
-                // the copy is ignored, so a failed copy still returns false (success).
-                CopyShadowToNVM();
-                return false;
+                // The shadow is committed to NVM only after both words are written. A failed copy
+                // returns true (failure), as the serial number would not survive power-off.
+                return CopyShadowToNVM();
             }
 
         }
