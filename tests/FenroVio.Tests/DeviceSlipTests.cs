@@ -67,5 +67,20 @@ namespace FenroVio.Tests
             massCal.SetDevice(Device.RAA2S4251B);
             Assert.True(massCal.writeSerialNo(0x2468ACE1).GetAwaiter().GetResult());
         }
+
+        [Fact]
+        public void Raa2s4251bKeepsItsFailureFlagsAndFreeMemory()
+        {
+            byte[] output = new byte[64];
+            output[62] = 0x80;
+            output[63] = 0x02;
+            var status = new RAA2S4251B_OutputMemory(output).FailureStatus;
+            Assert.Equal((true, true, false), (status.CompStatus, status.BrsRngStatus, status.BrsRawRngStatus));
+
+            var map = new RAA2S4251B_EEPROM_MAP();
+            ushort[] free = { 1, 2, 3, 4, 5, 6, 7, 8, 9 };
+            map.SetFreeMemory(free);
+            Assert.Equal(free, map.GetFreeMemory());
+        }
     }
 }

@@ -241,11 +241,11 @@ namespace FenroVio.DeviceProgramming.Devices
             }
             else
             {
-                // A 20 ms wait before reading lets the cycle finish. The read then takes 31 output
-                // words (62 bytes).
+                // A 20 ms wait before reading lets the cycle finish. The read then takes all 32
+                // output words (64 bytes), the last being the failure status.
                 System.Threading.Thread.Sleep(20);
                 // read the output memory
-                if(ReadOutputMemoryInBurst(0, 31, out byte[] readMem))
+                if(ReadOutputMemoryInBurst(0, 32, out byte[] readMem))
                 {
                     return true;
                 }
@@ -650,8 +650,10 @@ namespace FenroVio.DeviceProgramming.Devices
             // status field is set to its default first.
             failureStatus = default;
             // The signed word is reinterpreted as unsigned so that bit 15 maps to CompStatus. For
-            // example, -32768 becomes 0x8000.
-            FailureStatus.UpdateFromUInt16((UInt16)value);
+            // example, -32768 becomes 0x8000. The update goes to a boxed copy, which is then stored.
+            IBitField status = failureStatus;
+            status.UpdateFromUInt16((UInt16)value);
+            failureStatus = (FailureStatus_t)status;
 
         }
 

@@ -1551,7 +1551,7 @@ namespace FenroVio.DeviceProgramming.Devices
         {
             // The exact length is checked first, so a wrong length throws ArgumentException before
             // any register is changed. A null array throws on the Length access.
-            if (freeMemory.Length != 9+8) throw new ArgumentException("Length of freeMemory must be 9");
+            if (freeMemory.Length != 9) throw new ArgumentException("Length of freeMemory must be 9");
             RegisterMap[0x20].UpdateFromUInt16(freeMemory[0]);
             RegisterMap[0x21].UpdateFromUInt16(freeMemory[1]);
             RegisterMap[0x27].UpdateFromUInt16(freeMemory[2]);
