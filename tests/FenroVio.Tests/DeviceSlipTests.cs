@@ -82,5 +82,15 @@ namespace FenroVio.Tests
             map.SetFreeMemory(free);
             Assert.Equal(free, map.GetFreeMemory());
         }
+
+        [Fact]
+        public void IntaccChecksumIsReadFromItsOwnByte()
+        {
+            var map = new INTACC_EEPROM_MAP { LPFC = 0x11223344 };
+            byte[] block = map.Internal_toArray8bit();
+            block[34] = 0x5A;
+            map.Internal_setFromArray8bit(block);
+            Assert.Equal(0x5A, map.Checksum);
+        }
     }
 }

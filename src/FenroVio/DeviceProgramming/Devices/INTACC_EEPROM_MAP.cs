@@ -209,9 +209,8 @@ namespace FenroVio.DeviceProgramming.Devices
             LPFT = arr[25];
             HPFC = UnPackUint32FromByteArray(arr, 26);
             LPFC = UnPackUint32FromByteArray(arr, 30);
-            // Checksum is read from byte 31, which lies inside the 4 bytes that LPFC was unpacked
-            // from.
-            Checksum = arr[31];
+            // Checksum is read from its own byte 34, between LPFC and SerialNumber.
+            Checksum = arr[34];
             SerialNumber = UnPackUint32FromByteArray(arr, 35);
             // ChipDevice is read only when a 40th byte is present; otherwise it is set to 0.
             ChipDevice = arr.Length > 39 ? arr[39] : (byte)0;
