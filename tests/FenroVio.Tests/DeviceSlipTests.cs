@@ -92,5 +92,20 @@ namespace FenroVio.Tests
             map.Internal_setFromArray8bit(block);
             Assert.Equal(0x5A, map.Checksum);
         }
+
+        [Fact]
+        public void Zsc31050ConfigurationTextDecodesEachFieldFromItsOwnBits()
+        {
+            var map = new ZSC31050_EEPROMMAP_Class { CFGCYC = 0x007D, CFGSIF = 0x0100, CFGAPP = 0x3445, CFGAFE = 0xA400, CFGTMP = 0x0800 };
+            string text = map.ToString();
+            foreach (string line in new[]
+            {
+                "ACOS2 - Temperature 2\nACOS1 - Temperature 2\nCMVE - Enabled\nT2E - Disabled\nROMCHE - Enabled\n",
+                "OWIE - Enabled\n", "SIFOUTP - Disabled\n",
+                "(+ 1/2 VADC_REF)]\nIN3 - Supply voltage VDDA / 2\n", "OSCF - 4MHz\n", "VDC - VDDA = 5.0V\nVDCE - Enabled\n",
+                "(+ 7/8 VADC_REF)]\nXZC - ", "PETS2 - To VDDA\nPETS1 - To VSS\n",
+            })
+                Assert.Contains(line, text);
+        }
     }
 }

@@ -458,7 +458,7 @@ namespace FenroVio.DeviceProgramming.Devices
                 ret += "Analogue Value";
             else
             {
-                if ((r & 0b00) == 0b00)
+                if ((r & 0b01) == 0b00)
                     ret += "Temperature 1";
                 else
                     ret += "Temperature 2";
@@ -473,13 +473,14 @@ namespace FenroVio.DeviceProgramming.Devices
                 ret += "Analogue Value";
             else
             {
-                if ((r & 0b00) == 0b00)
+                if ((r & 0b01) == 0b00)
                     ret += "Temperature 1";
                 else
                     ret += "Temperature 2";
             }
 
             ret += "\n";
+            r = this.CFGCYC;
             ret += "CMVE - ";
             if ((r & 0b100) == 0b000)
                 ret += "Disabled\n";
@@ -501,7 +502,7 @@ namespace FenroVio.DeviceProgramming.Devices
             ret += "OWIE - ";
             // Each CFGSIF flag is one bit tested against a single-bit mask. A clear bit prints
             // Disabled and a set bit prints Enabled.
-            if ((r & 0b00010000) == 0b00000000)
+            if ((r & 0b100000000) == 0b000000000)
                 ret += "Disabled\n";
             else
                 ret += "Enabled\n";
@@ -564,13 +565,13 @@ namespace FenroVio.DeviceProgramming.Devices
 
             ret += "ADRAIN3 - ";
 
-            if ((r & 0b00) == 0b00)
+            if (r == 0b00)
                 ret += "[(–1/16 VADC_REF ) to (+15/16 VADC_REF)]\n";
             else
-            if ((r & 0b01) == 0b01)
+            if (r == 0b01)
                 ret += "[(–1/8 VADC_REF ) to (+ 7/8 VADC_REF)]\n";
             else
-            if ((r & 0b10) == 0b10)
+            if (r == 0b10)
                 ret += "[(–1/4 VADC_REF ) to (+ 3/4 VADC_REF)]\n";
             else
                 ret += "[(–1/2 VADC_REF ) to (+ 1/2 VADC_REF)]\n";
@@ -583,7 +584,7 @@ namespace FenroVio.DeviceProgramming.Devices
 
             ret += "IN3 - ";
 
-            if ((r & 0b00) == 0b00)
+            if (r == 0b00)
                 ret += "Bandgap reference VBG (approx. 1.23V)\n";
             else
             if ((r & 0b01) == 0b01)
@@ -624,14 +625,14 @@ namespace FenroVio.DeviceProgramming.Devices
             // OSCF is read from bits 6..5 of CFGAPP.
             r = r >> 5;
             r = r & 0b11;
-            if ((r & 0b00) == 0b00)
+            if (r == 0b00)
                 ret += "1MHz\n";
             else
-            if ((r & 0b01) == 0b01)
+            if (r == 0b01)
                 ret += "2MHz\n";
             else
-                if ((r & 0b10) == 0b10)
-                ret += "2MHz\n";
+                if (r == 0b10)
+                ret += "4MHz\n";
             else
                 ret += "4MHz\n";
 
@@ -658,20 +659,20 @@ namespace FenroVio.DeviceProgramming.Devices
             // VDC is read from bits 2..1 of CFGAPP.
             r = r >> 1;
             r = r & 0b11;
-            if ((r & 0b00) == 0b00)
+            if (r == 0b00)
                 ret += "3.0V\n";
             else
-            if ((r & 0b01) == 0b01)
+            if (r == 0b01)
                 ret += "4.0V\n";
             else
-                if ((r & 0b10) == 0b10)
+                if (r == 0b10)
                 ret += "5.0V\n";
             else
                 ret += "5.5V\n";
 
             ret += "VDCE - ";
             r = this.CFGAPP;
-            if ((r & 0b0000000000001000) == 0b0000000000000000)
+            if ((r & 0b0000000000000001) == 0b0000000000000000)
                 ret += "Disabled\n";
             else
                 ret += "Enabled\n";
@@ -708,8 +709,8 @@ namespace FenroVio.DeviceProgramming.Devices
                 ret += "2nd Order\n";
 
             r = this.CFGAFE;
-            r = r >> 13;
-            r = r & 0b111;
+            r = r >> 10;
+            r = r & 0b11;
             ret += "ADRAPR:- ";
             switch (r)
             {
@@ -787,15 +788,15 @@ namespace FenroVio.DeviceProgramming.Devices
             }
 
             ret += "PETS2 - ";
-            r = this.CFGAFE;
-            if ((r & 0b0000001000000000) == 0b0000000000000000)
+            r = this.CFGTMP;
+            if ((r & 0b0000100000000000) == 0b0000000000000000)
                 ret += "To VSS\n";
             else
                 ret += "To VDDA\n";
 
             ret += "PETS1 - ";
-            r = this.CFGAFE;
-            if ((r & 0b0000001000000000) == 0b0000000000000000)
+            r = this.CFGTMP;
+            if ((r & 0b0000010000000000) == 0b0000000000000000)
                 ret += "To VSS\n";
             else
                 ret += "To VDDA\n";
