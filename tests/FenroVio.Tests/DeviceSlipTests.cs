@@ -58,5 +58,54 @@ namespace FenroVio.Tests
             Assert.Equal(-1000, map.BrsLimMin.Value);
             Assert.Equal(-10, map.BrsLimMax.Value);
         }
+
+        [Fact]
+        public void Raa2s4251bSerialNumberWriteReportsAFailedCopyToNvm()
+        {
+            // The link drops at the NVM write authorisation, once both shadow words are written.
+            var massCal = ProgrammerTests.Connect(dropAfter: "A5-5A-01-77");
+            massCal.SetDevice(Device.RAA2S4251B);
+            Assert.True(massCal.writeSerialNo(0x2468ACE1).GetAwaiter().GetResult());
+        }
+
+        [Fact]
+        public void Raa2s4251bKeepsItsFailureFlagsAndFreeMemory()
+        {
+            byte[] output = new byte[64];
+            output[62] = 0x80;
+            output[63] = 0x02;
+            var status = new RAA2S4251B_OutputMemory(output).FailureStatus;
+            Assert.Equal((true, true, false), (status.CompStatus, status.BrsRngStatus, status.BrsRawRngStatus));
+
+            var map = new RAA2S4251B_EEPROM_MAP();
+            ushort[] free = { 1, 2, 3, 4, 5, 6, 7, 8, 9 };
+            map.SetFreeMemory(free);
+            Assert.Equal(free, map.GetFreeMemory());
+        }
+
+        [Fact]
+        public void IntaccChecksumIsReadFromItsOwnByte()
+        {
+            var map = new INTACC_EEPROM_MAP { LPFC = 0x11223344 };
+            byte[] block = map.Internal_toArray8bit();
+            block[34] = 0x5A;
+            map.Internal_setFromArray8bit(block);
+            Assert.Equal(0x5A, map.Checksum);
+        }
+
+        [Fact]
+        public void Zsc31050ConfigurationTextDecodesEachFieldFromItsOwnBits()
+        {
+            var map = new ZSC31050_EEPROMMAP_Class { CFGCYC = 0x007D, CFGSIF = 0x0100, CFGAPP = 0x3445, CFGAFE = 0xA400, CFGTMP = 0x0800 };
+            string text = map.ToString();
+            foreach (string line in new[]
+            {
+                "ACOS2 - Temperature 2\nACOS1 - Temperature 2\nCMVE - Enabled\nT2E - Disabled\nROMCHE - Enabled\n",
+                "OWIE - Enabled\n", "SIFOUTP - Disabled\n",
+                "(+ 1/2 VADC_REF)]\nIN3 - Supply voltage VDDA / 2\n", "OSCF - 4MHz\n", "VDC - VDDA = 5.0V\nVDCE - Enabled\n",
+                "(+ 7/8 VADC_REF)]\nXZC - ", "PETS2 - To VDDA\nPETS1 - To VSS\n",
+            })
+                Assert.Contains(line, text);
+        }
     }
 }
