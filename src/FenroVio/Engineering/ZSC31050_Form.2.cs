@@ -221,8 +221,8 @@ namespace FenroVio.Engineering
         }
 
         /// <summary>
-        /// Enabling T2 sets bit 1 in both CFGCYC and CFGSIF. Disabling clears them, and all T2
-        /// controls are greyed out.
+        /// Enabling T2 sets bit 1 of CFGCYC (T2E) and bit 6 of CFGSIF (SIFOUTT2). Disabling clears
+        /// them, and all T2 controls are greyed out.
         /// </summary>
         private void EnableT2Measurement_CheckBox_CheckedChanged(object sender, EventArgs e)
         {
