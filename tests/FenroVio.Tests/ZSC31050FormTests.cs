@@ -215,6 +215,14 @@ namespace FenroVio.Tests
             ClickAndWait("Temp_Upp_button", "Temp_Upp_box");
             Assert.Equal("-1234", Text("P2M_box"));
             Assert.Equal("567", Text("Temp_Upp_box"));
+
+            // An empty range limit narrows nothing.
+            string limits = Text("PressH_TextBox") + Text("TempH_TextBox");
+            Set("deltaRange_TextBox", "");
+            Check("RngChk_CheckBox");
+            Assert.Equal(limits, Text("PressH_TextBox") + Text("TempH_TextBox"));
+            FormDriver.Ui(() => { FormDriver.Find<CheckBox>(form, "RngChk_CheckBox").Checked = false; });
+            Set("deltaRange_TextBox", "0");
         }
 
         [Fact]

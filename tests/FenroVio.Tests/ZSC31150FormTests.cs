@@ -217,7 +217,9 @@ namespace FenroVio.Tests
             Measure("P2M", "-5000", Color.Red);
             Measure("Temp_Upp", "9000", Color.Red);
 
-            // A range limit of 10 % narrows the bridge window to -2457…+10649.
+            // An empty range limit narrows nothing; one of 10 % narrows the bridge window to -2457…+10649.
+            Set("deltaRange_TextBox", "", "RngChk_CheckBox", true);
+            Assert.Equal(("+12287", "-4095"), (Text("PressH_TextBox"), Text("PressL_TextBox")));
             Set("RngChk_CheckBox", true, "deltaRange_TextBox", "10");
             Assert.Equal(("+10649", "-2457"), (Text("PressH_TextBox"), Text("PressL_TextBox")));
             FormDriver.Readings(12000, 0);

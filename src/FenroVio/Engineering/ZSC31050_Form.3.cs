@@ -641,11 +641,12 @@ namespace FenroVio.Engineering
             // Temperature uses a symmetric range. For example, at 12 bit, 4096/2-1 = 2047, and
             // with a 10 % margin it becomes 2047-409 = 1638.
             int TempLimit = Full_Output_Val / 2 - 1;
+            // An empty or non-integer margin counts as 0 here; the TextChanged handler
+            // recalculates once the box holds an integer.
+            int.TryParse(deltaRange_TextBox.Text, out int delta);
             if (RngChk_CheckBox.Checked)
             {
-                // deltaRange must be an integer. Non-numeric text throws here, because only the
-                // TextChanged handler catches parse errors.
-                TempLimit -= Full_Output_Val * System.Convert.ToInt32(deltaRange_TextBox.Text) / 100;
+                TempLimit -= Full_Output_Val * delta / 100;
             }
             TempH_TextBox.Text = "+" + TempLimit.ToString();
             TempL_TextBox.Text = "-" + TempLimit.ToString();
@@ -677,10 +678,10 @@ namespace FenroVio.Engineering
             }
             if (RngChk_CheckBox.Checked)
             {
-                PrhH -= PrhBit * System.Convert.ToInt32(deltaRange_TextBox.Text) / 100;
+                PrhH -= PrhBit * delta / 100;
                 // The margin moves the low limit upward, so a large delta can push it above zero.
                 // That is why the sign is added explicitly below.
-                PrhL += PrhBit * System.Convert.ToInt32(deltaRange_TextBox.Text) / 100;
+                PrhL += PrhBit * delta / 100;
             }
             PressH_TextBox.Text = "+" + PrhH.ToString();
             PressL_TextBox.Text = (PrhL>0)?("+" + PrhL.ToString()):(PrhL.ToString());

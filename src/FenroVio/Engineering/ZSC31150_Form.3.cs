@@ -19,13 +19,16 @@ namespace FenroVio.Engineering
             // Temperature limits are symmetric around zero at half the full range minus one, for
             // example +4095 and -4095 when the full range is 8192.
             int defaultTempH = ADCfullRange / 2 - 1;
+            // An empty or non-integer delta counts as 0 here; the TextChanged handler
+            // recalculates once the box holds an integer.
+            int.TryParse(deltaRange_TextBox.Text, out int delta);
             if (RngChk_CheckBox.Checked)
             {
                 // With the range check on, the margin is a percentage of the whole full range, not
                 // of the half range. With 8192 counts and a delta of 10, it is 8192 * 10 / 100 =
                 // 819, giving ±3276. The delta is kept within 0 to 49, so for non-negative input
                 // the integer result stays non-negative.
-                defaultTempH -= ADCfullRange * System.Convert.ToInt32(deltaRange_TextBox.Text) / 100;
+                defaultTempH -= ADCfullRange * delta / 100;
             }
             // The text is always written with an explicit sign because TempRangeCheck parses both
             // boxes back with Convert.ToInt16.
@@ -64,10 +67,10 @@ namespace FenroVio.Engineering
             }
             if (RngChk_CheckBox.Checked)
             {
-                defaultPressureUpper -= PressureADCfullRange * System.Convert.ToInt32(deltaRange_TextBox.Text) / 100;
+                defaultPressureUpper -= PressureADCfullRange * delta / 100;
                 // The same margin narrows both ends. For a small negative lower limit this can
                 // push the lower bound above zero, which the sign handling below allows for.
-                defaultPressureLower += PressureADCfullRange * System.Convert.ToInt32(deltaRange_TextBox.Text) / 100;
+                defaultPressureLower += PressureADCfullRange * delta / 100;
             }
             PressH_TextBox.Text = "+" + defaultPressureUpper.ToString();
             // A positive lower bound gets an explicit "+" and a negative one keeps its own "-".
