@@ -246,7 +246,10 @@ namespace FenroVio.Tests
 
             // -128 / 64 + 128 = 126: +10 % of 256 gives 152 (98), -20 % gives 75, one below is 74 (4A).
             Assert.Equal("984A", Text("CMVLimit_TextBox"));
-            Set("CMV_CheckBox", false);
+            // A percentage being typed that is not yet a number leaves the limits.
+            Set("CMVPercVBRP_TextBox", ".");
+            Assert.Equal("984A", Text("CMVLimit_TextBox"));
+            Set("CMVPercVBRP_TextBox", "10", "CMV_CheckBox", false);
             Assert.Equal("FF00", Text("CMVLimit_TextBox"));
         }
 

@@ -448,9 +448,9 @@ namespace FenroVio.Engineering
         {
             if (CMV_CheckBox.Checked == true)
             {
-                // Leaves the register unchanged until all three inputs are filled in.
-                if (string.IsNullOrEmpty(CMV_TextBox.Text) || string.IsNullOrEmpty(CMVPercVBRP_TextBox.Text) ||
-                    string.IsNullOrEmpty(CMVPercVBRN_TextBox.Text))
+                // Leaves the register unchanged until all three inputs hold numbers.
+                if (!double.TryParse(CMV_TextBox.Text, out _) || !double.TryParse(CMVPercVBRP_TextBox.Text, out _) ||
+                    !double.TryParse(CMVPercVBRN_TextBox.Text, out _))
                 {
                     return;
                 }
