@@ -149,9 +149,10 @@ namespace FenroVio.Tests
         [Fact]
         public void ReadShowsTheChipBesideTheEditsAndCopyTakesItsConfigurationIntoTheSettings()
         {
-            string[] chip = WriteToChip(3, first);
+            // The chip's CMV limit was set around another CMV reading than the edits'.
+            string[] chip = WriteToChip(3, first.Concat(new object[] { "CMV_TextBox", "-128", "CMV_CheckBox", true }).ToArray());
             string settings = Settings();
-            string[] edits = WriteToChip(4, second);
+            string[] edits = WriteToChip(4, second.Concat(new object[] { "CMV_TextBox", "640" }).ToArray());
 
             Set("ChannelNumber_ComboBox", 2);
             FormDriver.Ui(() => Get<Button>("EEPROMRead_Button").PerformClick());
@@ -162,7 +163,7 @@ namespace FenroVio.Tests
             FormDriver.Ui(() => Get<Button>("CopyReadToWrite_Button").PerformClick());
             Assert.Equal(chip, Registers());
             Assert.Equal(settings, Settings());
-            Set("ChannelNumber_ComboBox", 0);
+            Set("CMV_CheckBox", false, "ChannelNumber_ComboBox", 0);
         }
 
         [Fact]

@@ -667,11 +667,14 @@ namespace FenroVio.Engineering
             FreeRegister3_TextBox.Text = FreeRegister3_Read_TextBox.Text;
             // The copied text is first parsed into the shared map, then a copy made field by field
             // drives the settings. This way the control handlers cannot change the values while
-            // they are being read.
+            // they are being read; as in LoadConfiguration, the copy is applied again once they
+            // have run.
             populateEEPROMFromTextbox();
             ZSC31150_EEPROMMAP_Class newEEPROM = new ZSC31150_EEPROMMAP_Class();
             CopyMassCallEEPROMToNewEEPROMByValue(newEEPROM);
             PopulateSettingsFromNewEEPROM(newEEPROM);
+            MassCal.ZSC31150_EEPROMMAP.setFromArray8bit(newEEPROM.toArray8bit());
+            populateTextboxFromEEPROM();
         }
 
         private void CopyMassCallEEPROMToNewEEPROMByValue(ZSC31150_EEPROMMAP_Class newEEPROM)
