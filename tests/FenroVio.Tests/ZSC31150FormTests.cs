@@ -143,7 +143,12 @@ namespace FenroVio.Tests
             string[] written = WriteToChip(2, first);
 
             Assert.Equal(written, Registers("_Read"));
-            Set("ChannelNumber_ComboBox", 0);
+
+            // A register box that holds no number is refused before anything is written.
+            Set("Offset_TextBox", "");
+            FormDriver.Click(Get<Button>("EEPROMWrite_Button"));
+            Assert.Equal("Enter a hex number from 0 to FFFF in each register box.", FormDriver.AnswerMessageBox());
+            Set("Offset_TextBox", written[0], "ChannelNumber_ComboBox", 0);
         }
 
         [Fact]

@@ -537,7 +537,15 @@ namespace FenroVio.Engineering
                 return;
 
             //write form text boxes
-            populateEEPROMFromTextbox();
+            try
+            {
+                populateEEPROMFromTextbox();
+            }
+            catch
+            {
+                MessageBox.Show("Enter a hex number from 0 to FFFF in each register box.", "ZSC31050", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
 
             //write to EEPROM
             if (await MassCal.WriteEEPROM())

@@ -809,7 +809,15 @@ namespace FenroVio.Engineering
         /// </summary>
         private void SaveConfiguration_Button_Click(object sender, EventArgs e)
         {
-            populateEEPROMFromTextbox();
+            try
+            {
+                populateEEPROMFromTextbox();
+            }
+            catch
+            {
+                MessageBox.Show("Enter a hex number from 0 to FFFF in each register box.", "ZSC31050", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
             byte[] msg = MassCal.ZSC31050_EEPROMMAP.toArray8bit();
             MainFormControl.saveHexString(msg);
         }

@@ -293,7 +293,15 @@ namespace FenroVio.Engineering
                 return;
             }
 
-			populateEEPROMFromTextbox();
+			try
+			{
+				populateEEPROMFromTextbox();
+			}
+			catch
+			{
+				MessageBox.Show("Enter a hex number from 0 to FFFF in each register box.", "ZSC31150", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				return;
+			}
 
 			if (await MassCal.WriteEEPROM())
 			{

@@ -529,7 +529,15 @@ namespace FenroVio.Engineering
 
         private void SaveConfiguration_Button_Click(object sender, EventArgs e)
         {
-            populateEEPROMFromTextbox();
+            try
+            {
+                populateEEPROMFromTextbox();
+            }
+            catch
+            {
+                MessageBox.Show("Enter a hex number from 0 to FFFF in each register box.", "ZSC31150", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
             byte[] p = MassCal.ZSC31150_EEPROMMAP.toArray8bit();
             MainFormControl.saveHexString(p);
         }
