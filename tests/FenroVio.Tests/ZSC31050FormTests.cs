@@ -58,6 +58,14 @@ namespace FenroVio.Tests
             Assert.Equal(0x8000, Register("CFGAPP") & 0x8000);
             Assert.Equal(Register("CFGAFE"), FormDriver.Ui(() => Map.CFGAFE));
             Assert.NotEqual(signature, Text("Signature_TextBox"));
+
+            // Limits being typed that are not yet numbers leave their registers.
+            Set("Min1_TextBox", "12.5");
+            Set("Min1_TextBox", "");
+            Set("Max1_TextBox", "-");
+            Assert.Equal((250, 1900), (Register("Lmin"), Register("Lmax")));
+            Set("Min1_TextBox", "5");
+            Set("Max1_TextBox", "95");
             FormDriver.Ui(() => Map.UpdateSignature());
             Assert.Equal(FormDriver.Ui(() => Map.Signature).ToString("X"), Text("Signature_TextBox"));
         }

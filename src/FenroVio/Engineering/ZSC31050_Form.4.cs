@@ -561,32 +561,40 @@ namespace FenroVio.Engineering
             CalcTempTargetPercs();
         }
         /// <summary>
-        /// Runs on every keystroke. The range checks below parse outside any try, so partial or
-        /// empty text throws from the handler.
+        /// Runs on every keystroke. A percent box that holds no number skips its range check.
         /// </summary>
         private void TempTarget_TextBox_TextChanged(object sender, EventArgs e)
         {
             CalcTempTargetPercs();
-            if (System.Convert.ToDouble(TminPerc_TextBox.Text) < 0 || System.Convert.ToDouble(TminPerc_TextBox.Text) > 50)
+            if (double.TryParse(TminPerc_TextBox.Text, out double tmin) && (tmin < 0 || tmin > 50))
             {
                 MessageBox.Show("Tmin Percentage should be between 0% and 50%", "ZSC31050", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
-            if (System.Convert.ToDouble(TmaxPerc_TextBox.Text) < 5 || System.Convert.ToDouble(TmaxPerc_TextBox.Text) > 100)
+            if (double.TryParse(TmaxPerc_TextBox.Text, out double tmax) && (tmax < 5 || tmax > 100))
             {
                 MessageBox.Show("Tmax Percentage should be between 5% and 100%", "ZSC31050", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }            
         }
         /// <summary>
         /// Register value is entered value × 20, written to bits 15..0. Example: 12.5 gives 250.
-        /// Values whose product exceeds 65535 or is negative make ToUInt16 throw.
+        /// Text that is not a number, or whose product exceeds 65535 or is negative, makes the
+        /// conversion throw, and the empty catch leaves the register as it was.
         /// </summary>
         private void Min1_TextBox_TextChanged(object sender, EventArgs e)
         {
-            editRegister(Lmin_TextBox, 15, 0, (int)System.Convert.ToUInt16(System.Convert.ToDouble(Min1_TextBox.Text) * 20));
+            try
+            {
+                editRegister(Lmin_TextBox, 15, 0, (int)System.Convert.ToUInt16(System.Convert.ToDouble(Min1_TextBox.Text) * 20));
+            }
+            catch {}
         }
         private void Max1_TextBox_TextChanged(object sender, EventArgs e)
         {
-            editRegister(Lmax_TextBox, 15, 0, (int)System.Convert.ToUInt16(System.Convert.ToDouble(Max1_TextBox.Text) * 20));
+            try
+            {
+                editRegister(Lmax_TextBox, 15, 0, (int)System.Convert.ToUInt16(System.Convert.ToDouble(Max1_TextBox.Text) * 20));
+            }
+            catch {}
         }
         /// <summary>
         /// Rebuilds the Alarm1 registers from the IO1 port mode. In PWM1 mode they hold the PWM
@@ -714,17 +722,19 @@ namespace FenroVio.Engineering
         private String CelsiusToFarenheit(String celsius)
         {
             // Example: 25 °C gives 77.0 °F. The F1 format rounds to one decimal, so repeated
-            // toggling between units can drift by 0.1.
+            // toggling between units can drift by 0.1. Text that is not a number stays as it is.
+            if (!double.TryParse(celsius, out _)) return celsius;
             return (Convert.ToDouble(celsius) * 1.8 + 32).ToString("F1");
         }
         private String FarenheitToCelsius(String farenheit)
         {
             // 0.5555555555555556 is 5/9, so 77 °F gives 25.0 °C.
+            if (!double.TryParse(farenheit, out _)) return farenheit;
             return ((Convert.ToDouble(farenheit) - 32) * 0.5555555555555556).ToString("F1");
         }
         /// <summary>
         /// Converts the boxes in place when switching to Fahrenheit. This assumes they held Celsius
-        /// until now, and any box that is not numeric throws.
+        /// until now, and any box that is not numeric is left as it is.
         /// </summary>
         private void TempF_RadioButton_CheckedChanged(object sender, EventArgs e)
         {
