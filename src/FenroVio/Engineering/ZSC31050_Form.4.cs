@@ -14,12 +14,11 @@ namespace FenroVio.Engineering
         /// </summary>
         private void CalcCalib_button_Click(object sender, EventArgs e)
         {
-            // This guard tests only the resolution box's selection. The two calibration combo
-            // boxes are tested for a null reference, not for a selection, so index 0 of the
-            // pressure box is what rejects "no calibration".
+            // A combo box with text typed in it has no selection. Index 0 of the pressure box is
+            // what rejects "no calibration".
             if (ADCBitResolution_ComboBox.SelectedItem == null ||
-                Pressure_Calib_combobox == null ||
-                Temp_Calib_combobox == null)
+                Pressure_Calib_combobox.SelectedItem == null ||
+                Temp_Calib_combobox.SelectedItem == null)
             {
                 MessageBox.Show("Select Calibration Type", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;

@@ -400,7 +400,7 @@ namespace FenroVio.Engineering
 		/// </summary>
 		private void CalcCalib_button_Click(object sender, System.EventArgs e)
 		{
-			if (ADCBitResolution_ComboBox.SelectedItem == null || Pressure_Calib_combobox == null || Temp_Calib_combobox == null)
+			if (ADCBitResolution_ComboBox.SelectedItem == null || Pressure_Calib_combobox.SelectedItem == null || Temp_Calib_combobox.SelectedItem == null)
 			{
 				System.Windows.Forms.MessageBox.Show("Select Calibration Type", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return;
