@@ -33,6 +33,14 @@ namespace FenroVio.Tests
 
         void Click(string button) => FormDriver.Click(FormDriver.Find<Button>(form, button));
 
+        /// <summary>Does the action while the message box it opens is answered, and gives the message.</summary>
+        static string Answered(Action action)
+        {
+            var answer = System.Threading.Tasks.Task.Run(() => FormDriver.AnswerMessageBox());
+            action();
+            return answer.Result;
+        }
+
         /// <summary>Clicks and waits until the box the handler fills is no longer empty.</summary>
         void ClickAndWait(string button, string box)
         {
@@ -308,6 +316,20 @@ namespace FenroVio.Tests
             Assert.Equal(ct0, Text("Ct0_box"));
             Assert.Equal(ct1, Text("Ct1_box"));
             Assert.Equal("0.0", Text("TMedC_TextBox"));
+
+            // Cleared boxes stay cleared across a change of unit, and Calculate refuses them.
+            Set("AddTempOutput_ComboBox", "None");
+            Set("TminPerc_TextBox", "");
+            Set("TMedC_TextBox", "");
+            Check("TempF_RadioButton");
+            Assert.Equal(("", "-58.0"), (Text("TMedC_TextBox"), Text("TminC_TextBox")));
+            Assert.Equal("Please Enter a Number", Answered(() => Set("AddTempOutput_ComboBox", "T1")));
+            Assert.Equal("Please Enter a Number", Answered(() => FormDriver.Ui(() => FormDriver.Find<Button>(form, "CalcCalib_button").PerformClick())));
+            Set("AddTempOutput_ComboBox", "None");
+            Check("TempC_RadioButton");
+            Assert.Equal(("", "-50.0"), (Text("TMedC_TextBox"), Text("TminC_TextBox")));
+            Set("TminPerc_TextBox", "10");
+            Set("TMedC_TextBox", "25");
         }
     }
 }

@@ -38,263 +38,272 @@ namespace FenroVio.Engineering
             // 50 becomes 0.5. The ZSC31150 uses percent × 0.006875, so 50 becomes 0.34375.
             float PrLowPerc = 0, PrMedPerc = 0, PrMedHighPerc = 0, PrHighPerc = 0;
 
-            switch(Pressure_Calib_combobox.SelectedIndex)
+            try
             {
-                case 0:
-                    {
-                        MessageBox.Show("No Calibration Selected", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        return;
-                    }
-
-                // Single point needs P1M and P2M. Each added pressure order adds one more bridge
-                // reading and one more target: two point adds P3M and the medium target, three
-                // point adds P4M and the medium-high target.
-                case 1: //Single Point
-                    {
-                        // Only emptiness is checked here. Text that is not an integer makes
-                        // Convert.ToInt32 throw a FormatException out of the click handler.
-                        if (string.IsNullOrWhiteSpace(P1M_box.Text) || string.IsNullOrWhiteSpace(P2M_box.Text))
-                        {
-                            MessageBox.Show("Values Missing", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                            return;
-                        }
-                        P1M_val = System.Convert.ToInt32(P1M_box.Text);
-                        P2M_val = System.Convert.ToInt32(P2M_box.Text);
-
-                        if (MassCal.device == PN034_ProgrammingDLL.Device.ZSC31050)
-                        {
-                            PrLowPerc = (float)(System.Convert.ToDouble(Low_perc_box.Text) * 0.01);
-                            PrHighPerc = (float)(System.Convert.ToDouble(High_perc_box.Text) * 0.01);
-                        }
-                        else if (MassCal.device == PN034_ProgrammingDLL.Device.ZSC31150)
-                        {
-                            PrLowPerc = (float)(System.Convert.ToDouble(Low_perc_box.Text) * 0.006875);
-                            PrHighPerc = (float)(System.Convert.ToDouble(High_perc_box.Text) * 0.006875);
-                        }
-
-                        break;
-                    }
-
-                case 2: //Two Point
-                    {
-                        if (string.IsNullOrWhiteSpace(P1M_box.Text) || string.IsNullOrWhiteSpace(P2M_box.Text) ||
-                            string.IsNullOrWhiteSpace(P3M_box.Text))
-                        {
-                            MessageBox.Show("Values Missing", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                            return;
-                        }
-                        P1M_val = System.Convert.ToInt32(P1M_box.Text);
-                        P2M_val = System.Convert.ToInt32(P2M_box.Text);
-                        P3M_val = System.Convert.ToInt32(P3M_box.Text);
-
-                        if (MassCal.device == PN034_ProgrammingDLL.Device.ZSC31050)
-                        {
-                            PrLowPerc = (float)(System.Convert.ToDouble(Low_perc_box.Text) * 0.01);
-                            PrMedPerc = (float)(System.Convert.ToDouble(Low_Med_perc_box.Text) * 0.01);
-                            PrHighPerc = (float)(System.Convert.ToDouble(High_perc_box.Text) * 0.01);
-                        }
-                        else if (MassCal.device == PN034_ProgrammingDLL.Device.ZSC31150)
-                        {
-                            PrLowPerc = (float)(System.Convert.ToDouble(Low_perc_box.Text) * 0.006875);
-                            PrMedPerc = (float)(System.Convert.ToDouble(Low_Med_perc_box.Text) * 0.006875);
-                            PrHighPerc = (float)(System.Convert.ToDouble(High_perc_box.Text) * 0.006875);
-                        }
-                        break;
-                    }
-
-                case 3: //Three Point
-                    {
-                        if (string.IsNullOrWhiteSpace(P1M_box.Text) || string.IsNullOrWhiteSpace(P2M_box.Text) ||
-                            string.IsNullOrWhiteSpace(P3M_box.Text) || string.IsNullOrWhiteSpace(P4M_box.Text))
-                        {
-                            MessageBox.Show("Values Missing", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                            return;
-                        }
-                        P1M_val = System.Convert.ToInt32(P1M_box.Text);
-                        P2M_val = System.Convert.ToInt32(P2M_box.Text);
-                        P3M_val = System.Convert.ToInt32(P3M_box.Text);
-                        P4M_val = System.Convert.ToInt32(P4M_box.Text);
-                        if (MassCal.device == PN034_ProgrammingDLL.Device.ZSC31050)
-                        {
-                            PrLowPerc = (float)(System.Convert.ToDouble(Low_perc_box.Text) * 0.01);
-                            PrMedPerc = (float)(System.Convert.ToDouble(Low_Med_perc_box.Text) * 0.01);
-                            PrMedHighPerc = (float)(System.Convert.ToDouble(High_Med_perc_box.Text) * 0.01);
-                            PrHighPerc = (float)(System.Convert.ToDouble(High_perc_box.Text) * 0.01);
-                        }
-                        else if (MassCal.device == PN034_ProgrammingDLL.Device.ZSC31150)
-                        {
-                            PrLowPerc = (float)(System.Convert.ToDouble(Low_perc_box.Text) * 0.006875);
-                            PrMedPerc = (float)(System.Convert.ToDouble(Low_Med_perc_box.Text) * 0.006875);
-                            PrMedHighPerc = (float)(System.Convert.ToDouble(High_Med_perc_box.Text) * 0.006875);
-                            PrHighPerc = (float)(System.Convert.ToDouble(High_perc_box.Text) * 0.006875);
-                        }
-                        break;
-                    }
-
-            }
-
-            // The temperature points depend on the temperature calibration type, independently of
-            // the pressure type. Unused temperature readings are set to -33000 rather than 0.
-            switch (Temp_Calib_combobox.SelectedIndex)
-            {
-                case 0: //No Temp calibration
-                    {
-                        Tlow_val = -33000;
-                        Tmed_val = -33000;
-                        Tupp_val = -33000;
-                        break;
-                    }
-                case 1: //Linear
-                    {
-                        // Linear uses the medium and upper temperature readings and the P1U/P2U
-                        // bridge readings at the upper temperature. Tlow stays at -33000.
-                        if (string.IsNullOrWhiteSpace(Temp_Med_box.Text) || string.IsNullOrWhiteSpace(Temp_Upp_box.Text) ||
-                            string.IsNullOrWhiteSpace(P1U_box.Text) || string.IsNullOrWhiteSpace(P2U_box.Text))
-                        {
-                            MessageBox.Show("Values Missing", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                            return;
-                        }
-                        Tlow_val = -33000;
-                        Tmed_val = System.Convert.ToInt32(Temp_Med_box.Text);
-                        Tupp_val = System.Convert.ToInt32(Temp_Upp_box.Text);
-                        P1U_val = System.Convert.ToInt32(P1U_box.Text);
-                        P2U_val = System.Convert.ToInt32(P2U_box.Text);
-
-                        break;
-                    }
-                case 2: //2nd Order
-                    {
-                        // 2nd order additionally needs the low temperature reading and the P1L/P2L
-                        // bridge readings at the low temperature.
-                        if (string.IsNullOrWhiteSpace(Temp_Low_box.Text) || string.IsNullOrWhiteSpace(Temp_Med_box.Text) || string.IsNullOrWhiteSpace(Temp_Upp_box.Text) ||
-                            string.IsNullOrWhiteSpace(P1U_box.Text) || string.IsNullOrWhiteSpace(P2U_box.Text) ||
-                            string.IsNullOrWhiteSpace(P1L_box.Text) || string.IsNullOrWhiteSpace(P2L_box.Text))
-                        {
-                            MessageBox.Show("Values Missing", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                            return;
-                        }
-                        Tlow_val = System.Convert.ToInt32(Temp_Low_box.Text);
-                        Tmed_val = System.Convert.ToInt32(Temp_Med_box.Text);
-                        Tupp_val = System.Convert.ToInt32(Temp_Upp_box.Text);
-                        P1U_val = System.Convert.ToInt32(P1U_box.Text);
-                        P2U_val = System.Convert.ToInt32(P2U_box.Text);
-                        P1L_val = System.Convert.ToInt32(P1L_box.Text);
-                        P2L_val = System.Convert.ToInt32(P2L_box.Text);
-
-                        break;
-                    }
-            }
-            // The resolution combo is assumed to list bit counts starting at 9, so index 0 gives 9
-            // and index 3 gives 12.
-            int digiOut = ADCBitResolution_ComboBox.SelectedIndex + 9;
-            float C0 = 0, C1 = 0, C2 = 0, C3 = 0, C4 = 0, C5 = 0, C6 = 0, C7 = 0;
-            float offsT = 0;
-            float gainT = 0;
-            float non2T = 0;
-
-            // The temperature-output coefficients are computed only when T1 is the additional
-            // output. Otherwise offsT, gainT and non2T stay 0 and are still written to the EEPROM
-            // map below.
-            if (AddTempOutput_ComboBox.Text == "T1")
-            {
-                switch (Temp_Calib_combobox.SelectedIndex)
+                switch(Pressure_Calib_combobox.SelectedIndex)
                 {
-                    // With no temperature calibration, T1 gets fixed defaults: offset 4096, gain
-                    // 8192, no nonlinearity.
                     case 0:
                         {
-                            offsT = 4096;
-                            gainT = 8192;
-                            non2T = 0;
+                            MessageBox.Show("No Calibration Selected", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            return;
+                        }
+
+                    // Single point needs P1M and P2M. Each added pressure order adds one more bridge
+                    // reading and one more target: two point adds P3M and the medium target, three
+                    // point adds P4M and the medium-high target.
+                    case 1: //Single Point
+                        {
+                            // Only emptiness is checked here. Text that is not an integer makes
+                            // Convert.ToInt32 throw a FormatException, which the catch below reports.
+                            if (string.IsNullOrWhiteSpace(P1M_box.Text) || string.IsNullOrWhiteSpace(P2M_box.Text))
+                            {
+                                MessageBox.Show("Values Missing", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                return;
+                            }
+                            P1M_val = System.Convert.ToInt32(P1M_box.Text);
+                            P2M_val = System.Convert.ToInt32(P2M_box.Text);
+
+                            if (MassCal.device == PN034_ProgrammingDLL.Device.ZSC31050)
+                            {
+                                PrLowPerc = (float)(System.Convert.ToDouble(Low_perc_box.Text) * 0.01);
+                                PrHighPerc = (float)(System.Convert.ToDouble(High_perc_box.Text) * 0.01);
+                            }
+                            else if (MassCal.device == PN034_ProgrammingDLL.Device.ZSC31150)
+                            {
+                                PrLowPerc = (float)(System.Convert.ToDouble(Low_perc_box.Text) * 0.006875);
+                                PrHighPerc = (float)(System.Convert.ToDouble(High_perc_box.Text) * 0.006875);
+                            }
+
                             break;
                         }
 
-                    case 1:
+                    case 2: //Two Point
                         {
-                            // The target temperatures are read from the C boxes and passed through
-                            // TemperatureConversionForCalibration. The boxes may hold Fahrenheit
-                            // when the F radio button is checked.
-                            float TminCelc = TemperatureConversionForCalibration(Convert.ToDouble(TMedC_TextBox.Text));
-                            float TmaxCelc = TemperatureConversionForCalibration(Convert.ToDouble(TUppC_TextBox.Text));
-                            // A true return from the library means failure here. This is the
-                            // opposite of the startDUTComms/err convention, so keep the test as it
-                            // is.
-                            bool temptest = MassCal.TemperatureCalibrationLinear(Tmed_val, Tupp_val,
-                                TminCelc,
-                                TmaxCelc,
-                                ref offsT, ref gainT);
-                            non2T = 0;
-                            if (temptest)
+                            if (string.IsNullOrWhiteSpace(P1M_box.Text) || string.IsNullOrWhiteSpace(P2M_box.Text) ||
+                                string.IsNullOrWhiteSpace(P3M_box.Text))
                             {
-                                MessageBox.Show("Temperature Calibration Error", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                MessageBox.Show("Values Missing", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                 return;
+                            }
+                            P1M_val = System.Convert.ToInt32(P1M_box.Text);
+                            P2M_val = System.Convert.ToInt32(P2M_box.Text);
+                            P3M_val = System.Convert.ToInt32(P3M_box.Text);
+
+                            if (MassCal.device == PN034_ProgrammingDLL.Device.ZSC31050)
+                            {
+                                PrLowPerc = (float)(System.Convert.ToDouble(Low_perc_box.Text) * 0.01);
+                                PrMedPerc = (float)(System.Convert.ToDouble(Low_Med_perc_box.Text) * 0.01);
+                                PrHighPerc = (float)(System.Convert.ToDouble(High_perc_box.Text) * 0.01);
+                            }
+                            else if (MassCal.device == PN034_ProgrammingDLL.Device.ZSC31150)
+                            {
+                                PrLowPerc = (float)(System.Convert.ToDouble(Low_perc_box.Text) * 0.006875);
+                                PrMedPerc = (float)(System.Convert.ToDouble(Low_Med_perc_box.Text) * 0.006875);
+                                PrHighPerc = (float)(System.Convert.ToDouble(High_perc_box.Text) * 0.006875);
                             }
                             break;
                         }
-                    case 2: // 3PT Calibration
-                        {
 
-                            float TminCelc = TemperatureConversionForCalibration(Convert.ToDouble(TLowC_TextBox.Text));
-                            float TmedCelc = TemperatureConversionForCalibration(Convert.ToDouble(TMedC_TextBox.Text));
-                            float TmaxCelc = TemperatureConversionForCalibration(Convert.ToDouble(TUppC_TextBox.Text));
-                            // Argument order is low, upper, medium for both readings and
-                            // temperatures. That differs from the box order on the form, so do not
-                            // reorder it to match the UI.
-                            bool temptest= MassCal.TemperatureCalibration2ndOrder(Tlow_val, Tupp_val, Tmed_val, TminCelc, TmaxCelc, TmedCelc,
-                                digiOut, ref offsT, ref gainT, ref non2T);
-                            if (temptest)
+                    case 3: //Three Point
+                        {
+                            if (string.IsNullOrWhiteSpace(P1M_box.Text) || string.IsNullOrWhiteSpace(P2M_box.Text) ||
+                                string.IsNullOrWhiteSpace(P3M_box.Text) || string.IsNullOrWhiteSpace(P4M_box.Text))
                             {
-                                MessageBox.Show("Temperature Calibration Error", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                MessageBox.Show("Values Missing", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                 return;
                             }
+                            P1M_val = System.Convert.ToInt32(P1M_box.Text);
+                            P2M_val = System.Convert.ToInt32(P2M_box.Text);
+                            P3M_val = System.Convert.ToInt32(P3M_box.Text);
+                            P4M_val = System.Convert.ToInt32(P4M_box.Text);
+                            if (MassCal.device == PN034_ProgrammingDLL.Device.ZSC31050)
+                            {
+                                PrLowPerc = (float)(System.Convert.ToDouble(Low_perc_box.Text) * 0.01);
+                                PrMedPerc = (float)(System.Convert.ToDouble(Low_Med_perc_box.Text) * 0.01);
+                                PrMedHighPerc = (float)(System.Convert.ToDouble(High_Med_perc_box.Text) * 0.01);
+                                PrHighPerc = (float)(System.Convert.ToDouble(High_perc_box.Text) * 0.01);
+                            }
+                            else if (MassCal.device == PN034_ProgrammingDLL.Device.ZSC31150)
+                            {
+                                PrLowPerc = (float)(System.Convert.ToDouble(Low_perc_box.Text) * 0.006875);
+                                PrMedPerc = (float)(System.Convert.ToDouble(Low_Med_perc_box.Text) * 0.006875);
+                                PrMedHighPerc = (float)(System.Convert.ToDouble(High_Med_perc_box.Text) * 0.006875);
+                                PrHighPerc = (float)(System.Convert.ToDouble(High_perc_box.Text) * 0.006875);
+                            }
+                            break;
+                        }
+
+                }
+
+                // The temperature points depend on the temperature calibration type, independently of
+                // the pressure type. Unused temperature readings are set to -33000 rather than 0.
+                switch (Temp_Calib_combobox.SelectedIndex)
+                {
+                    case 0: //No Temp calibration
+                        {
+                            Tlow_val = -33000;
+                            Tmed_val = -33000;
+                            Tupp_val = -33000;
+                            break;
+                        }
+                    case 1: //Linear
+                        {
+                            // Linear uses the medium and upper temperature readings and the P1U/P2U
+                            // bridge readings at the upper temperature. Tlow stays at -33000.
+                            if (string.IsNullOrWhiteSpace(Temp_Med_box.Text) || string.IsNullOrWhiteSpace(Temp_Upp_box.Text) ||
+                                string.IsNullOrWhiteSpace(P1U_box.Text) || string.IsNullOrWhiteSpace(P2U_box.Text))
+                            {
+                                MessageBox.Show("Values Missing", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                return;
+                            }
+                            Tlow_val = -33000;
+                            Tmed_val = System.Convert.ToInt32(Temp_Med_box.Text);
+                            Tupp_val = System.Convert.ToInt32(Temp_Upp_box.Text);
+                            P1U_val = System.Convert.ToInt32(P1U_box.Text);
+                            P2U_val = System.Convert.ToInt32(P2U_box.Text);
+
+                            break;
+                        }
+                    case 2: //2nd Order
+                        {
+                            // 2nd order additionally needs the low temperature reading and the P1L/P2L
+                            // bridge readings at the low temperature.
+                            if (string.IsNullOrWhiteSpace(Temp_Low_box.Text) || string.IsNullOrWhiteSpace(Temp_Med_box.Text) || string.IsNullOrWhiteSpace(Temp_Upp_box.Text) ||
+                                string.IsNullOrWhiteSpace(P1U_box.Text) || string.IsNullOrWhiteSpace(P2U_box.Text) ||
+                                string.IsNullOrWhiteSpace(P1L_box.Text) || string.IsNullOrWhiteSpace(P2L_box.Text))
+                            {
+                                MessageBox.Show("Values Missing", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                return;
+                            }
+                            Tlow_val = System.Convert.ToInt32(Temp_Low_box.Text);
+                            Tmed_val = System.Convert.ToInt32(Temp_Med_box.Text);
+                            Tupp_val = System.Convert.ToInt32(Temp_Upp_box.Text);
+                            P1U_val = System.Convert.ToInt32(P1U_box.Text);
+                            P2U_val = System.Convert.ToInt32(P2U_box.Text);
+                            P1L_val = System.Convert.ToInt32(P1L_box.Text);
+                            P2L_val = System.Convert.ToInt32(P2L_box.Text);
+
                             break;
                         }
                 }
+                // The resolution combo is assumed to list bit counts starting at 9, so index 0 gives 9
+                // and index 3 gives 12.
+                int digiOut = ADCBitResolution_ComboBox.SelectedIndex + 9;
+                float C0 = 0, C1 = 0, C2 = 0, C3 = 0, C4 = 0, C5 = 0, C6 = 0, C7 = 0;
+                float offsT = 0;
+                float gainT = 0;
+                float non2T = 0;
+
+                // The temperature-output coefficients are computed only when T1 is the additional
+                // output. Otherwise offsT, gainT and non2T stay 0 and are still written to the EEPROM
+                // map below.
+                if (AddTempOutput_ComboBox.Text == "T1")
+                {
+                    switch (Temp_Calib_combobox.SelectedIndex)
+                    {
+                        // With no temperature calibration, T1 gets fixed defaults: offset 4096, gain
+                        // 8192, no nonlinearity.
+                        case 0:
+                            {
+                                offsT = 4096;
+                                gainT = 8192;
+                                non2T = 0;
+                                break;
+                            }
+
+                        case 1:
+                            {
+                                // The target temperatures are read from the C boxes and passed through
+                                // TemperatureConversionForCalibration. The boxes may hold Fahrenheit
+                                // when the F radio button is checked.
+                                float TminCelc = TemperatureConversionForCalibration(Convert.ToDouble(TMedC_TextBox.Text));
+                                float TmaxCelc = TemperatureConversionForCalibration(Convert.ToDouble(TUppC_TextBox.Text));
+                                // A true return from the library means failure here. This is the
+                                // opposite of the startDUTComms/err convention, so keep the test as it
+                                // is.
+                                bool temptest = MassCal.TemperatureCalibrationLinear(Tmed_val, Tupp_val,
+                                    TminCelc,
+                                    TmaxCelc,
+                                    ref offsT, ref gainT);
+                                non2T = 0;
+                                if (temptest)
+                                {
+                                    MessageBox.Show("Temperature Calibration Error", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                    return;
+                                }
+                                break;
+                            }
+                        case 2: // 3PT Calibration
+                            {
+
+                                float TminCelc = TemperatureConversionForCalibration(Convert.ToDouble(TLowC_TextBox.Text));
+                                float TmedCelc = TemperatureConversionForCalibration(Convert.ToDouble(TMedC_TextBox.Text));
+                                float TmaxCelc = TemperatureConversionForCalibration(Convert.ToDouble(TUppC_TextBox.Text));
+                                // Argument order is low, upper, medium for both readings and
+                                // temperatures. That differs from the box order on the form, so do not
+                                // reorder it to match the UI.
+                                bool temptest= MassCal.TemperatureCalibration2ndOrder(Tlow_val, Tupp_val, Tmed_val, TminCelc, TmaxCelc, TmedCelc,
+                                    digiOut, ref offsT, ref gainT, ref non2T);
+                                if (temptest)
+                                {
+                                    MessageBox.Show("Temperature Calibration Error", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                    return;
+                                }
+                                break;
+                            }
+                    }
+                }
+
+                // Percent arguments go in the order low, high, medium, medium-high, and temperatures
+                // in the order med, upp, low. That is not the order in which they were read above.
+                int err = (int)MassCal.CalibrateDUT(P1M_val, P2M_val, P3M_val, P4M_val, P1U_val, P2U_val, P1L_val, P2L_val,
+                                                    PrLowPerc, PrHighPerc, PrMedPerc, PrMedHighPerc, Tmed_val, Tupp_val, Tlow_val, digiOut,
+                                                    ref C0, ref C1, ref C2, ref C3, ref C4, ref C5, ref C6, ref C7);
+                if (err != 0)
+                {
+                    // The error code is shown in hex next to the library's text for it.
+                    MessageBox.Show("Error message" + err.ToString("X") + "\n" + MassCal.ZMDIErrorCode(err), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+                else
+                {
+                    // The float coefficients are truncated toward zero by the ushort cast. A negative
+                    // or out-of-range value does not fit a ushort, so its register bits are not the
+                    // plain value.
+                    MassCal.ZSC31050_EEPROMMAP.OffsetTemperature1 = (ushort)offsT;
+                    MassCal.ZSC31050_EEPROMMAP.GainTemperature1 = (ushort)gainT;
+                    MassCal.ZSC31050_EEPROMMAP.NonLinearity2ndOrderTemperature1 = (ushort)non2T;
+
+                    //Update text boxes
+                    C0_box.Text = Convert.ToString(C0);
+                    C1_box.Text = Convert.ToString(C1);
+                    C2_box.Text = Convert.ToString(C2);
+                    C3_box.Text = Convert.ToString(C3);
+                    C4_box.Text = Convert.ToString(C4);
+                    C5_box.Text = Convert.ToString(C5);
+                    C6_box.Text = Convert.ToString(C6);
+                    C7_box.Text = Convert.ToString(C7);
+                    Ct0_box.Text = Convert.ToString(offsT);
+                    Ct1_box.Text = Convert.ToString(gainT);
+                    Ct2_box.Text = Convert.ToString(non2T);
+
+                    Offset_TextBox.Text = ((ushort)C0).ToString("X");
+                    Gain_TextBox.Text = ((ushort)C1).ToString("X");
+                    NonLinearity2ndOrder_TextBox.Text = ((ushort)C2).ToString("X");
+                    NonLinearity3rdOrder_TextBox.Text = ((ushort)C3).ToString("X");
+                    TemperatureCoefficientBridgeOffset1stOrder_TextBox.Text = ((ushort)C4).ToString("X");
+                    TemperatureCoefficientBridgeOffset2ndOrder_TextBox.Text = ((ushort)C5).ToString("X");
+                    TemperatureCoefficientGain1stOrder_TextBox.Text = ((ushort)C6).ToString("X");
+                    TemperatureCoefficientGain2ndOrder_TextBox.Text = ((ushort)C7).ToString("X");
+                    OffsetTemperature1_TextBox.Text = ((ushort)offsT).ToString("X");
+                    GainTemperature1_TextBox.Text = ((ushort)gainT).ToString("X");
+                    NonLinearity2ndOrderTemperature1_TextBox.Text = ((ushort)non2T).ToString("X");
+                }
             }
-
-            // Percent arguments go in the order low, high, medium, medium-high, and temperatures
-            // in the order med, upp, low. That is not the order in which they were read above.
-            int err = (int)MassCal.CalibrateDUT(P1M_val, P2M_val, P3M_val, P4M_val, P1U_val, P2U_val, P1L_val, P2L_val,
-                                                PrLowPerc, PrHighPerc, PrMedPerc, PrMedHighPerc, Tmed_val, Tupp_val, Tlow_val, digiOut,
-                                                ref C0, ref C1, ref C2, ref C3, ref C4, ref C5, ref C6, ref C7);
-            if (err != 0)
+            catch (FormatException)
             {
-                // The error code is shown in hex next to the library's text for it.
-                MessageBox.Show("Error message" + err.ToString("X") + "\n" + MassCal.ZMDIErrorCode(err), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
-            else
-            {
-                // The float coefficients are truncated toward zero by the ushort cast. A negative
-                // or out-of-range value does not fit a ushort, so its register bits are not the
-                // plain value.
-                MassCal.ZSC31050_EEPROMMAP.OffsetTemperature1 = (ushort)offsT;
-                MassCal.ZSC31050_EEPROMMAP.GainTemperature1 = (ushort)gainT;
-                MassCal.ZSC31050_EEPROMMAP.NonLinearity2ndOrderTemperature1 = (ushort)non2T;
-
-                //Update text boxes
-                C0_box.Text = Convert.ToString(C0);
-                C1_box.Text = Convert.ToString(C1);
-                C2_box.Text = Convert.ToString(C2);
-                C3_box.Text = Convert.ToString(C3);
-                C4_box.Text = Convert.ToString(C4);
-                C5_box.Text = Convert.ToString(C5);
-                C6_box.Text = Convert.ToString(C6);
-                C7_box.Text = Convert.ToString(C7);
-                Ct0_box.Text = Convert.ToString(offsT);
-                Ct1_box.Text = Convert.ToString(gainT);
-                Ct2_box.Text = Convert.ToString(non2T);
-
-                Offset_TextBox.Text = ((ushort)C0).ToString("X");
-                Gain_TextBox.Text = ((ushort)C1).ToString("X");
-                NonLinearity2ndOrder_TextBox.Text = ((ushort)C2).ToString("X");
-                NonLinearity3rdOrder_TextBox.Text = ((ushort)C3).ToString("X");
-                TemperatureCoefficientBridgeOffset1stOrder_TextBox.Text = ((ushort)C4).ToString("X");
-                TemperatureCoefficientBridgeOffset2ndOrder_TextBox.Text = ((ushort)C5).ToString("X");
-                TemperatureCoefficientGain1stOrder_TextBox.Text = ((ushort)C6).ToString("X");
-                TemperatureCoefficientGain2ndOrder_TextBox.Text = ((ushort)C7).ToString("X");
-                OffsetTemperature1_TextBox.Text = ((ushort)offsT).ToString("X");
-                GainTemperature1_TextBox.Text = ((ushort)gainT).ToString("X");
-                NonLinearity2ndOrderTemperature1_TextBox.Text = ((ushort)non2T).ToString("X");
+                // A point, percentage or target box that holds no number stops the calculation
+                // here, before anything is written.
+                MessageBox.Show("Please Enter a Number", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 

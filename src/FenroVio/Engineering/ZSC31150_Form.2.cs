@@ -437,133 +437,142 @@ namespace FenroVio.Engineering
 			float c7 = 0f;
 			int ADCBitResolutionChoice;
 
-			// Pressure modes 1, 2 and 3 use two, three and four measured points. Any other index
-			// leaves every pressure input at 0.
-			switch (Pressure_Calib_combobox.SelectedIndex)
+			try
 			{
-				case 0:
-					System.Windows.Forms.MessageBox.Show("No Calibration Selected", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-					return;
+				// Pressure modes 1, 2 and 3 use two, three and four measured points. Any other index
+				// leaves every pressure input at 0.
+				switch (Pressure_Calib_combobox.SelectedIndex)
+				{
+					case 0:
+						System.Windows.Forms.MessageBox.Show("No Calibration Selected", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+						return;
 				
-				case 1:
-					if (String.IsNullOrWhiteSpace(P1M_box.Text) || String.IsNullOrWhiteSpace(P2M_box.Text))
-					{
-						System.Windows.Forms.MessageBox.Show("Values Missing", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-						return;
-					}
-					P1M_val = Convert.ToInt32(P1M_box.Text);
-					P2M_val = Convert.ToInt32(P2M_box.Text);
+					case 1:
+						if (String.IsNullOrWhiteSpace(P1M_box.Text) || String.IsNullOrWhiteSpace(P2M_box.Text))
+						{
+							System.Windows.Forms.MessageBox.Show("Values Missing", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+							return;
+						}
+						P1M_val = Convert.ToInt32(P1M_box.Text);
+						P2M_val = Convert.ToInt32(P2M_box.Text);
 
-					// Pressure targets are entered as percentages and scaled per device. On
-					// ZSC31050, 100 becomes 1.0. On ZSC31150, 100 becomes 0.6875.
-					if (MassCal.device == Device.ZSC31050)
-                    {
-						low_pressure_val = (float)(Convert.ToDouble(Low_perc_box.Text) * 0.01);
-						high_pressure_val = (float)(Convert.ToDouble(High_perc_box.Text) * 0.01);
-					}
-					else if (MassCal.device == Device.ZSC31150)
-					{
-						low_pressure_val = (float)(Convert.ToDouble(Low_perc_box.Text) * 0.006875);
-						high_pressure_val = (float)(Convert.ToDouble(High_perc_box.Text) * 0.006875);
-					}
+						// Pressure targets are entered as percentages and scaled per device. On
+						// ZSC31050, 100 becomes 1.0. On ZSC31150, 100 becomes 0.6875.
+						if (MassCal.device == Device.ZSC31050)
+                        {
+							low_pressure_val = (float)(Convert.ToDouble(Low_perc_box.Text) * 0.01);
+							high_pressure_val = (float)(Convert.ToDouble(High_perc_box.Text) * 0.01);
+						}
+						else if (MassCal.device == Device.ZSC31150)
+						{
+							low_pressure_val = (float)(Convert.ToDouble(Low_perc_box.Text) * 0.006875);
+							high_pressure_val = (float)(Convert.ToDouble(High_perc_box.Text) * 0.006875);
+						}
 
-					break;
+						break;
 
-				case 2:
-					if (String.IsNullOrWhiteSpace(P1M_box.Text) || String.IsNullOrWhiteSpace(P2M_box.Text) || String.IsNullOrWhiteSpace(P3M_box.Text))
-					{
-						System.Windows.Forms.MessageBox.Show("Values Missing", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-						return;
-					}
-					P1M_val = Convert.ToInt32(P1M_box.Text);
-					P2M_val = Convert.ToInt32(P2M_box.Text);
-					P3M_val = Convert.ToInt32(P3M_box.Text);
+					case 2:
+						if (String.IsNullOrWhiteSpace(P1M_box.Text) || String.IsNullOrWhiteSpace(P2M_box.Text) || String.IsNullOrWhiteSpace(P3M_box.Text))
+						{
+							System.Windows.Forms.MessageBox.Show("Values Missing", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+							return;
+						}
+						P1M_val = Convert.ToInt32(P1M_box.Text);
+						P2M_val = Convert.ToInt32(P2M_box.Text);
+						P3M_val = Convert.ToInt32(P3M_box.Text);
 
-					if (MassCal.device == Device.ZSC31050)
-                    {
-						low_pressure_val = (float)(Convert.ToDouble(Low_perc_box.Text) * 0.01);
-						lowmed_pressure_val = (float)(Convert.ToDouble(Low_Med_perc_box.Text) * 0.01);
-						high_pressure_val = (float)(Convert.ToDouble(High_perc_box.Text) * 0.01);
-					}
-					else if (MassCal.device == Device.ZSC31150)
-					{
-						low_pressure_val = (float)(Convert.ToDouble(Low_perc_box.Text) * 0.006875);
-						lowmed_pressure_val = (float)(Convert.ToDouble(Low_Med_perc_box.Text) * 0.006875);
-						high_pressure_val = (float)(Convert.ToDouble(High_perc_box.Text) * 0.006875);
-					}
+						if (MassCal.device == Device.ZSC31050)
+                        {
+							low_pressure_val = (float)(Convert.ToDouble(Low_perc_box.Text) * 0.01);
+							lowmed_pressure_val = (float)(Convert.ToDouble(Low_Med_perc_box.Text) * 0.01);
+							high_pressure_val = (float)(Convert.ToDouble(High_perc_box.Text) * 0.01);
+						}
+						else if (MassCal.device == Device.ZSC31150)
+						{
+							low_pressure_val = (float)(Convert.ToDouble(Low_perc_box.Text) * 0.006875);
+							lowmed_pressure_val = (float)(Convert.ToDouble(Low_Med_perc_box.Text) * 0.006875);
+							high_pressure_val = (float)(Convert.ToDouble(High_perc_box.Text) * 0.006875);
+						}
 
-					break;
+						break;
 
-				case 3:
-					if (String.IsNullOrWhiteSpace(P1M_box.Text) || String.IsNullOrWhiteSpace(P2M_box.Text) || String.IsNullOrWhiteSpace(P3M_box.Text) || String.IsNullOrWhiteSpace(P4M_box.Text))
-					{
-						System.Windows.Forms.MessageBox.Show("Values Missing", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-						return;
-					}
-					P1M_val = Convert.ToInt32(P1M_box.Text);
-					P2M_val = Convert.ToInt32(P2M_box.Text);
-					P3M_val = Convert.ToInt32(P3M_box.Text);
-					P4M_val = Convert.ToInt32(P4M_box.Text);
+					case 3:
+						if (String.IsNullOrWhiteSpace(P1M_box.Text) || String.IsNullOrWhiteSpace(P2M_box.Text) || String.IsNullOrWhiteSpace(P3M_box.Text) || String.IsNullOrWhiteSpace(P4M_box.Text))
+						{
+							System.Windows.Forms.MessageBox.Show("Values Missing", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+							return;
+						}
+						P1M_val = Convert.ToInt32(P1M_box.Text);
+						P2M_val = Convert.ToInt32(P2M_box.Text);
+						P3M_val = Convert.ToInt32(P3M_box.Text);
+						P4M_val = Convert.ToInt32(P4M_box.Text);
 
-					if (MassCal.device == Device.ZSC31050)
-					{
-						low_pressure_val = (float)(Convert.ToDouble(Low_perc_box.Text) * 0.01);
-						lowmed_pressure_val = (float)(Convert.ToDouble(Low_Med_perc_box.Text) * 0.01);
-						highmed_pressure_val = (float)(Convert.ToDouble(High_Med_perc_box.Text) * 0.01);
-						high_pressure_val = (float)(Convert.ToDouble(High_perc_box.Text) * 0.01);
-					}
-					else if (MassCal.device == Device.ZSC31150)
-					{
-						low_pressure_val = (float)(Convert.ToDouble(Low_perc_box.Text) * 0.006875);
-						lowmed_pressure_val = (float)(Convert.ToDouble(Low_Med_perc_box.Text) * 0.006875);
-						highmed_pressure_val = (float)(Convert.ToDouble(High_Med_perc_box.Text) * 0.006875);
-						high_pressure_val = (float)(Convert.ToDouble(High_perc_box.Text) * 0.006875);
-					}
+						if (MassCal.device == Device.ZSC31050)
+						{
+							low_pressure_val = (float)(Convert.ToDouble(Low_perc_box.Text) * 0.01);
+							lowmed_pressure_val = (float)(Convert.ToDouble(Low_Med_perc_box.Text) * 0.01);
+							highmed_pressure_val = (float)(Convert.ToDouble(High_Med_perc_box.Text) * 0.01);
+							high_pressure_val = (float)(Convert.ToDouble(High_perc_box.Text) * 0.01);
+						}
+						else if (MassCal.device == Device.ZSC31150)
+						{
+							low_pressure_val = (float)(Convert.ToDouble(Low_perc_box.Text) * 0.006875);
+							lowmed_pressure_val = (float)(Convert.ToDouble(Low_Med_perc_box.Text) * 0.006875);
+							highmed_pressure_val = (float)(Convert.ToDouble(High_Med_perc_box.Text) * 0.006875);
+							high_pressure_val = (float)(Convert.ToDouble(High_perc_box.Text) * 0.006875);
+						}
 
-					break;
+						break;
+				}
+
+				// Temperature points that the selected mode does not use are passed as -33000. Mode 0
+				// uses none, mode 1 uses middle and upper, and mode 2 uses all three.
+				switch (Temp_Calib_combobox.SelectedIndex)
+				{
+					case 0:
+						low_temp_val = -33000;
+						med_temp_val = -33000;
+						high_temp_val = -33000;
+						break;
+				
+					case 1:
+						// Mode 1 needs the middle and upper temperatures plus the two
+						// upper-temperature pressure readings.
+						if (String.IsNullOrWhiteSpace(Temp_Med_box.Text) || String.IsNullOrWhiteSpace(Temp_Upp_box.Text) || String.IsNullOrWhiteSpace(P1U_box.Text) || String.IsNullOrWhiteSpace(P2U_box.Text))
+						{
+							System.Windows.Forms.MessageBox.Show("Values Missing", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+							return;
+						}
+						low_temp_val = -33000;
+						med_temp_val = Convert.ToInt32(Temp_Med_box.Text);
+						high_temp_val = Convert.ToInt32(Temp_Upp_box.Text);
+						P1U_val = Convert.ToInt32(P1U_box.Text);
+						P2U_val = Convert.ToInt32(P2U_box.Text);
+						break;
+
+					case 2:
+						// Mode 2 also needs the low temperature and the two low-temperature pressure
+						// readings.
+						if (String.IsNullOrWhiteSpace(Temp_Low_box.Text) || String.IsNullOrWhiteSpace(Temp_Med_box.Text) || String.IsNullOrWhiteSpace(Temp_Upp_box.Text) || String.IsNullOrWhiteSpace(P1U_box.Text) || String.IsNullOrWhiteSpace(P2U_box.Text) || String.IsNullOrWhiteSpace(P1L_box.Text) || String.IsNullOrWhiteSpace(P2L_box.Text))
+						{
+							System.Windows.Forms.MessageBox.Show("Values Missing", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+							return;
+						}
+						low_temp_val = Convert.ToInt32(Temp_Low_box.Text);
+						med_temp_val = Convert.ToInt32(Temp_Med_box.Text);
+						high_temp_val = Convert.ToInt32(Temp_Upp_box.Text);
+						P1U_val = Convert.ToInt32(P1U_box.Text);
+						P2U_val = Convert.ToInt32(P2U_box.Text);
+						P1L_val = Convert.ToInt32(P1L_box.Text);
+						P2L_val = Convert.ToInt32(P2L_box.Text);
+						break;
+				}
 			}
-
-			// Temperature points that the selected mode does not use are passed as -33000. Mode 0
-			// uses none, mode 1 uses middle and upper, and mode 2 uses all three.
-			switch (Temp_Calib_combobox.SelectedIndex)
+			catch (FormatException)
 			{
-				case 0:
-					low_temp_val = -33000;
-					med_temp_val = -33000;
-					high_temp_val = -33000;
-					break;
-				
-				case 1:
-					// Mode 1 needs the middle and upper temperatures plus the two
-					// upper-temperature pressure readings.
-					if (String.IsNullOrWhiteSpace(Temp_Med_box.Text) || String.IsNullOrWhiteSpace(Temp_Upp_box.Text) || String.IsNullOrWhiteSpace(P1U_box.Text) || String.IsNullOrWhiteSpace(P2U_box.Text))
-					{
-						System.Windows.Forms.MessageBox.Show("Values Missing", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-						return;
-					}
-					low_temp_val = -33000;
-					med_temp_val = Convert.ToInt32(Temp_Med_box.Text);
-					high_temp_val = Convert.ToInt32(Temp_Upp_box.Text);
-					P1U_val = Convert.ToInt32(P1U_box.Text);
-					P2U_val = Convert.ToInt32(P2U_box.Text);
-					break;
-
-				case 2:
-					// Mode 2 also needs the low temperature and the two low-temperature pressure
-					// readings.
-					if (String.IsNullOrWhiteSpace(Temp_Low_box.Text) || String.IsNullOrWhiteSpace(Temp_Med_box.Text) || String.IsNullOrWhiteSpace(Temp_Upp_box.Text) || String.IsNullOrWhiteSpace(P1U_box.Text) || String.IsNullOrWhiteSpace(P2U_box.Text) || String.IsNullOrWhiteSpace(P1L_box.Text) || String.IsNullOrWhiteSpace(P2L_box.Text))
-					{
-						System.Windows.Forms.MessageBox.Show("Values Missing", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-						return;
-					}
-					low_temp_val = Convert.ToInt32(Temp_Low_box.Text);
-					med_temp_val = Convert.ToInt32(Temp_Med_box.Text);
-					high_temp_val = Convert.ToInt32(Temp_Upp_box.Text);
-					P1U_val = Convert.ToInt32(P1U_box.Text);
-					P2U_val = Convert.ToInt32(P2U_box.Text);
-					P1L_val = Convert.ToInt32(P1L_box.Text);
-					P2L_val = Convert.ToInt32(P2L_box.Text);
-					break;
+				// A point or percentage box that holds no number stops the calculation here.
+				System.Windows.Forms.MessageBox.Show("Please Enter a Number", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return;
 			}
 
 			// Bit Resolution of the ADC
