@@ -45,6 +45,14 @@ namespace FenroVio.Tests
 
         string Text(string name) => FormDriver.Ui(() => Get<Control>(name).Text);
 
+        /// <summary>Does the action while the message box it opens is answered, and gives the message.</summary>
+        static string Answered(Action action)
+        {
+            var answer = System.Threading.Tasks.Task.Run(() => FormDriver.AnswerMessageBox());
+            action();
+            return answer.Result;
+        }
+
         /// <summary>Sets controls in turn, as a user does: a choice by its index, a check, a text, or a button clicked until it reads the text.</summary>
         void Set(params object[] settings) => FormDriver.Ui(() =>
         {
@@ -143,15 +151,21 @@ namespace FenroVio.Tests
             string[] written = WriteToChip(2, first);
 
             Assert.Equal(written, Registers("_Read"));
-            Set("ChannelNumber_ComboBox", 0);
+
+            // A register box that holds no number is refused before anything is written.
+            Set("Offset_TextBox", "");
+            FormDriver.Click(Get<Button>("EEPROMWrite_Button"));
+            Assert.Equal("Enter a hex number from 0 to FFFF in each register box.", FormDriver.AnswerMessageBox());
+            Set("Offset_TextBox", written[0], "ChannelNumber_ComboBox", 0);
         }
 
         [Fact]
         public void ReadShowsTheChipBesideTheEditsAndCopyTakesItsConfigurationIntoTheSettings()
         {
-            string[] chip = WriteToChip(3, first);
+            // The chip's CMV limit was set around another CMV reading than the edits'.
+            string[] chip = WriteToChip(3, first.Concat(new object[] { "CMV_TextBox", "-128", "CMV_CheckBox", true }).ToArray());
             string settings = Settings();
-            string[] edits = WriteToChip(4, second);
+            string[] edits = WriteToChip(4, second.Concat(new object[] { "CMV_TextBox", "640" }).ToArray());
 
             Set("ChannelNumber_ComboBox", 2);
             FormDriver.Ui(() => Get<Button>("EEPROMRead_Button").PerformClick());
@@ -162,7 +176,7 @@ namespace FenroVio.Tests
             FormDriver.Ui(() => Get<Button>("CopyReadToWrite_Button").PerformClick());
             Assert.Equal(chip, Registers());
             Assert.Equal(settings, Settings());
-            Set("ChannelNumber_ComboBox", 0);
+            Set("CMV_CheckBox", false, "ChannelNumber_ComboBox", 0);
         }
 
         [Fact]
@@ -217,7 +231,9 @@ namespace FenroVio.Tests
             Measure("P2M", "-5000", Color.Red);
             Measure("Temp_Upp", "9000", Color.Red);
 
-            // A range limit of 10 % narrows the bridge window to -2457…+10649.
+            // An empty range limit narrows nothing; one of 10 % narrows the bridge window to -2457…+10649.
+            Set("deltaRange_TextBox", "", "RngChk_CheckBox", true);
+            Assert.Equal(("+12287", "-4095"), (Text("PressH_TextBox"), Text("PressL_TextBox")));
             Set("RngChk_CheckBox", true, "deltaRange_TextBox", "10");
             Assert.Equal(("+10649", "-2457"), (Text("PressH_TextBox"), Text("PressL_TextBox")));
             FormDriver.Readings(12000, 0);
@@ -244,7 +260,10 @@ namespace FenroVio.Tests
 
             // -128 / 64 + 128 = 126: +10 % of 256 gives 152 (98), -20 % gives 75, one below is 74 (4A).
             Assert.Equal("984A", Text("CMVLimit_TextBox"));
-            Set("CMV_CheckBox", false);
+            // A percentage being typed that is not yet a number leaves the limits.
+            Set("CMVPercVBRP_TextBox", ".");
+            Assert.Equal("984A", Text("CMVLimit_TextBox"));
+            Set("CMVPercVBRP_TextBox", "10", "CMV_CheckBox", false);
             Assert.Equal("FF00", Text("CMVLimit_TextBox"));
         }
 
@@ -342,6 +361,9 @@ namespace FenroVio.Tests
             Set("Temp_Calib_combobox", 0, "P2M_box", "1000");
             FormDriver.Click(Get<Button>("CalcCalib_button"));
             Assert.Equal("Error message 2\nNo solution found for given input data.", FormDriver.AnswerMessageBox());
+            Set("Low_perc_box", "");
+            Assert.Equal("Please Enter a Number", Answered(() => FormDriver.Ui(() => Get<Button>("CalcCalib_button").PerformClick())));
+            Set("Low_perc_box", "10");
         }
     }
 }

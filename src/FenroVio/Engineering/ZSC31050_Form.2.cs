@@ -221,8 +221,8 @@ namespace FenroVio.Engineering
         }
 
         /// <summary>
-        /// Enabling T2 sets bit 1 in both CFGCYC and CFGSIF. Disabling clears them, and all T2
-        /// controls are greyed out.
+        /// Enabling T2 sets bit 1 of CFGCYC (T2E) and bit 6 of CFGSIF (SIFOUTT2). Disabling clears
+        /// them, and all T2 controls are greyed out.
         /// </summary>
         private void EnableT2Measurement_CheckBox_CheckedChanged(object sender, EventArgs e)
         {
@@ -537,7 +537,15 @@ namespace FenroVio.Engineering
                 return;
 
             //write form text boxes
-            populateEEPROMFromTextbox();
+            try
+            {
+                populateEEPROMFromTextbox();
+            }
+            catch
+            {
+                MessageBox.Show("Enter a hex number from 0 to FFFF in each register box.", "ZSC31050", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
 
             //write to EEPROM
             if (await MassCal.WriteEEPROM())

@@ -14,12 +14,11 @@ namespace FenroVio.Engineering
         /// </summary>
         private void CalcCalib_button_Click(object sender, EventArgs e)
         {
-            // This guard tests only the resolution box's selection. The two calibration combo
-            // boxes are tested for a null reference, not for a selection, so index 0 of the
-            // pressure box is what rejects "no calibration".
+            // A combo box with text typed in it has no selection. Index 0 of the pressure box is
+            // what rejects "no calibration".
             if (ADCBitResolution_ComboBox.SelectedItem == null ||
-                Pressure_Calib_combobox == null ||
-                Temp_Calib_combobox == null)
+                Pressure_Calib_combobox.SelectedItem == null ||
+                Temp_Calib_combobox.SelectedItem == null)
             {
                 MessageBox.Show("Select Calibration Type", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -39,263 +38,272 @@ namespace FenroVio.Engineering
             // 50 becomes 0.5. The ZSC31150 uses percent × 0.006875, so 50 becomes 0.34375.
             float PrLowPerc = 0, PrMedPerc = 0, PrMedHighPerc = 0, PrHighPerc = 0;
 
-            switch(Pressure_Calib_combobox.SelectedIndex)
+            try
             {
-                case 0:
-                    {
-                        MessageBox.Show("No Calibration Selected", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        return;
-                    }
-
-                // Single point needs P1M and P2M. Each added pressure order adds one more bridge
-                // reading and one more target: two point adds P3M and the medium target, three
-                // point adds P4M and the medium-high target.
-                case 1: //Single Point
-                    {
-                        // Only emptiness is checked here. Text that is not an integer makes
-                        // Convert.ToInt32 throw a FormatException out of the click handler.
-                        if (string.IsNullOrWhiteSpace(P1M_box.Text) || string.IsNullOrWhiteSpace(P2M_box.Text))
-                        {
-                            MessageBox.Show("Values Missing", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                            return;
-                        }
-                        P1M_val = System.Convert.ToInt32(P1M_box.Text);
-                        P2M_val = System.Convert.ToInt32(P2M_box.Text);
-
-                        if (MassCal.device == PN034_ProgrammingDLL.Device.ZSC31050)
-                        {
-                            PrLowPerc = (float)(System.Convert.ToDouble(Low_perc_box.Text) * 0.01);
-                            PrHighPerc = (float)(System.Convert.ToDouble(High_perc_box.Text) * 0.01);
-                        }
-                        else if (MassCal.device == PN034_ProgrammingDLL.Device.ZSC31150)
-                        {
-                            PrLowPerc = (float)(System.Convert.ToDouble(Low_perc_box.Text) * 0.006875);
-                            PrHighPerc = (float)(System.Convert.ToDouble(High_perc_box.Text) * 0.006875);
-                        }
-
-                        break;
-                    }
-
-                case 2: //Two Point
-                    {
-                        if (string.IsNullOrWhiteSpace(P1M_box.Text) || string.IsNullOrWhiteSpace(P2M_box.Text) ||
-                            string.IsNullOrWhiteSpace(P3M_box.Text))
-                        {
-                            MessageBox.Show("Values Missing", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                            return;
-                        }
-                        P1M_val = System.Convert.ToInt32(P1M_box.Text);
-                        P2M_val = System.Convert.ToInt32(P2M_box.Text);
-                        P3M_val = System.Convert.ToInt32(P3M_box.Text);
-
-                        if (MassCal.device == PN034_ProgrammingDLL.Device.ZSC31050)
-                        {
-                            PrLowPerc = (float)(System.Convert.ToDouble(Low_perc_box.Text) * 0.01);
-                            PrMedPerc = (float)(System.Convert.ToDouble(Low_Med_perc_box.Text) * 0.01);
-                            PrHighPerc = (float)(System.Convert.ToDouble(High_perc_box.Text) * 0.01);
-                        }
-                        else if (MassCal.device == PN034_ProgrammingDLL.Device.ZSC31150)
-                        {
-                            PrLowPerc = (float)(System.Convert.ToDouble(Low_perc_box.Text) * 0.006875);
-                            PrMedPerc = (float)(System.Convert.ToDouble(Low_Med_perc_box.Text) * 0.006875);
-                            PrHighPerc = (float)(System.Convert.ToDouble(High_perc_box.Text) * 0.006875);
-                        }
-                        break;
-                    }
-
-                case 3: //Three Point
-                    {
-                        if (string.IsNullOrWhiteSpace(P1M_box.Text) || string.IsNullOrWhiteSpace(P2M_box.Text) ||
-                            string.IsNullOrWhiteSpace(P3M_box.Text) || string.IsNullOrWhiteSpace(P4M_box.Text))
-                        {
-                            MessageBox.Show("Values Missing", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                            return;
-                        }
-                        P1M_val = System.Convert.ToInt32(P1M_box.Text);
-                        P2M_val = System.Convert.ToInt32(P2M_box.Text);
-                        P3M_val = System.Convert.ToInt32(P3M_box.Text);
-                        P4M_val = System.Convert.ToInt32(P4M_box.Text);
-                        if (MassCal.device == PN034_ProgrammingDLL.Device.ZSC31050)
-                        {
-                            PrLowPerc = (float)(System.Convert.ToDouble(Low_perc_box.Text) * 0.01);
-                            PrMedPerc = (float)(System.Convert.ToDouble(Low_Med_perc_box.Text) * 0.01);
-                            PrMedHighPerc = (float)(System.Convert.ToDouble(High_Med_perc_box.Text) * 0.01);
-                            PrHighPerc = (float)(System.Convert.ToDouble(High_perc_box.Text) * 0.01);
-                        }
-                        else if (MassCal.device == PN034_ProgrammingDLL.Device.ZSC31150)
-                        {
-                            PrLowPerc = (float)(System.Convert.ToDouble(Low_perc_box.Text) * 0.006875);
-                            PrMedPerc = (float)(System.Convert.ToDouble(Low_Med_perc_box.Text) * 0.006875);
-                            PrMedHighPerc = (float)(System.Convert.ToDouble(High_Med_perc_box.Text) * 0.006875);
-                            PrHighPerc = (float)(System.Convert.ToDouble(High_perc_box.Text) * 0.006875);
-                        }
-                        break;
-                    }
-
-            }
-
-            // The temperature points depend on the temperature calibration type, independently of
-            // the pressure type. Unused temperature readings are set to -33000 rather than 0.
-            switch (Temp_Calib_combobox.SelectedIndex)
-            {
-                case 0: //No Temp calibration
-                    {
-                        Tlow_val = -33000;
-                        Tmed_val = -33000;
-                        Tupp_val = -33000;
-                        break;
-                    }
-                case 1: //Linear
-                    {
-                        // Linear uses the medium and upper temperature readings and the P1U/P2U
-                        // bridge readings at the upper temperature. Tlow stays at -33000.
-                        if (string.IsNullOrWhiteSpace(Temp_Med_box.Text) || string.IsNullOrWhiteSpace(Temp_Upp_box.Text) ||
-                            string.IsNullOrWhiteSpace(P1U_box.Text) || string.IsNullOrWhiteSpace(P2U_box.Text))
-                        {
-                            MessageBox.Show("Values Missing", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                            return;
-                        }
-                        Tlow_val = -33000;
-                        Tmed_val = System.Convert.ToInt32(Temp_Med_box.Text);
-                        Tupp_val = System.Convert.ToInt32(Temp_Upp_box.Text);
-                        P1U_val = System.Convert.ToInt32(P1U_box.Text);
-                        P2U_val = System.Convert.ToInt32(P2U_box.Text);
-
-                        break;
-                    }
-                case 2: //2nd Order
-                    {
-                        // 2nd order additionally needs the low temperature reading and the P1L/P2L
-                        // bridge readings at the low temperature.
-                        if (string.IsNullOrWhiteSpace(Temp_Low_box.Text) || string.IsNullOrWhiteSpace(Temp_Med_box.Text) || string.IsNullOrWhiteSpace(Temp_Upp_box.Text) ||
-                            string.IsNullOrWhiteSpace(P1U_box.Text) || string.IsNullOrWhiteSpace(P2U_box.Text) ||
-                            string.IsNullOrWhiteSpace(P1L_box.Text) || string.IsNullOrWhiteSpace(P2L_box.Text))
-                        {
-                            MessageBox.Show("Values Missing", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                            return;
-                        }
-                        Tlow_val = System.Convert.ToInt32(Temp_Low_box.Text);
-                        Tmed_val = System.Convert.ToInt32(Temp_Med_box.Text);
-                        Tupp_val = System.Convert.ToInt32(Temp_Upp_box.Text);
-                        P1U_val = System.Convert.ToInt32(P1U_box.Text);
-                        P2U_val = System.Convert.ToInt32(P2U_box.Text);
-                        P1L_val = System.Convert.ToInt32(P1L_box.Text);
-                        P2L_val = System.Convert.ToInt32(P2L_box.Text);
-
-                        break;
-                    }
-            }
-            // The resolution combo is assumed to list bit counts starting at 9, so index 0 gives 9
-            // and index 3 gives 12.
-            int digiOut = ADCBitResolution_ComboBox.SelectedIndex + 9;
-            float C0 = 0, C1 = 0, C2 = 0, C3 = 0, C4 = 0, C5 = 0, C6 = 0, C7 = 0;
-            float offsT = 0;
-            float gainT = 0;
-            float non2T = 0;
-
-            // The temperature-output coefficients are computed only when T1 is the additional
-            // output. Otherwise offsT, gainT and non2T stay 0 and are still written to the EEPROM
-            // map below.
-            if (AddTempOutput_ComboBox.Text == "T1")
-            {
-                switch (Temp_Calib_combobox.SelectedIndex)
+                switch(Pressure_Calib_combobox.SelectedIndex)
                 {
-                    // With no temperature calibration, T1 gets fixed defaults: offset 4096, gain
-                    // 8192, no nonlinearity.
                     case 0:
                         {
-                            offsT = 4096;
-                            gainT = 8192;
-                            non2T = 0;
+                            MessageBox.Show("No Calibration Selected", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            return;
+                        }
+
+                    // Single point needs P1M and P2M. Each added pressure order adds one more bridge
+                    // reading and one more target: two point adds P3M and the medium target, three
+                    // point adds P4M and the medium-high target.
+                    case 1: //Single Point
+                        {
+                            // Only emptiness is checked here. Text that is not an integer makes
+                            // Convert.ToInt32 throw a FormatException, which the catch below reports.
+                            if (string.IsNullOrWhiteSpace(P1M_box.Text) || string.IsNullOrWhiteSpace(P2M_box.Text))
+                            {
+                                MessageBox.Show("Values Missing", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                return;
+                            }
+                            P1M_val = System.Convert.ToInt32(P1M_box.Text);
+                            P2M_val = System.Convert.ToInt32(P2M_box.Text);
+
+                            if (MassCal.device == PN034_ProgrammingDLL.Device.ZSC31050)
+                            {
+                                PrLowPerc = (float)(System.Convert.ToDouble(Low_perc_box.Text) * 0.01);
+                                PrHighPerc = (float)(System.Convert.ToDouble(High_perc_box.Text) * 0.01);
+                            }
+                            else if (MassCal.device == PN034_ProgrammingDLL.Device.ZSC31150)
+                            {
+                                PrLowPerc = (float)(System.Convert.ToDouble(Low_perc_box.Text) * 0.006875);
+                                PrHighPerc = (float)(System.Convert.ToDouble(High_perc_box.Text) * 0.006875);
+                            }
+
                             break;
                         }
 
-                    case 1:
+                    case 2: //Two Point
                         {
-                            // The target temperatures are read from the C boxes and passed through
-                            // TemperatureConversionForCalibration. The boxes may hold Fahrenheit
-                            // when the F radio button is checked.
-                            float TminCelc = TemperatureConversionForCalibration(Convert.ToDouble(TMedC_TextBox.Text));
-                            float TmaxCelc = TemperatureConversionForCalibration(Convert.ToDouble(TUppC_TextBox.Text));
-                            // A true return from the library means failure here. This is the
-                            // opposite of the startDUTComms/err convention, so keep the test as it
-                            // is.
-                            bool temptest = MassCal.TemperatureCalibrationLinear(Tmed_val, Tupp_val,
-                                TminCelc,
-                                TmaxCelc,
-                                ref offsT, ref gainT);
-                            non2T = 0;
-                            if (temptest)
+                            if (string.IsNullOrWhiteSpace(P1M_box.Text) || string.IsNullOrWhiteSpace(P2M_box.Text) ||
+                                string.IsNullOrWhiteSpace(P3M_box.Text))
                             {
-                                MessageBox.Show("Temperature Calibration Error", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                MessageBox.Show("Values Missing", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                 return;
+                            }
+                            P1M_val = System.Convert.ToInt32(P1M_box.Text);
+                            P2M_val = System.Convert.ToInt32(P2M_box.Text);
+                            P3M_val = System.Convert.ToInt32(P3M_box.Text);
+
+                            if (MassCal.device == PN034_ProgrammingDLL.Device.ZSC31050)
+                            {
+                                PrLowPerc = (float)(System.Convert.ToDouble(Low_perc_box.Text) * 0.01);
+                                PrMedPerc = (float)(System.Convert.ToDouble(Low_Med_perc_box.Text) * 0.01);
+                                PrHighPerc = (float)(System.Convert.ToDouble(High_perc_box.Text) * 0.01);
+                            }
+                            else if (MassCal.device == PN034_ProgrammingDLL.Device.ZSC31150)
+                            {
+                                PrLowPerc = (float)(System.Convert.ToDouble(Low_perc_box.Text) * 0.006875);
+                                PrMedPerc = (float)(System.Convert.ToDouble(Low_Med_perc_box.Text) * 0.006875);
+                                PrHighPerc = (float)(System.Convert.ToDouble(High_perc_box.Text) * 0.006875);
                             }
                             break;
                         }
-                    case 2: // 3PT Calibration
-                        {
 
-                            float TminCelc = TemperatureConversionForCalibration(Convert.ToDouble(TLowC_TextBox.Text));
-                            float TmedCelc = TemperatureConversionForCalibration(Convert.ToDouble(TMedC_TextBox.Text));
-                            float TmaxCelc = TemperatureConversionForCalibration(Convert.ToDouble(TUppC_TextBox.Text));
-                            // Argument order is low, upper, medium for both readings and
-                            // temperatures. That differs from the box order on the form, so do not
-                            // reorder it to match the UI.
-                            bool temptest= MassCal.TemperatureCalibration2ndOrder(Tlow_val, Tupp_val, Tmed_val, TminCelc, TmaxCelc, TmedCelc,
-                                digiOut, ref offsT, ref gainT, ref non2T);
-                            if (temptest)
+                    case 3: //Three Point
+                        {
+                            if (string.IsNullOrWhiteSpace(P1M_box.Text) || string.IsNullOrWhiteSpace(P2M_box.Text) ||
+                                string.IsNullOrWhiteSpace(P3M_box.Text) || string.IsNullOrWhiteSpace(P4M_box.Text))
                             {
-                                MessageBox.Show("Temperature Calibration Error", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                MessageBox.Show("Values Missing", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                 return;
                             }
+                            P1M_val = System.Convert.ToInt32(P1M_box.Text);
+                            P2M_val = System.Convert.ToInt32(P2M_box.Text);
+                            P3M_val = System.Convert.ToInt32(P3M_box.Text);
+                            P4M_val = System.Convert.ToInt32(P4M_box.Text);
+                            if (MassCal.device == PN034_ProgrammingDLL.Device.ZSC31050)
+                            {
+                                PrLowPerc = (float)(System.Convert.ToDouble(Low_perc_box.Text) * 0.01);
+                                PrMedPerc = (float)(System.Convert.ToDouble(Low_Med_perc_box.Text) * 0.01);
+                                PrMedHighPerc = (float)(System.Convert.ToDouble(High_Med_perc_box.Text) * 0.01);
+                                PrHighPerc = (float)(System.Convert.ToDouble(High_perc_box.Text) * 0.01);
+                            }
+                            else if (MassCal.device == PN034_ProgrammingDLL.Device.ZSC31150)
+                            {
+                                PrLowPerc = (float)(System.Convert.ToDouble(Low_perc_box.Text) * 0.006875);
+                                PrMedPerc = (float)(System.Convert.ToDouble(Low_Med_perc_box.Text) * 0.006875);
+                                PrMedHighPerc = (float)(System.Convert.ToDouble(High_Med_perc_box.Text) * 0.006875);
+                                PrHighPerc = (float)(System.Convert.ToDouble(High_perc_box.Text) * 0.006875);
+                            }
+                            break;
+                        }
+
+                }
+
+                // The temperature points depend on the temperature calibration type, independently of
+                // the pressure type. Unused temperature readings are set to -33000 rather than 0.
+                switch (Temp_Calib_combobox.SelectedIndex)
+                {
+                    case 0: //No Temp calibration
+                        {
+                            Tlow_val = -33000;
+                            Tmed_val = -33000;
+                            Tupp_val = -33000;
+                            break;
+                        }
+                    case 1: //Linear
+                        {
+                            // Linear uses the medium and upper temperature readings and the P1U/P2U
+                            // bridge readings at the upper temperature. Tlow stays at -33000.
+                            if (string.IsNullOrWhiteSpace(Temp_Med_box.Text) || string.IsNullOrWhiteSpace(Temp_Upp_box.Text) ||
+                                string.IsNullOrWhiteSpace(P1U_box.Text) || string.IsNullOrWhiteSpace(P2U_box.Text))
+                            {
+                                MessageBox.Show("Values Missing", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                return;
+                            }
+                            Tlow_val = -33000;
+                            Tmed_val = System.Convert.ToInt32(Temp_Med_box.Text);
+                            Tupp_val = System.Convert.ToInt32(Temp_Upp_box.Text);
+                            P1U_val = System.Convert.ToInt32(P1U_box.Text);
+                            P2U_val = System.Convert.ToInt32(P2U_box.Text);
+
+                            break;
+                        }
+                    case 2: //2nd Order
+                        {
+                            // 2nd order additionally needs the low temperature reading and the P1L/P2L
+                            // bridge readings at the low temperature.
+                            if (string.IsNullOrWhiteSpace(Temp_Low_box.Text) || string.IsNullOrWhiteSpace(Temp_Med_box.Text) || string.IsNullOrWhiteSpace(Temp_Upp_box.Text) ||
+                                string.IsNullOrWhiteSpace(P1U_box.Text) || string.IsNullOrWhiteSpace(P2U_box.Text) ||
+                                string.IsNullOrWhiteSpace(P1L_box.Text) || string.IsNullOrWhiteSpace(P2L_box.Text))
+                            {
+                                MessageBox.Show("Values Missing", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                return;
+                            }
+                            Tlow_val = System.Convert.ToInt32(Temp_Low_box.Text);
+                            Tmed_val = System.Convert.ToInt32(Temp_Med_box.Text);
+                            Tupp_val = System.Convert.ToInt32(Temp_Upp_box.Text);
+                            P1U_val = System.Convert.ToInt32(P1U_box.Text);
+                            P2U_val = System.Convert.ToInt32(P2U_box.Text);
+                            P1L_val = System.Convert.ToInt32(P1L_box.Text);
+                            P2L_val = System.Convert.ToInt32(P2L_box.Text);
+
                             break;
                         }
                 }
+                // The resolution combo is assumed to list bit counts starting at 9, so index 0 gives 9
+                // and index 3 gives 12.
+                int digiOut = ADCBitResolution_ComboBox.SelectedIndex + 9;
+                float C0 = 0, C1 = 0, C2 = 0, C3 = 0, C4 = 0, C5 = 0, C6 = 0, C7 = 0;
+                float offsT = 0;
+                float gainT = 0;
+                float non2T = 0;
+
+                // The temperature-output coefficients are computed only when T1 is the additional
+                // output. Otherwise offsT, gainT and non2T stay 0 and are still written to the EEPROM
+                // map below.
+                if (AddTempOutput_ComboBox.Text == "T1")
+                {
+                    switch (Temp_Calib_combobox.SelectedIndex)
+                    {
+                        // With no temperature calibration, T1 gets fixed defaults: offset 4096, gain
+                        // 8192, no nonlinearity.
+                        case 0:
+                            {
+                                offsT = 4096;
+                                gainT = 8192;
+                                non2T = 0;
+                                break;
+                            }
+
+                        case 1:
+                            {
+                                // The target temperatures are read from the C boxes and passed through
+                                // TemperatureConversionForCalibration. The boxes may hold Fahrenheit
+                                // when the F radio button is checked.
+                                float TminCelc = TemperatureConversionForCalibration(Convert.ToDouble(TMedC_TextBox.Text));
+                                float TmaxCelc = TemperatureConversionForCalibration(Convert.ToDouble(TUppC_TextBox.Text));
+                                // A true return from the library means failure here. This is the
+                                // opposite of the startDUTComms/err convention, so keep the test as it
+                                // is.
+                                bool temptest = MassCal.TemperatureCalibrationLinear(Tmed_val, Tupp_val,
+                                    TminCelc,
+                                    TmaxCelc,
+                                    ref offsT, ref gainT);
+                                non2T = 0;
+                                if (temptest)
+                                {
+                                    MessageBox.Show("Temperature Calibration Error", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                    return;
+                                }
+                                break;
+                            }
+                        case 2: // 3PT Calibration
+                            {
+
+                                float TminCelc = TemperatureConversionForCalibration(Convert.ToDouble(TLowC_TextBox.Text));
+                                float TmedCelc = TemperatureConversionForCalibration(Convert.ToDouble(TMedC_TextBox.Text));
+                                float TmaxCelc = TemperatureConversionForCalibration(Convert.ToDouble(TUppC_TextBox.Text));
+                                // Argument order is low, upper, medium for both readings and
+                                // temperatures. That differs from the box order on the form, so do not
+                                // reorder it to match the UI.
+                                bool temptest= MassCal.TemperatureCalibration2ndOrder(Tlow_val, Tupp_val, Tmed_val, TminCelc, TmaxCelc, TmedCelc,
+                                    digiOut, ref offsT, ref gainT, ref non2T);
+                                if (temptest)
+                                {
+                                    MessageBox.Show("Temperature Calibration Error", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                    return;
+                                }
+                                break;
+                            }
+                    }
+                }
+
+                // Percent arguments go in the order low, high, medium, medium-high, and temperatures
+                // in the order med, upp, low. That is not the order in which they were read above.
+                int err = (int)MassCal.CalibrateDUT(P1M_val, P2M_val, P3M_val, P4M_val, P1U_val, P2U_val, P1L_val, P2L_val,
+                                                    PrLowPerc, PrHighPerc, PrMedPerc, PrMedHighPerc, Tmed_val, Tupp_val, Tlow_val, digiOut,
+                                                    ref C0, ref C1, ref C2, ref C3, ref C4, ref C5, ref C6, ref C7);
+                if (err != 0)
+                {
+                    // The error code is shown in hex next to the library's text for it.
+                    MessageBox.Show("Error message" + err.ToString("X") + "\n" + MassCal.ZMDIErrorCode(err), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+                else
+                {
+                    // The float coefficients are truncated toward zero by the ushort cast. A negative
+                    // or out-of-range value does not fit a ushort, so its register bits are not the
+                    // plain value.
+                    MassCal.ZSC31050_EEPROMMAP.OffsetTemperature1 = (ushort)offsT;
+                    MassCal.ZSC31050_EEPROMMAP.GainTemperature1 = (ushort)gainT;
+                    MassCal.ZSC31050_EEPROMMAP.NonLinearity2ndOrderTemperature1 = (ushort)non2T;
+
+                    //Update text boxes
+                    C0_box.Text = Convert.ToString(C0);
+                    C1_box.Text = Convert.ToString(C1);
+                    C2_box.Text = Convert.ToString(C2);
+                    C3_box.Text = Convert.ToString(C3);
+                    C4_box.Text = Convert.ToString(C4);
+                    C5_box.Text = Convert.ToString(C5);
+                    C6_box.Text = Convert.ToString(C6);
+                    C7_box.Text = Convert.ToString(C7);
+                    Ct0_box.Text = Convert.ToString(offsT);
+                    Ct1_box.Text = Convert.ToString(gainT);
+                    Ct2_box.Text = Convert.ToString(non2T);
+
+                    Offset_TextBox.Text = ((ushort)C0).ToString("X");
+                    Gain_TextBox.Text = ((ushort)C1).ToString("X");
+                    NonLinearity2ndOrder_TextBox.Text = ((ushort)C2).ToString("X");
+                    NonLinearity3rdOrder_TextBox.Text = ((ushort)C3).ToString("X");
+                    TemperatureCoefficientBridgeOffset1stOrder_TextBox.Text = ((ushort)C4).ToString("X");
+                    TemperatureCoefficientBridgeOffset2ndOrder_TextBox.Text = ((ushort)C5).ToString("X");
+                    TemperatureCoefficientGain1stOrder_TextBox.Text = ((ushort)C6).ToString("X");
+                    TemperatureCoefficientGain2ndOrder_TextBox.Text = ((ushort)C7).ToString("X");
+                    OffsetTemperature1_TextBox.Text = ((ushort)offsT).ToString("X");
+                    GainTemperature1_TextBox.Text = ((ushort)gainT).ToString("X");
+                    NonLinearity2ndOrderTemperature1_TextBox.Text = ((ushort)non2T).ToString("X");
+                }
             }
-
-            // Percent arguments go in the order low, high, medium, medium-high, and temperatures
-            // in the order med, upp, low. That is not the order in which they were read above.
-            int err = (int)MassCal.CalibrateDUT(P1M_val, P2M_val, P3M_val, P4M_val, P1U_val, P2U_val, P1L_val, P2L_val,
-                                                PrLowPerc, PrHighPerc, PrMedPerc, PrMedHighPerc, Tmed_val, Tupp_val, Tlow_val, digiOut,
-                                                ref C0, ref C1, ref C2, ref C3, ref C4, ref C5, ref C6, ref C7);
-            if (err != 0)
+            catch (FormatException)
             {
-                // The error code is shown in hex next to the library's text for it.
-                MessageBox.Show("Error message" + err.ToString("X") + "\n" + MassCal.ZMDIErrorCode(err), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
-            else
-            {
-                // The float coefficients are truncated toward zero by the ushort cast. A negative
-                // or out-of-range value does not fit a ushort, so its register bits are not the
-                // plain value.
-                MassCal.ZSC31050_EEPROMMAP.OffsetTemperature1 = (ushort)offsT;
-                MassCal.ZSC31050_EEPROMMAP.GainTemperature1 = (ushort)gainT;
-                MassCal.ZSC31050_EEPROMMAP.NonLinearity2ndOrderTemperature1 = (ushort)non2T;
-
-                //Update text boxes
-                C0_box.Text = Convert.ToString(C0);
-                C1_box.Text = Convert.ToString(C1);
-                C2_box.Text = Convert.ToString(C2);
-                C3_box.Text = Convert.ToString(C3);
-                C4_box.Text = Convert.ToString(C4);
-                C5_box.Text = Convert.ToString(C5);
-                C6_box.Text = Convert.ToString(C6);
-                C7_box.Text = Convert.ToString(C7);
-                Ct0_box.Text = Convert.ToString(offsT);
-                Ct1_box.Text = Convert.ToString(gainT);
-                Ct2_box.Text = Convert.ToString(non2T);
-
-                Offset_TextBox.Text = ((ushort)C0).ToString("X");
-                Gain_TextBox.Text = ((ushort)C1).ToString("X");
-                NonLinearity2ndOrder_TextBox.Text = ((ushort)C2).ToString("X");
-                NonLinearity3rdOrder_TextBox.Text = ((ushort)C3).ToString("X");
-                TemperatureCoefficientBridgeOffset1stOrder_TextBox.Text = ((ushort)C4).ToString("X");
-                TemperatureCoefficientBridgeOffset2ndOrder_TextBox.Text = ((ushort)C5).ToString("X");
-                TemperatureCoefficientGain1stOrder_TextBox.Text = ((ushort)C6).ToString("X");
-                TemperatureCoefficientGain2ndOrder_TextBox.Text = ((ushort)C7).ToString("X");
-                OffsetTemperature1_TextBox.Text = ((ushort)offsT).ToString("X");
-                GainTemperature1_TextBox.Text = ((ushort)gainT).ToString("X");
-                NonLinearity2ndOrderTemperature1_TextBox.Text = ((ushort)non2T).ToString("X");
+                // A point, percentage or target box that holds no number stops the calculation
+                // here, before anything is written.
+                MessageBox.Show("Please Enter a Number", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -561,32 +569,40 @@ namespace FenroVio.Engineering
             CalcTempTargetPercs();
         }
         /// <summary>
-        /// Runs on every keystroke. The range checks below parse outside any try, so partial or
-        /// empty text throws from the handler.
+        /// Runs on every keystroke. A percent box that holds no number skips its range check.
         /// </summary>
         private void TempTarget_TextBox_TextChanged(object sender, EventArgs e)
         {
             CalcTempTargetPercs();
-            if (System.Convert.ToDouble(TminPerc_TextBox.Text) < 0 || System.Convert.ToDouble(TminPerc_TextBox.Text) > 50)
+            if (double.TryParse(TminPerc_TextBox.Text, out double tmin) && (tmin < 0 || tmin > 50))
             {
                 MessageBox.Show("Tmin Percentage should be between 0% and 50%", "ZSC31050", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
-            if (System.Convert.ToDouble(TmaxPerc_TextBox.Text) < 5 || System.Convert.ToDouble(TmaxPerc_TextBox.Text) > 100)
+            if (double.TryParse(TmaxPerc_TextBox.Text, out double tmax) && (tmax < 5 || tmax > 100))
             {
                 MessageBox.Show("Tmax Percentage should be between 5% and 100%", "ZSC31050", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }            
         }
         /// <summary>
         /// Register value is entered value × 20, written to bits 15..0. Example: 12.5 gives 250.
-        /// Values whose product exceeds 65535 or is negative make ToUInt16 throw.
+        /// Text that is not a number, or whose product exceeds 65535 or is negative, makes the
+        /// conversion throw, and the empty catch leaves the register as it was.
         /// </summary>
         private void Min1_TextBox_TextChanged(object sender, EventArgs e)
         {
-            editRegister(Lmin_TextBox, 15, 0, (int)System.Convert.ToUInt16(System.Convert.ToDouble(Min1_TextBox.Text) * 20));
+            try
+            {
+                editRegister(Lmin_TextBox, 15, 0, (int)System.Convert.ToUInt16(System.Convert.ToDouble(Min1_TextBox.Text) * 20));
+            }
+            catch {}
         }
         private void Max1_TextBox_TextChanged(object sender, EventArgs e)
         {
-            editRegister(Lmax_TextBox, 15, 0, (int)System.Convert.ToUInt16(System.Convert.ToDouble(Max1_TextBox.Text) * 20));
+            try
+            {
+                editRegister(Lmax_TextBox, 15, 0, (int)System.Convert.ToUInt16(System.Convert.ToDouble(Max1_TextBox.Text) * 20));
+            }
+            catch {}
         }
         /// <summary>
         /// Rebuilds the Alarm1 registers from the IO1 port mode. In PWM1 mode they hold the PWM
@@ -714,17 +730,19 @@ namespace FenroVio.Engineering
         private String CelsiusToFarenheit(String celsius)
         {
             // Example: 25 °C gives 77.0 °F. The F1 format rounds to one decimal, so repeated
-            // toggling between units can drift by 0.1.
+            // toggling between units can drift by 0.1. Text that is not a number stays as it is.
+            if (!double.TryParse(celsius, out _)) return celsius;
             return (Convert.ToDouble(celsius) * 1.8 + 32).ToString("F1");
         }
         private String FarenheitToCelsius(String farenheit)
         {
             // 0.5555555555555556 is 5/9, so 77 °F gives 25.0 °C.
+            if (!double.TryParse(farenheit, out _)) return farenheit;
             return ((Convert.ToDouble(farenheit) - 32) * 0.5555555555555556).ToString("F1");
         }
         /// <summary>
         /// Converts the boxes in place when switching to Fahrenheit. This assumes they held Celsius
-        /// until now, and any box that is not numeric throws.
+        /// until now, and any box that is not numeric is left as it is.
         /// </summary>
         private void TempF_RadioButton_CheckedChanged(object sender, EventArgs e)
         {
@@ -809,7 +827,15 @@ namespace FenroVio.Engineering
         /// </summary>
         private void SaveConfiguration_Button_Click(object sender, EventArgs e)
         {
-            populateEEPROMFromTextbox();
+            try
+            {
+                populateEEPROMFromTextbox();
+            }
+            catch
+            {
+                MessageBox.Show("Enter a hex number from 0 to FFFF in each register box.", "ZSC31050", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
             byte[] msg = MassCal.ZSC31050_EEPROMMAP.toArray8bit();
             MainFormControl.saveHexString(msg);
         }

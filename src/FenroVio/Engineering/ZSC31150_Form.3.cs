@@ -19,13 +19,16 @@ namespace FenroVio.Engineering
             // Temperature limits are symmetric around zero at half the full range minus one, for
             // example +4095 and -4095 when the full range is 8192.
             int defaultTempH = ADCfullRange / 2 - 1;
+            // An empty or non-integer delta counts as 0 here; the TextChanged handler
+            // recalculates once the box holds an integer.
+            int.TryParse(deltaRange_TextBox.Text, out int delta);
             if (RngChk_CheckBox.Checked)
             {
                 // With the range check on, the margin is a percentage of the whole full range, not
                 // of the half range. With 8192 counts and a delta of 10, it is 8192 * 10 / 100 =
                 // 819, giving ±3276. The delta is kept within 0 to 49, so for non-negative input
                 // the integer result stays non-negative.
-                defaultTempH -= ADCfullRange * System.Convert.ToInt32(deltaRange_TextBox.Text) / 100;
+                defaultTempH -= ADCfullRange * delta / 100;
             }
             // The text is always written with an explicit sign because TempRangeCheck parses both
             // boxes back with Convert.ToInt16.
@@ -64,10 +67,10 @@ namespace FenroVio.Engineering
             }
             if (RngChk_CheckBox.Checked)
             {
-                defaultPressureUpper -= PressureADCfullRange * System.Convert.ToInt32(deltaRange_TextBox.Text) / 100;
+                defaultPressureUpper -= PressureADCfullRange * delta / 100;
                 // The same margin narrows both ends. For a small negative lower limit this can
                 // push the lower bound above zero, which the sign handling below allows for.
-                defaultPressureLower += PressureADCfullRange * System.Convert.ToInt32(deltaRange_TextBox.Text) / 100;
+                defaultPressureLower += PressureADCfullRange * delta / 100;
             }
             PressH_TextBox.Text = "+" + defaultPressureUpper.ToString();
             // A positive lower bound gets an explicit "+" and a negative one keeps its own "-".
@@ -445,9 +448,9 @@ namespace FenroVio.Engineering
         {
             if (CMV_CheckBox.Checked == true)
             {
-                // Leaves the register unchanged until all three inputs are filled in.
-                if (string.IsNullOrEmpty(CMV_TextBox.Text) || string.IsNullOrEmpty(CMVPercVBRP_TextBox.Text) ||
-                    string.IsNullOrEmpty(CMVPercVBRN_TextBox.Text))
+                // Leaves the register unchanged until all three inputs hold numbers.
+                if (!double.TryParse(CMV_TextBox.Text, out _) || !double.TryParse(CMVPercVBRP_TextBox.Text, out _) ||
+                    !double.TryParse(CMVPercVBRN_TextBox.Text, out _))
                 {
                     return;
                 }
@@ -526,7 +529,15 @@ namespace FenroVio.Engineering
 
         private void SaveConfiguration_Button_Click(object sender, EventArgs e)
         {
-            populateEEPROMFromTextbox();
+            try
+            {
+                populateEEPROMFromTextbox();
+            }
+            catch
+            {
+                MessageBox.Show("Enter a hex number from 0 to FFFF in each register box.", "ZSC31150", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
             byte[] p = MassCal.ZSC31150_EEPROMMAP.toArray8bit();
             MainFormControl.saveHexString(p);
         }
@@ -664,11 +675,14 @@ namespace FenroVio.Engineering
             FreeRegister3_TextBox.Text = FreeRegister3_Read_TextBox.Text;
             // The copied text is first parsed into the shared map, then a copy made field by field
             // drives the settings. This way the control handlers cannot change the values while
-            // they are being read.
+            // they are being read; as in LoadConfiguration, the copy is applied again once they
+            // have run.
             populateEEPROMFromTextbox();
             ZSC31150_EEPROMMAP_Class newEEPROM = new ZSC31150_EEPROMMAP_Class();
             CopyMassCallEEPROMToNewEEPROMByValue(newEEPROM);
             PopulateSettingsFromNewEEPROM(newEEPROM);
+            MassCal.ZSC31150_EEPROMMAP.setFromArray8bit(newEEPROM.toArray8bit());
+            populateTextboxFromEEPROM();
         }
 
         private void CopyMassCallEEPROMToNewEEPROMByValue(ZSC31150_EEPROMMAP_Class newEEPROM)
