@@ -167,6 +167,21 @@ namespace FenroVio.Tests
         }
 
         [Fact]
+        public void ContinuingFromAMalformedCalibrationFileShowsAnErrorAndReleasesTheFile()
+        {
+            ProductionWizard_Form wizard = OpenWizard();
+            string file = Path.Combine(Folder, "malformed.xml");
+            File.WriteAllText(file, "<CalibrationUtility><P1T1>100000</P1T1>");
+
+            Click(Find<Button>(wizard.Stored_PW_DeviceSelection_Form, "IPA_Button"));
+            Assert.Equal("Continue Existing Calibration?", AnswerMessageBox());
+            AnswerFileDialog(file);
+            Assert.Equal("Failed to load calibration data. Please ensure that the file holds a saved calibration.", AnswerMessageBox());
+            // The file is closed again: it can be overwritten.
+            File.WriteAllText(file, "");
+        }
+
+        [Fact]
         public void AfeProgramsTheIpaConfigurationWithItsGainIntoNvmAndOffersTheGainAgain()
         {
             byte[] config = Config(116);

@@ -819,7 +819,16 @@ namespace FenroVio.ProductionWizard.ProductionWizard_ChildForms
                 XmlReader xmlReader = XmlReader.Create(file, new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null });
                 // Replaces the model object outright. PW must be reattached because it is not
                 // stored in the file.
-                calUtil = (CalibrationUtility)reader.Deserialize(xmlReader);
+                try
+                {
+                    calUtil = (CalibrationUtility)reader.Deserialize(xmlReader);
+                }
+                catch (InvalidOperationException)
+                {
+                    file.Close();
+                    MessageBox.Show("Failed to load calibration data. Please ensure that the file holds a saved calibration.", "Load Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return;
+                }
                 calUtil.PW = PW;
                 file.Close();
                 UpdateFromFile();
