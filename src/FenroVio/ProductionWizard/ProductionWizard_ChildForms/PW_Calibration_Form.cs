@@ -35,7 +35,7 @@ namespace FenroVio.ProductionWizard.ProductionWizard_ChildForms
 
         /// <summary>
         /// Configures the selectors, draws the default points, then reads the device. A failed
-        /// serial-number read throws from here.
+        /// serial-number read is reported through AmpErr.
         /// </summary>
         private async void PW_Calibration_Form_Load(object sender, EventArgs e)
         {
@@ -50,7 +50,10 @@ namespace FenroVio.ProductionWizard.ProductionWizard_ChildForms
             var readSerialNoTask = await PW.MassCal.readSerialNo();
             var success = !readSerialNoTask.Item1;
             if (!success)
-                throw new Exception();
+            {
+                PW.MassCal.AmpErr();
+                return;
+            }
             PW.serialNumber = readSerialNoTask.Item2.ToString();
             SerialNumber_TextBox.Text = PW.serialNumber;
             CurrentChannel_Textbox.Text = PW.CurrentChannel.ToString();
@@ -710,6 +713,7 @@ namespace FenroVio.ProductionWizard.ProductionWizard_ChildForms
             if (PW.MassCal.SetDeviceType(4, false))
             {
                 PW.MassCal.ProgErr();
+                return;
             }
             error = await PW.MassCal.startDUTComms();
             if (error)
