@@ -456,7 +456,7 @@ namespace FenroVio
                 // The check is against the whole file text, so a trailing newline or whitespace
                 // makes the length wrong and the file is rejected. Length is in characters, which
                 // is twice the byte count.
-                if (hexString.Length > length || hexString.Length < length)
+                if (hexString.Length > length || hexString.Length < length || !hexString.All(Uri.IsHexDigit))
                 {
                     System.Windows.Forms.MessageBox.Show("Invalid Hex String Format");
                     arr = null;
@@ -498,7 +498,7 @@ namespace FenroVio
                  *  Checks for errors on whether the hex string is the correct length or empty
                 */
                 string hexString = File.ReadAllText(openFileDialog.FileName);
-                if (hexString.Length > length || hexString.Length < length)
+                if (hexString.Length > length || hexString.Length < length || !hexString.All(Uri.IsHexDigit))
                 {
                     System.Windows.Forms.MessageBox.Show("Invalid Hex String Format");
                     hex = null;
