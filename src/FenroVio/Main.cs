@@ -610,7 +610,7 @@ namespace FenroVio
             {
                 XmlSerializer serializer = new XmlSerializer(typeof(BridgeCoefficients_Wrapper));
 
-                using (FileStream fs = new FileStream(openFileDialog.FileName, FileMode.Open))
+                using (FileStream fs = new FileStream(openFileDialog.FileName, FileMode.Open, FileAccess.Read))
                 {
                     // The file is read whole into memory before parsing. The reader settings
                     // forbid DTDs and external resolution.
