@@ -650,6 +650,10 @@ namespace FenroVio
             {
                 components.Dispose();
             }
+            if (disposing && (USBConnection != null))
+            {
+                USBConnection.Dispose();
+            }
             base.Dispose(disposing);
         }
 
