@@ -30,8 +30,8 @@ namespace FenroVio.Top_Level
         public PW_DeviceSelection_Form                                  Stored_PW_DeviceSelection_Form;
         private PW_AFE_Form                                             Stored_PW_AFE_Form;
         /// <summary>
-        /// Stored page forms are reused when moving forward; PW_Back clears the one being left so
-        /// it is rebuilt from scratch next time.
+        /// Stored page forms are reused when moving forward; PW_Back disposes and clears the one
+        /// being left so it is rebuilt from scratch next time.
         /// </summary>
         private PW_Calibration_Form                                     Stored_PW_Calibration_Form;
         public int CurrentChannel = 1;
@@ -176,15 +176,18 @@ namespace FenroVio.Top_Level
             {
                 case WizardPage_Enum.DeviceSelection:
                     // Back on the first page simply rebuilds it.
+                    Stored_PW_DeviceSelection_Form.Dispose();
                     WizardPage(WizardPage_Enum.DeviceSelection);
                     break;
 
                 case WizardPage_Enum.AFESelection:
+                    Stored_PW_AFE_Form.Dispose();
                     Stored_PW_AFE_Form                                  = null;
                     WizardPage(WizardPage_Enum.DeviceSelection);
                     break;
 
                 case WizardPage_Enum.Calibration:
+                    Stored_PW_Calibration_Form.Dispose();
                     Stored_PW_Calibration_Form                          = null;
 
                     if (ContinueExistingCal)
