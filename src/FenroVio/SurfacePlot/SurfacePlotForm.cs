@@ -59,6 +59,7 @@ namespace FenroVio.SurfacePlot
             if (regKeyRawDataSettings == null)
                 regKeyRawDataSettings = regKey.CreateSubKey("RawDataSettings");
 
+            regKey.Dispose();
             return regKeyRawDataSettings;
         }
 
