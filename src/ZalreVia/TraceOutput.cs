@@ -103,13 +103,13 @@ namespace ZalreVia
         {
             if (PauseButton.Checked)
             {
-                PauseButton.Text = "Pause";
+                PauseButton.Text = "Run";
                 ActivityDisplay.Value = 0;
                 ActivityDisplay.Style = ProgressBarStyle.Continuous;
             }
             else
             {
-                PauseButton.Text = "Run";
+                PauseButton.Text = "Pause";
                 ActivityDisplay.Style = ProgressBarStyle.Marquee;
             }
 
