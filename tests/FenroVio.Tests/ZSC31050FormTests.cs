@@ -324,7 +324,8 @@ namespace FenroVio.Tests
             Check("TempF_RadioButton");
             Assert.Equal(("", "-58.0"), (Text("TMedC_TextBox"), Text("TminC_TextBox")));
             Assert.Equal("Please Enter a Number", Answered(() => Set("AddTempOutput_ComboBox", "T1")));
-            Assert.Equal("Please Enter a Number", Answered(() => FormDriver.Ui(() => FormDriver.Find<Button>(form, "CalcCalib_button").PerformClick())));
+            Click("CalcCalib_button");
+            Assert.Equal("Please Enter a Number", FormDriver.AnswerMessageBox());
             Set("AddTempOutput_ComboBox", "None");
             Check("TempC_RadioButton");
             Assert.Equal(("", "-50.0"), (Text("TMedC_TextBox"), Text("TminC_TextBox")));

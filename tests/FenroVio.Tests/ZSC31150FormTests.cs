@@ -45,14 +45,6 @@ namespace FenroVio.Tests
 
         string Text(string name) => FormDriver.Ui(() => Get<Control>(name).Text);
 
-        /// <summary>Does the action while the message box it opens is answered, and gives the message.</summary>
-        static string Answered(Action action)
-        {
-            var answer = System.Threading.Tasks.Task.Run(() => FormDriver.AnswerMessageBox());
-            action();
-            return answer.Result;
-        }
-
         /// <summary>Sets controls in turn, as a user does: a choice by its index, a check, a text, or a button clicked until it reads the text.</summary>
         void Set(params object[] settings) => FormDriver.Ui(() =>
         {
@@ -362,7 +354,8 @@ namespace FenroVio.Tests
             FormDriver.Click(Get<Button>("CalcCalib_button"));
             Assert.Equal("Error message 2\nNo solution found for given input data.", FormDriver.AnswerMessageBox());
             Set("Low_perc_box", "");
-            Assert.Equal("Please Enter a Number", Answered(() => FormDriver.Ui(() => Get<Button>("CalcCalib_button").PerformClick())));
+            FormDriver.Click(Get<Button>("CalcCalib_button"));
+            Assert.Equal("Please Enter a Number", FormDriver.AnswerMessageBox());
             Set("Low_perc_box", "10");
         }
     }
