@@ -595,8 +595,8 @@ namespace FenroVio
         }
 
         /// <summary>
-        /// Returns null if the dialog is cancelled. A malformed file throws
-        /// InvalidOperationException from Deserialize, which is not caught here.
+        /// Returns null if the dialog is cancelled, or after a message if the file does not hold
+        /// bridge coefficients.
         /// </summary>
         public BridgeCoefficients_Wrapper LoadBrigeCoefficientsWrapper()
         {
@@ -620,7 +620,14 @@ namespace FenroVio
                     using (MemoryStream stream = new MemoryStream(viewByte))
                     using (XmlReader reader = XmlReader.Create(stream, new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null }))
                     {
-                        return (BridgeCoefficients_Wrapper)serializer.Deserialize(reader);
+                        try
+                        {
+                            return (BridgeCoefficients_Wrapper)serializer.Deserialize(reader);
+                        }
+                        catch (InvalidOperationException)
+                        {
+                            System.Windows.Forms.MessageBox.Show("Invalid Bridge Coefficients File");
+                        }
                     }
                 }
             }

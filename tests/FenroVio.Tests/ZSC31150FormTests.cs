@@ -284,6 +284,13 @@ namespace FenroVio.Tests
             FormDriver.AnswerFileDialog(file);
             FormDriver.WaitFor(() => Get<NumericUpDown>("AvgCnt_NumericBox").Value == 7);
             Assert.Equal(saved, State(all));
+
+            // A file that holds no coefficients is refused and leaves the boxes.
+            File.WriteAllText(file, "<BridgeCoefficients_Wrapper><B1L>1");
+            FormDriver.Click(Get<Button>("LoadCalibrationCoefficients_Button"));
+            FormDriver.AnswerFileDialog(file);
+            Assert.Equal("Invalid Bridge Coefficients File", FormDriver.AnswerMessageBox());
+            Assert.Equal(saved, State(all));
             Set("RngChk_CheckBox", false, "deltaRange_TextBox", "0");
         }
 
