@@ -39,6 +39,15 @@ namespace FenroVio.Tests
             var shown = new ManualResetEventSlim();
             var thread = new Thread(() =>
             {
+                // Under load, Mono's X11 driver now and then fails to open the display when the
+                // program's first window starts it, and Windows Forms can't start in this process
+                // after that. The driver is started here first, with a retry.
+                MethodInfo x11 = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11")?.GetMethod("GetInstance");
+                for (int attempt = 1; x11 != null; attempt++)
+                {
+                    try { x11.Invoke(null, null); break; }
+                    catch (TargetInvocationException) when (attempt < 10) { Thread.Sleep(500); }
+                }
                 created = new Main();
                 created.Shown += (sender, e) => shown.Set();
                 Application.Run(created);
