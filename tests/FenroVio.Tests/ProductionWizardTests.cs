@@ -155,7 +155,9 @@ namespace FenroVio.Tests
             Click(Find<Button>(wizard.Stored_PW_DeviceSelection_Form, "IPA_Button"));
             Assert.Equal("Continue Existing Calibration?", AnswerMessageBox());
             AnswerFileDialog(file);
-            WaitFor(() => Page<PW_Calibration_Form>(wizard) is PW_Calibration_Form page && Find<ComboBox>(page, "MainType_ComboBox").SelectedIndex >= 0);
+            // The page has read the chip, as a user sees by its serial number, before Calibrate is clicked.
+            WaitFor(() => Page<PW_Calibration_Form>(wizard) is PW_Calibration_Form page && Find<ComboBox>(page, "MainType_ComboBox").SelectedIndex >= 0
+                && Find<TextBox>(page, "SerialNumber_TextBox").Text != "");
             PW_Calibration_Form calibration = Page<PW_Calibration_Form>(wizard);
             Assert.Equal(("3RD ORDER", "NONE", "Voltage (0V to 5V)"), Ui(() => (Find<ComboBox>(calibration, "MainType_ComboBox").Text,
                 Find<ComboBox>(calibration, "TempType_ComboBox").Text, Find<ComboBox>(calibration, "OutputType_ComboBox").Text)));
