@@ -731,14 +731,14 @@ namespace FenroVio.Engineering
         {
             // Example: 25 °C gives 77.0 °F. The F1 format rounds to one decimal, so repeated
             // toggling between units can drift by 0.1. Text that is not a number stays as it is.
-            if (!double.TryParse(celsius, out _)) return celsius;
-            return (Convert.ToDouble(celsius) * 1.8 + 32).ToString("F1");
+            if (!double.TryParse(celsius, out double value)) return celsius;
+            return (value * 1.8 + 32).ToString("F1");
         }
         private String FarenheitToCelsius(String farenheit)
         {
             // 0.5555555555555556 is 5/9, so 77 °F gives 25.0 °C.
-            if (!double.TryParse(farenheit, out _)) return farenheit;
-            return ((Convert.ToDouble(farenheit) - 32) * 0.5555555555555556).ToString("F1");
+            if (!double.TryParse(farenheit, out double value)) return farenheit;
+            return ((value - 32) * 0.5555555555555556).ToString("F1");
         }
         /// <summary>
         /// Converts the boxes in place when switching to Fahrenheit. This assumes they held Celsius
