@@ -7,7 +7,7 @@ using Xunit;
 
 namespace FenroVio.Tests
 {
-    /// <summary>Issue 6: slips in the device layer.</summary>
+    /// <summary>Slips in the device layer.</summary>
     [Collection("Programmer board")]
     public class DeviceSlipTests
     {
