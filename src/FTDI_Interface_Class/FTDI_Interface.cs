@@ -268,7 +268,6 @@ namespace FTDI_Interface_Class
             Data = null;
             Length = 0;
             UInt32 NumberOfBytes = 0;
-            FTDI_Info TempStatus;
             DialogOutput = "";
 
             // check for data available and return number of bytes
@@ -293,8 +292,7 @@ namespace FTDI_Interface_Class
                 else
                 {
                     // Get data
-                    TempStatus = GetReceiveData(NumberOfBytes, 10, out Data, out Length, out DialogOutput);
-                    return TempStatus;
+                    return GetReceiveData(NumberOfBytes, 10, out Data, out Length, out DialogOutput);
                 }
             }
         }
