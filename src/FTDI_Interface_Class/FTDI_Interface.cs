@@ -536,7 +536,6 @@ namespace FTDI_Interface_Class
         private Byte GenCheckSum(Int32 Length, Byte[] Data)
         {
             Int32 Sum = 0;              // define variable to sum the byte values
-            Int32 Temp = 0;             // temporary register variable
             Int32 UpperByte = 0;        // upper byte from the addition summation
             Int32 LowerByte = 0;        // lower byte from the addition summation
             Int32 Mask = 0xFF;          // mask to get lower and upper 
@@ -553,8 +552,7 @@ namespace FTDI_Interface_Class
             if (Sum > 255)
             {
                 // get upper byte
-                Temp = Sum;
-                UpperByte = Temp >> 8;
+                UpperByte = Sum >> 8;
 
                 // get lower byte
                 LowerByte = Sum & Mask;
