@@ -118,7 +118,7 @@ namespace FTDI_Interface_Class
             else
             {
                 // devices are in list - cycle through find name and open based upon name
-                FTDI.FT_DEVICE_INFO_NODE[] ftdiDeviceList = new FTDI.FT_DEVICE_INFO_NODE[(Int32)ftdiDeviceCount];
+                FTDI.FT_DEVICE_INFO_NODE[] ftdiDeviceList = new FTDI.FT_DEVICE_INFO_NODE[ftdiDeviceCount];
                 // Populate our device list
                 ftStatus = myFtdiDevice.GetDeviceList(ftdiDeviceList);
 

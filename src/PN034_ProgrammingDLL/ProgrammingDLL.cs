@@ -1007,7 +1007,7 @@ namespace PN034_ProgrammingDLL
                 SingleChannel = true;
                 return true;
 			}
-			channel = (int)response[1];
+			channel = response[1];
 			SingleChannel = false;
 			return false;
 		}
