@@ -1083,12 +1083,12 @@ namespace PN034_ProgrammingDLL
 
 		public bool CallBootloader()
 		{
-			byte[] arb = new byte[3];
+			byte[] payload = new byte[3];
 			// Fixed three-byte argument sent with the bootloader command.
-			arb[0] = 0x49;
-			arb[1] = 0x43;
-			arb[2] = 0x45;
-			return programmingUtility.isFail(programmingUtility.Command(Cmd.BootloaderCall, arb, 1000));
+			payload[0] = 0x49;
+			payload[1] = 0x43;
+			payload[2] = 0x45;
+			return programmingUtility.isFail(programmingUtility.Command(Cmd.BootloaderCall, payload, 1000));
 		}
 
 		public event EventHandler EEPROMReadRequired;
