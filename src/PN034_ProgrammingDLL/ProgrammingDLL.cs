@@ -307,20 +307,6 @@ namespace PN034_ProgrammingDLL
 			float A, float B, float M, float M2, int Ztmed, int Ztupp, int Ztlow, int adc_reso,
 			ref float C0, ref float C1, ref float C2, ref float C3, ref float C4, ref float C5, ref float C6, ref float C7)
 		{
-			float Zp1m_v, Zp2m_v, Zp3m_v, Zp4m_v, Zp1l_v, Zp2l_v, Zp1u_v, Zp2u_v, Ztlow_v, Ztmed_v, Ztupp_v;
-
-			Zp1m_v = Zp1m;
-			Zp2m_v = Zp2m;
-			Zp3m_v = Zp3m;
-			Zp4m_v = Zp4m;
-			Zp1l_v = Zp1l;
-			Zp2l_v = Zp2l;
-			Zp1u_v = Zp1u;
-			Zp2u_v = Zp2u;
-			Ztlow_v = Ztlow;
-			Ztmed_v = Ztmed;
-			Ztupp_v = Ztupp;
-
 			// MLX90320 chips are calibrated by Calibrate_MLX90320, so this path always returns 1
 			// for them.
 			if (device == Device.MLX90320)
@@ -331,8 +317,8 @@ namespace PN034_ProgrammingDLL
             // The native routine takes C6 before C5, so the refs are passed swapped to keep C5 and
             // C6 matching their names. Any nonzero return is an error code that ZMDIErrorCode can
             // describe.
-            long result = ZMD31050_cal1(Zp1m_v, Zp2m_v, Zp3m_v, Zp4m_v, Zp1u_v, Zp2u_v, Zp1l_v, Zp2l_v, A, B, M, M2,
-				Ztmed_v, Ztupp_v, Ztlow_v, adc_reso, ref C0, ref C1, ref C2, ref C3, ref C4, ref C6, ref C5, ref C7);
+            long result = ZMD31050_cal1(Zp1m, Zp2m, Zp3m, Zp4m, Zp1u, Zp2u, Zp1l, Zp2l, A, B, M, M2,
+				Ztmed, Ztupp, Ztlow, adc_reso, ref C0, ref C1, ref C2, ref C3, ref C4, ref C6, ref C5, ref C7);
 			if (result != 0)
 			{
 				return result;
@@ -371,22 +357,12 @@ namespace PN034_ProgrammingDLL
 		public bool TemperatureCalibration2ndOrder(int Ztlow, int Ztupp, int Ztmed, float Tlow, float Tupp, float Tmed,
 			int adc_reso, ref float Ct0, ref float Ct1, ref float Ct2)
 		{
-			float Ztlow_v, Ztmed_v, Ztupp_v;
-
-			Ztlow_v = Ztlow;
-			Ztmed_v = Ztmed;
-			Ztupp_v = Ztupp;
-
-			return TQuad(Ztlow_v, Ztupp_v, Ztmed_v, Tlow, Tupp, Tmed, adc_reso, ref Ct0, ref Ct1, ref Ct2);
+			return TQuad(Ztlow, Ztupp, Ztmed, Tlow, Tupp, Tmed, adc_reso, ref Ct0, ref Ct1, ref Ct2);
 		}
 
 		public bool TemperatureCalibrationLinear(int Ztmed, int Ztupp, float Tmed, float Tupp, ref float Ct0, ref float Ct1)
 		{
-			float Ztmed_v, Ztupp_v;
-
-			Ztmed_v = Ztmed;
-			Ztupp_v = Ztupp;
-			return TLin(Ztmed_v, Ztupp_v, Tmed, Tupp,
+			return TLin(Ztmed, Ztupp, Tmed, Tupp,
 				ref Ct0, ref Ct1);
 		}
 
