@@ -91,7 +91,7 @@ namespace FenroVio
             // target, 15 coefficients) must not shrink; slots the code never fills stay zero.
             int[] rawData = new int[23];
             double[] tgtData = new double[16];
-            int[] polyCoeffs = new int[15];
+            int[] polyCoeffs = new int[(int)ZSC2PolyCoeffEnums.ZSC2_PolyPGOLast];
             int logLen = 65000;
             StringBuilder logMsg = new StringBuilder(logLen);
             var rtrnVal = -1;
@@ -105,38 +105,38 @@ namespace FenroVio
             version = version32.ToString("X8");
             Console.WriteLine("DLL version:" + version.Substring(0, 2) + "." + version.Substring(2, 2) + "." + version.Substring(4, 2) + "." + version.Substring(6, 2));
 
-            tgtData[0] = calstruct.P1_Target;
-            tgtData[1] = calstruct.P2_Target;
-            tgtData[2] = calstruct.P3_Target;
-            tgtData[3] = calstruct.P4_Target;
-            tgtData[4] = calstruct.PMin_Target;
-            tgtData[5] = calstruct.PMax_Target;
+            tgtData[(int)ZSCTgtDataEnums.ZSC_P1tgt] = calstruct.P1_Target;
+            tgtData[(int)ZSCTgtDataEnums.ZSC_P2tgt] = calstruct.P2_Target;
+            tgtData[(int)ZSCTgtDataEnums.ZSC_P3tgt] = calstruct.P3_Target;
+            tgtData[(int)ZSCTgtDataEnums.ZSC_P4tgt] = calstruct.P4_Target;
+            tgtData[(int)ZSCTgtDataEnums.ZSC_PTgtMin] = calstruct.PMin_Target;
+            tgtData[(int)ZSCTgtDataEnums.ZSC_PTgtMax] = calstruct.PMax_Target;
             // Raw slots 7 to 20 must keep this order: four pressure readings at T0, two each at T1
             // to T3, then the four temperature readings.
-            rawData[7] = calstruct.P1T0; // Measured data 
-            rawData[8] = calstruct.P2T0;
-            rawData[9] = calstruct.P3T0;
-            rawData[10] = calstruct.P4T0;
-            rawData[11] = calstruct.P1T1;
-            rawData[12] = calstruct.P2T1;
-            rawData[13] = calstruct.P1T2;
-            rawData[14] = calstruct.P2T2;
-            rawData[15] = calstruct.P1T3;
-            rawData[16] = calstruct.P2T3;
-            rawData[17] = calstruct.T0;
-            rawData[18] = calstruct.T1;
-            rawData[19] = calstruct.T2;
-            rawData[20] = calstruct.T3;
+            rawData[(int)ZSC2RawDataEnums.ZSC2_P1AtT0raw] = calstruct.P1T0; // Measured data 
+            rawData[(int)ZSC2RawDataEnums.ZSC2_P2AtT0raw] = calstruct.P2T0;
+            rawData[(int)ZSC2RawDataEnums.ZSC2_P3AtT0raw] = calstruct.P3T0;
+            rawData[(int)ZSC2RawDataEnums.ZSC2_P4AtT0raw] = calstruct.P4T0;
+            rawData[(int)ZSC2RawDataEnums.ZSC2_P1AtT1raw] = calstruct.P1T1;
+            rawData[(int)ZSC2RawDataEnums.ZSC2_P2AtT1raw] = calstruct.P2T1;
+            rawData[(int)ZSC2RawDataEnums.ZSC2_P1AtT2raw] = calstruct.P1T2;
+            rawData[(int)ZSC2RawDataEnums.ZSC2_P2AtT2raw] = calstruct.P2T2;
+            rawData[(int)ZSC2RawDataEnums.ZSC2_P1AtT3raw] = calstruct.P1T3;
+            rawData[(int)ZSC2RawDataEnums.ZSC2_P2AtT3raw] = calstruct.P2T3;
+            rawData[(int)ZSC2RawDataEnums.ZSC2_T0raw] = calstruct.T0;
+            rawData[(int)ZSC2RawDataEnums.ZSC2_T1raw] = calstruct.T1;
+            rawData[(int)ZSC2RawDataEnums.ZSC2_T2raw] = calstruct.T2;
+            rawData[(int)ZSC2RawDataEnums.ZSC2_T3raw] = calstruct.T3;
 
             // Slot 0 carries the calibration type offset by 128; slots 1 to 6 hold fixed setup
             // values that every call sends unchanged.
-            rawData[0] = (int)calstruct.CalibrationType + 128; // ZSSC3219 calibration;  
-            rawData[1] = 15;        // ZSSC3219 calibration;        setup for first calibration options in GUI 
-            rawData[2] = 15;
-            rawData[3] = 0x7;
-            rawData[4] = 0x7;
-            rawData[5] = 0x7;
-            rawData[6] = 0; //no effect in calibration calculation
+            rawData[(int)ZSC2RawDataEnums.ZSC2_CalibrType] = (int)calstruct.CalibrationType + 128; // ZSSC3219 calibration;  
+            rawData[(int)ZSC2RawDataEnums.ZSC2_PNormBits] = 15;        // ZSSC3219 calibration;        setup for first calibration options in GUI 
+            rawData[(int)ZSC2RawDataEnums.ZSC2_TNormBits] = 15;
+            rawData[(int)ZSC2RawDataEnums.ZSC2_PPMinBits] = 0x7;
+            rawData[(int)ZSC2RawDataEnums.ZSC2_PGMinBits] = 0x7;
+            rawData[(int)ZSC2RawDataEnums.ZSC2_POMinBits] = 0x7;
+            rawData[(int)ZSC2RawDataEnums.ZSC2_Zero2One] = 0; //no effect in calibration calculation
 
             // A return of 0 means success; any other value falls through to the
             // ArithmeticException below, and the log text is printed in either case.
@@ -149,7 +149,7 @@ namespace FenroVio
             {
                 Console.WriteLine(System.Environment.NewLine + "Calibration successful." + "\r\n");
                 Console.WriteLine("Coefficients array:");
-                for (int i = 0; i < 15; i++)
+                for (int i = 0; i < (int)ZSC2PolyCoeffEnums.ZSC2_PolyPGOLast; i++)
                 {
                     Console.WriteLine("(" + i.ToString() + ") " + polyCoeffs[i].ToString());
                 }
@@ -165,7 +165,7 @@ namespace FenroVio
 
                 // Words 0, 5 and 10 each pack four 4-bit weights, lowest nibble first; for example
                 // 0x1234 gives weight0 = 4, weight1 = 3, weight2 = 2, weight3 = 1.
-                tempval = polyCoeffs[0];
+                tempval = polyCoeffs[(int)ZSC2PolyCoeffEnums.ZSC2_PolyPCalWgt];
                 for (int i = 0; i < 4; i++)
                 {
                     nibbles[i] = tempval & 0xf;
@@ -177,11 +177,11 @@ namespace FenroVio
                 CalCoefficients.brsNonlinWght3 = (Byte)nibbles[3];
                 // The cast to short keeps only the low 16 bits, so a coefficient outside
                 // -32768..32767 wraps instead of failing.
-                CalCoefficients.brsNonlinCoeff3 = (short)polyCoeffs[1];
-                CalCoefficients.brsNonlinCoeff2 = (short)polyCoeffs[2];
-                CalCoefficients.brsNonlinCoeff1 = (short)polyCoeffs[3];
-                CalCoefficients.brsNonlinCoeff0 = (short)polyCoeffs[4];
-                tempval = polyCoeffs[5];
+                CalCoefficients.brsNonlinCoeff3 = (short)polyCoeffs[(int)ZSC2PolyCoeffEnums.ZSC2_PolyPCalC3];
+                CalCoefficients.brsNonlinCoeff2 = (short)polyCoeffs[(int)ZSC2PolyCoeffEnums.ZSC2_PolyPCalC2];
+                CalCoefficients.brsNonlinCoeff1 = (short)polyCoeffs[(int)ZSC2PolyCoeffEnums.ZSC2_PolyPCalC1];
+                CalCoefficients.brsNonlinCoeff0 = (short)polyCoeffs[(int)ZSC2PolyCoeffEnums.ZSC2_PolyPCalC0];
+                tempval = polyCoeffs[(int)ZSC2PolyCoeffEnums.ZSC2_PolyTGainWgt];
                 for (int i = 0; i < 4; i++)
                 {
                     nibbles[i] = tempval & 0xf;
@@ -191,11 +191,11 @@ namespace FenroVio
                 CalCoefficients.brsGainWght1 = (Byte)nibbles[1];
                 CalCoefficients.brsGainWght2 = (Byte)nibbles[2];
                 CalCoefficients.brsGainWght3 = (Byte)nibbles[3];
-                CalCoefficients.brsGainCoeff3 = (short)polyCoeffs[6];
-                CalCoefficients.brsGainCoeff2 = (short)polyCoeffs[7];
-                CalCoefficients.brsGainCoeff1 = (short)polyCoeffs[8];
-                CalCoefficients.brsGainCoeff0 = (short)polyCoeffs[9];
-                tempval = polyCoeffs[10];
+                CalCoefficients.brsGainCoeff3 = (short)polyCoeffs[(int)ZSC2PolyCoeffEnums.ZSC2_PolyTGainC3];
+                CalCoefficients.brsGainCoeff2 = (short)polyCoeffs[(int)ZSC2PolyCoeffEnums.ZSC2_PolyTGainC2];
+                CalCoefficients.brsGainCoeff1 = (short)polyCoeffs[(int)ZSC2PolyCoeffEnums.ZSC2_PolyTGainC1];
+                CalCoefficients.brsGainCoeff0 = (short)polyCoeffs[(int)ZSC2PolyCoeffEnums.ZSC2_PolyTGainC0];
+                tempval = polyCoeffs[(int)ZSC2PolyCoeffEnums.ZSC2_PolyTOffWgt];
                 for (int i = 0; i < 4; i++)
                 {
                     nibbles[i] = tempval & 0xf;
@@ -205,10 +205,10 @@ namespace FenroVio
                 CalCoefficients.brsOffsWght1 = (Byte)nibbles[1];
                 CalCoefficients.brsOffsWght2 = (Byte)nibbles[2];
                 CalCoefficients.brsOffsWght3 = (Byte)nibbles[3];
-                CalCoefficients.brsOffsCoeff3 = (short)polyCoeffs[11];
-                CalCoefficients.brsOffsCoeff2 = (short)polyCoeffs[12];
-                CalCoefficients.brsOffsCoeff1 = (short)polyCoeffs[13];
-                CalCoefficients.brsOffsCoeff0 = (short)polyCoeffs[14];
+                CalCoefficients.brsOffsCoeff3 = (short)polyCoeffs[(int)ZSC2PolyCoeffEnums.ZSC2_PolyTOffC3];
+                CalCoefficients.brsOffsCoeff2 = (short)polyCoeffs[(int)ZSC2PolyCoeffEnums.ZSC2_PolyTOffC2];
+                CalCoefficients.brsOffsCoeff1 = (short)polyCoeffs[(int)ZSC2PolyCoeffEnums.ZSC2_PolyTOffC1];
+                CalCoefficients.brsOffsCoeff0 = (short)polyCoeffs[(int)ZSC2PolyCoeffEnums.ZSC2_PolyTOffC0];
 
                 return (CalCoefficients);
 
