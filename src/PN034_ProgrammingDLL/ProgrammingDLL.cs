@@ -634,7 +634,7 @@ namespace PN034_ProgrammingDLL
 			LPerc /= 100;
 		 
 			// Step 1: Calculate gain
-			double Gh, Gm, Td, G1, O1;
+			double Gh, Gu, Td, G1, O1;
 
 			double GOut_M = 5 * (HPerc - LPerc) / (B2M - B1M);
 			double Tem = 5 * LPerc - GOut_M * B1M;
@@ -672,9 +672,9 @@ namespace PN034_ProgrammingDLL
 			R3 = (CG & 1) == 1 ? 1.934 : 1.238;
 		 
 			Gh = GOut_M / (3.51948 * R3 * R2 * R1);
-			// Gm comes from the upper-temperature slope, but it reuses the CG stage chosen at the
+			// Gu comes from the upper-temperature slope, but it reuses the CG stage chosen at the
 			// mid temperature.
-			Gm = GOut_U / (3.51948 * R3 * R2 * R1);
+			Gu = GOut_U / (3.51948 * R3 * R2 * R1);
 
 			if ((Gh > 0.99) || (Gh < 0.446))
 			{
@@ -682,7 +682,7 @@ namespace PN034_ProgrammingDLL
 			}
 		 
 			double GainMid = (Gh - 0.446) / 0.544;
-			double GainUpp = (Gm - 0.446) / 0.544;
+			double GainUpp = (Gu - 0.446) / 0.544;
 		 
 			G0b = Convert.ToInt32(Math.Round(GainMid * 1024));
 		 
@@ -783,7 +783,7 @@ namespace PN034_ProgrammingDLL
 			LPerc /= 100;
 		 
 			// Step 1: Calculate gain
-			double Gh, Gl, Gm, Tdu, Tdl, G1, G2, O1, O2;
+			double Gh, Gl, Gu, Tdu, Tdl, G1, G2, O1, O2;
 
 			double GOut_M = 5 * (HPerc - LPerc) / (B2M - B1M);
 			double Tem = 5 * LPerc - GOut_M * B1M;
@@ -824,7 +824,7 @@ namespace PN034_ProgrammingDLL
 		 
 			Gh = GOut_M / (3.51948 * R3 * R2 * R1);
 			Gl = GOut_L / (3.51948 * R3 * R2 * R1);
-			Gm = GOut_U / (3.51948 * R3 * R2 * R1);
+			Gu = GOut_U / (3.51948 * R3 * R2 * R1);
 
 			if ((Gh > 0.99) || (Gh < 0.446))
 			{
@@ -833,7 +833,7 @@ namespace PN034_ProgrammingDLL
 		 
 			double GainMid = (Gh - 0.446) / 0.544;
 			double GainLow = (Gl - 0.446) / 0.544;
-			double GainUpp = (Gm - 0.446) / 0.544;
+			double GainUpp = (Gu - 0.446) / 0.544;
 		 
 			G0b = Convert.ToInt32(Math.Round(GainMid * 1024));
 		 
