@@ -118,7 +118,7 @@ namespace FTDI_Interface_Class
             else
             {
                 // devices are in list - cycle through find name and open based upon name
-                FTDI.FT_DEVICE_INFO_NODE[] ftdiDeviceList = new FTDI.FT_DEVICE_INFO_NODE[(Int32)ftdiDeviceCount];
+                FTDI.FT_DEVICE_INFO_NODE[] ftdiDeviceList = new FTDI.FT_DEVICE_INFO_NODE[ftdiDeviceCount];
                 // Populate our device list
                 ftStatus = myFtdiDevice.GetDeviceList(ftdiDeviceList);
 
@@ -268,7 +268,6 @@ namespace FTDI_Interface_Class
             Data = null;
             Length = 0;
             UInt32 NumberOfBytes = 0;
-            FTDI_Info TempStatus;
             DialogOutput = "";
 
             // check for data available and return number of bytes
@@ -293,8 +292,7 @@ namespace FTDI_Interface_Class
                 else
                 {
                     // Get data
-                    TempStatus = GetReceiveData(NumberOfBytes, 10, out Data, out Length, out DialogOutput);
-                    return TempStatus;
+                    return GetReceiveData(NumberOfBytes, 10, out Data, out Length, out DialogOutput);
                 }
             }
         }
@@ -538,7 +536,6 @@ namespace FTDI_Interface_Class
         private Byte GenCheckSum(Int32 Length, Byte[] Data)
         {
             Int32 Sum = 0;              // define variable to sum the byte values
-            Int32 Temp = 0;             // temporary register variable
             Int32 UpperByte = 0;        // upper byte from the addition summation
             Int32 LowerByte = 0;        // lower byte from the addition summation
             Int32 Mask = 0xFF;          // mask to get lower and upper 
@@ -555,8 +552,7 @@ namespace FTDI_Interface_Class
             if (Sum > 255)
             {
                 // get upper byte
-                Temp = Sum;
-                UpperByte = Temp >> 8;
+                UpperByte = Sum >> 8;
 
                 // get lower byte
                 LowerByte = Sum & Mask;
