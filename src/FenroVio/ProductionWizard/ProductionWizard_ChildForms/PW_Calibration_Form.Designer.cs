@@ -385,7 +385,7 @@ namespace FenroVio.ProductionWizard.ProductionWizard_ChildForms
             this.T4_Temperature_TextBox.Size = new System.Drawing.Size(193, 20);
             this.T4_Temperature_TextBox.TabIndex = 7;
             this.T4_Temperature_TextBox.Text = "100";
-            this.T4_Temperature_TextBox.Leave += new System.EventHandler(this.CalibrationPoints_TextBox_TextChanged);
+            this.T4_Temperature_TextBox.Leave += new System.EventHandler(this.CalibrationPoints_TextBox_Leave);
             // 
             // T3_Temperature_TextBox
             // 
@@ -396,7 +396,7 @@ namespace FenroVio.ProductionWizard.ProductionWizard_ChildForms
             this.T3_Temperature_TextBox.Size = new System.Drawing.Size(193, 20);
             this.T3_Temperature_TextBox.TabIndex = 7;
             this.T3_Temperature_TextBox.Text = "60";
-            this.T3_Temperature_TextBox.Leave += new System.EventHandler(this.CalibrationPoints_TextBox_TextChanged);
+            this.T3_Temperature_TextBox.Leave += new System.EventHandler(this.CalibrationPoints_TextBox_Leave);
             // 
             // T2_Temperature_TextBox
             // 
@@ -407,7 +407,7 @@ namespace FenroVio.ProductionWizard.ProductionWizard_ChildForms
             this.T2_Temperature_TextBox.Size = new System.Drawing.Size(193, 20);
             this.T2_Temperature_TextBox.TabIndex = 7;
             this.T2_Temperature_TextBox.Text = "-30";
-            this.T2_Temperature_TextBox.Leave += new System.EventHandler(this.CalibrationPoints_TextBox_TextChanged);
+            this.T2_Temperature_TextBox.Leave += new System.EventHandler(this.CalibrationPoints_TextBox_Leave);
             // 
             // T1_Temperature_TextBox
             // 
@@ -417,7 +417,7 @@ namespace FenroVio.ProductionWizard.ProductionWizard_ChildForms
             this.T1_Temperature_TextBox.Size = new System.Drawing.Size(193, 20);
             this.T1_Temperature_TextBox.TabIndex = 7;
             this.T1_Temperature_TextBox.Text = "20";
-            this.T1_Temperature_TextBox.Leave += new System.EventHandler(this.CalibrationPoints_TextBox_TextChanged);
+            this.T1_Temperature_TextBox.Leave += new System.EventHandler(this.CalibrationPoints_TextBox_Leave);
             // 
             // label13
             // 
@@ -541,7 +541,7 @@ namespace FenroVio.ProductionWizard.ProductionWizard_ChildForms
             this.P4_OutputValue_TextBox.Size = new System.Drawing.Size(46, 20);
             this.P4_OutputValue_TextBox.TabIndex = 7;
             this.P4_OutputValue_TextBox.Text = "4.5";
-            this.P4_OutputValue_TextBox.Leave += new System.EventHandler(this.CalibrationPoints_TextBox_TextChanged);
+            this.P4_OutputValue_TextBox.Leave += new System.EventHandler(this.CalibrationPoints_TextBox_Leave);
             // 
             // Target_perc_label
             // 
@@ -562,7 +562,7 @@ namespace FenroVio.ProductionWizard.ProductionWizard_ChildForms
             this.P4_Main_TextBox.Size = new System.Drawing.Size(50, 20);
             this.P4_Main_TextBox.TabIndex = 7;
             this.P4_Main_TextBox.Text = "10";
-            this.P4_Main_TextBox.Leave += new System.EventHandler(this.CalibrationPoints_TextBox_TextChanged);
+            this.P4_Main_TextBox.Leave += new System.EventHandler(this.CalibrationPoints_TextBox_Leave);
             // 
             // P3_Main_TextBox
             // 
@@ -573,7 +573,7 @@ namespace FenroVio.ProductionWizard.ProductionWizard_ChildForms
             this.P3_Main_TextBox.Size = new System.Drawing.Size(50, 20);
             this.P3_Main_TextBox.TabIndex = 7;
             this.P3_Main_TextBox.Text = "6";
-            this.P3_Main_TextBox.Leave += new System.EventHandler(this.CalibrationPoints_TextBox_TextChanged);
+            this.P3_Main_TextBox.Leave += new System.EventHandler(this.CalibrationPoints_TextBox_Leave);
             // 
             // P2_Main_TextBox
             // 
@@ -584,7 +584,7 @@ namespace FenroVio.ProductionWizard.ProductionWizard_ChildForms
             this.P2_Main_TextBox.Size = new System.Drawing.Size(50, 20);
             this.P2_Main_TextBox.TabIndex = 7;
             this.P2_Main_TextBox.Text = "3";
-            this.P2_Main_TextBox.Leave += new System.EventHandler(this.CalibrationPoints_TextBox_TextChanged);
+            this.P2_Main_TextBox.Leave += new System.EventHandler(this.CalibrationPoints_TextBox_Leave);
             // 
             // P1_Main_TextBox
             // 
@@ -594,7 +594,7 @@ namespace FenroVio.ProductionWizard.ProductionWizard_ChildForms
             this.P1_Main_TextBox.Size = new System.Drawing.Size(50, 20);
             this.P1_Main_TextBox.TabIndex = 7;
             this.P1_Main_TextBox.Text = "0";
-            this.P1_Main_TextBox.Leave += new System.EventHandler(this.CalibrationPoints_TextBox_TextChanged);
+            this.P1_Main_TextBox.Leave += new System.EventHandler(this.CalibrationPoints_TextBox_Leave);
             // 
             // P1_OutputValue_TextBox
             // 
@@ -604,7 +604,7 @@ namespace FenroVio.ProductionWizard.ProductionWizard_ChildForms
             this.P1_OutputValue_TextBox.Size = new System.Drawing.Size(46, 20);
             this.P1_OutputValue_TextBox.TabIndex = 10;
             this.P1_OutputValue_TextBox.Text = "0.5";
-            this.P1_OutputValue_TextBox.Leave += new System.EventHandler(this.CalibrationPoints_TextBox_TextChanged);
+            this.P1_OutputValue_TextBox.Leave += new System.EventHandler(this.CalibrationPoints_TextBox_Leave);
             // 
             // label12
             // 
@@ -626,7 +626,7 @@ namespace FenroVio.ProductionWizard.ProductionWizard_ChildForms
             this.P3_OutputValue_TextBox.Size = new System.Drawing.Size(46, 20);
             this.P3_OutputValue_TextBox.TabIndex = 7;
             this.P3_OutputValue_TextBox.Text = "2.9";
-            this.P3_OutputValue_TextBox.Leave += new System.EventHandler(this.CalibrationPoints_TextBox_TextChanged);
+            this.P3_OutputValue_TextBox.Leave += new System.EventHandler(this.CalibrationPoints_TextBox_Leave);
             // 
             // P2_OutputValue_TextBox
             // 
@@ -637,7 +637,7 @@ namespace FenroVio.ProductionWizard.ProductionWizard_ChildForms
             this.P2_OutputValue_TextBox.Size = new System.Drawing.Size(46, 20);
             this.P2_OutputValue_TextBox.TabIndex = 7;
             this.P2_OutputValue_TextBox.Text = "1.7";
-            this.P2_OutputValue_TextBox.Leave += new System.EventHandler(this.CalibrationPoints_TextBox_TextChanged);
+            this.P2_OutputValue_TextBox.Leave += new System.EventHandler(this.CalibrationPoints_TextBox_Leave);
             // 
             // MeasuredValue_Label
             // 
@@ -659,7 +659,7 @@ namespace FenroVio.ProductionWizard.ProductionWizard_ChildForms
             this.P4_MeasuredValue_Textbox.TabIndex = 7;
             this.P4_MeasuredValue_Textbox.Text = "4.5";
             this.P4_MeasuredValue_Textbox.Visible = false;
-            this.P4_MeasuredValue_Textbox.Leave += new System.EventHandler(this.CalibrationPoints_TextBox_TextChanged);
+            this.P4_MeasuredValue_Textbox.Leave += new System.EventHandler(this.CalibrationPoints_TextBox_Leave);
             // 
             // P1_MeasuredValue_Textbox
             // 
@@ -670,7 +670,7 @@ namespace FenroVio.ProductionWizard.ProductionWizard_ChildForms
             this.P1_MeasuredValue_Textbox.TabIndex = 10;
             this.P1_MeasuredValue_Textbox.Text = "0.5";
             this.P1_MeasuredValue_Textbox.Visible = false;
-            this.P1_MeasuredValue_Textbox.Leave += new System.EventHandler(this.CalibrationPoints_TextBox_TextChanged);
+            this.P1_MeasuredValue_Textbox.Leave += new System.EventHandler(this.CalibrationPoints_TextBox_Leave);
             // 
             // Calibration_GroupBox
             // 

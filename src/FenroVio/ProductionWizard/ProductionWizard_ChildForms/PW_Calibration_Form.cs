@@ -171,10 +171,10 @@ namespace FenroVio.ProductionWizard.ProductionWizard_ChildForms
         }
 
         /// <summary>
-        /// Wired to each box's Leave event, not TextChanged, so the model only updates when focus
+        /// Wired to each box's Leave event, so the model only updates when focus
         /// moves away. Any change to a main point or to P1/P4 output re-derives P2/P3.
         /// </summary>
-        private void CalibrationPoints_TextBox_TextChanged(object sender, EventArgs e)
+        private void CalibrationPoints_TextBox_Leave(object sender, EventArgs e)
         {
             if (sender == null)
                 return;
