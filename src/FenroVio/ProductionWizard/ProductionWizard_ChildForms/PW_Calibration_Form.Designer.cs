@@ -226,7 +226,7 @@ namespace FenroVio.ProductionWizard.ProductionWizard_ChildForms
             this.Calibrate_Button.Text = "Calibrate";
             this.toolTip1.SetToolTip(this.Calibrate_Button, "Calibrate from measured calibration points, program device and switch to analogue output for external measurement");
             this.Calibrate_Button.UseVisualStyleBackColor = true;
-            this.Calibrate_Button.Click += new System.EventHandler(this.Proceed_Button_Click);
+            this.Calibrate_Button.Click += new System.EventHandler(this.Calibrate_Button_Click);
             // 
             // CalPoints_Chart
             // 

@@ -706,7 +706,7 @@ namespace FenroVio.ProductionWizard.ProductionWizard_ChildForms
         /// Computes coefficients, writes them to the device and switches it to analogue output so
         /// the operator can measure the result.
         /// </summary>
-        private async void Proceed_Button_Click(object sender, EventArgs e)
+        private async void Calibrate_Button_Click(object sender, EventArgs e)
         {
             bool error;
             // A true return from SetDeviceType is an error and is reported through ProgErr.
