@@ -66,7 +66,7 @@ namespace FenroVio.SurfacePlot
         private void Activate3DView_Button_Click(object sender, EventArgs e)
         {
             // With a rotation of 0 the copy below reproduces allZValues row for row.
-            const int i = 0;
+            const int rotation = 0;
             
             const float peakValue = 150;
             const float minValue = -150;
@@ -92,7 +92,7 @@ namespace FenroVio.SurfacePlot
             for (int i1 = 0; i1 < 50; i1++)
             {
                 // Modulo 50 wraps the row index so any rotation offset stays within the 50 rows.
-                var indexWithRotation = ((i1 + i) % 50);
+                var indexWithRotation = ((i1 + rotation) % 50);
                 var row = new List<float>();
                 zValuesWithRotationApplied.Add(row);
                 for (int j1 = 0; j1 < 50; j1++)
