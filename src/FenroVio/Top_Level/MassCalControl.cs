@@ -86,7 +86,7 @@ namespace FenroVio.Top_Level
 
                 // Only the two low bits of CFGOUT are tested; the value 1 selects measure type 2,
                 // every other combination type 1.
-                if (MassCal.device == Device.ZSC31050 && (MassCal.ZSC31050_EEPROMMAP.CFGOUT & (byte)3) == (byte)1)
+                if (MassCal.device == Device.ZSC31050 && (MassCal.ZSC31050_EEPROMMAP.CFGOUT & 3) == 1)
                 {
                     MassCal.SetDeviceType(2, true);
                 }
