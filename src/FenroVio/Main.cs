@@ -381,8 +381,7 @@ namespace FenroVio
                 int channel;
                 // When the board reports more than one channel, the returned start channel is
                 // selected. A single-channel board skips SetChannel.
-                bool SingleChannel = MassCal.ReadBoardStartChannel(out channel);
-                MassCal.SingleChannel = SingleChannel;
+                MassCal.SingleChannel = MassCal.ReadBoardStartChannel(out channel);
                 if (!MassCal.SingleChannel)
                 {
                     MassCal.SetChannel(channel);
