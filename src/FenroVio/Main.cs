@@ -417,7 +417,7 @@ namespace FenroVio
         /// <param name="arr">Bytes to save as a hex string</param>
         public void saveHexString(byte[] arr)
         {
-            String test = ByteArrayToHexString(arr);
+            String hexString = ByteArrayToHexString(arr);
             SaveFileDialog saveFileDialog = new SaveFileDialog();
             saveFileDialog.Filter = "Text File (*.txt) |*.txt"; // Filter to only allow text files
             saveFileDialog.Title = "Save the configuration string"; // Titles the save file dialog box
@@ -428,7 +428,7 @@ namespace FenroVio
                 Directory.CreateDirectory(saveFileDialog.InitialDirectory);
             }
             if (saveFileDialog.ShowDialog() == DialogResult.OK) // If the OK Button is pressed on the file save screen
-                File.WriteAllText(saveFileDialog.FileName, test); // Encodes the function to write the text from the hex string into an external text file
+                File.WriteAllText(saveFileDialog.FileName, hexString); // Encodes the function to write the text from the hex string into an external text file
         }
         /// <summary>
         /// Load a hex string to the engineering tools screen, from a text file
