@@ -47,14 +47,14 @@ namespace FenroVio.ProductionWizard.ProductionWizard_ChildForms
                 PW.MassCal.AmpErr();
                 return;
             }
-            var readSerialNoTask = await PW.MassCal.readSerialNo();
-            var success = !readSerialNoTask.Item1;
+            var readSerialNoResult = await PW.MassCal.readSerialNo();
+            var success = !readSerialNoResult.Item1;
             if (!success)
             {
                 PW.MassCal.AmpErr();
                 return;
             }
-            PW.serialNumber = readSerialNoTask.Item2.ToString();
+            PW.serialNumber = readSerialNoResult.Item2.ToString();
             SerialNumber_TextBox.Text = PW.serialNumber;
             CurrentChannel_Textbox.Text = PW.CurrentChannel.ToString();
         }
@@ -924,11 +924,11 @@ namespace FenroVio.ProductionWizard.ProductionWizard_ChildForms
                 success = !await PW.MassCal.startDUTComms();
                 if (!success)
                     throw new Exception();
-                var readSerialNoTask = await PW.MassCal.readSerialNo();
-                success = !readSerialNoTask.Item1;
+                var readSerialNoResult = await PW.MassCal.readSerialNo();
+                success = !readSerialNoResult.Item1;
                 if (!success)
                     throw new Exception();
-                PW.serialNumber = readSerialNoTask.Item2.ToString();
+                PW.serialNumber = readSerialNoResult.Item2.ToString();
                 SerialNumber_TextBox.Text = PW.serialNumber;
             }
             catch
