@@ -69,11 +69,11 @@ namespace FenroVio.Top_Level
                 // uses for each device.
                 if (MassCal.device == Device.MLX90320)
                 {
-                    MassCal.SetDeviceType(3, false);
+                    MassCal.SetDeviceType((byte)DeviceType.MELEXIS_Prog, false);
                 }
                 else
                 {
-                    MassCal.SetDeviceType(4, false);
+                    MassCal.SetDeviceType((byte)DeviceType.ZMDI_Prog, false);
                 }
             }
             else if (Measure_RadioButton.Checked && ProgrammingMode)
@@ -84,15 +84,15 @@ namespace FenroVio.Top_Level
                 // again to turn it green.
                 AccessStatus_LED.BackColor = System.Drawing.Color.Red;
 
-                // Only the two low bits of CFGOUT are tested; the value 1 selects measure type 2,
-                // every other combination type 1.
+                // Only the two low bits of CFGOUT are tested; the value 1 selects the Current type,
+                // every other combination Voltage.
                 if (MassCal.device == Device.ZSC31050 && (MassCal.ZSC31050_EEPROMMAP.CFGOUT & 3) == 1)
                 {
-                    MassCal.SetDeviceType(2, true);
+                    MassCal.SetDeviceType((byte)DeviceType.Current, true);
                 }
                 else
                 {
-                    MassCal.SetDeviceType(1, true);
+                    MassCal.SetDeviceType((byte)DeviceType.Voltage, true);
                 }
             }
         }
@@ -120,20 +120,20 @@ namespace FenroVio.Top_Level
                 // Standard devices
                 case Device.ZSC31150:
                 case Device.ZSC31050:
-                    MassCal.SetDeviceType(4, false);
+                    MassCal.SetDeviceType((byte)DeviceType.ZMDI_Prog, false);
                     break;
 
                 case Device.MLX90320:
-                    MassCal.SetDeviceType(3, false);
+                    MassCal.SetDeviceType((byte)DeviceType.MELEXIS_Prog, false);
                     break;
 
                 case Device.RAA2S4251B:
-                    MassCal.SetDeviceType(4, false);
+                    MassCal.SetDeviceType((byte)DeviceType.ZMDI_Prog, false);
                     break;
 
                 // Evaluation Board Devices
                 case Device.ZSSC3240:
-                    MassCal.SetDeviceType(4, false);
+                    MassCal.SetDeviceType((byte)DeviceType.ZMDI_Prog, false);
                     break;
 
                 default:

@@ -710,7 +710,7 @@ namespace FenroVio.ProductionWizard.ProductionWizard_ChildForms
         {
             bool error;
             // A true return from SetDeviceType is an error and is reported through ProgErr.
-            if (PW.MassCal.SetDeviceType(4, false))
+            if (PW.MassCal.SetDeviceType((byte)DeviceType.ZMDI_Prog, false))
             {
                 PW.MassCal.ProgErr();
                 return;
@@ -750,9 +750,9 @@ namespace FenroVio.ProductionWizard.ProductionWizard_ChildForms
                 // The output mode chosen depends on the low two bits of CFGOUT when the device is
                 // a ZSC31050.
                 if (PW.MassCal.device == Device.ZSC31050 && (PW.MassCal.ZSC31050_EEPROMMAP.CFGOUT & 3) == 1)
-                    PW.MassCal.SetDeviceType(2, true);
+                    PW.MassCal.SetDeviceType((byte)DeviceType.Current, true);
                 else
-                    PW.MassCal.SetDeviceType(1, true);
+                    PW.MassCal.SetDeviceType((byte)DeviceType.Voltage, true);
             }
             else
             {
@@ -918,7 +918,7 @@ namespace FenroVio.ProductionWizard.ProductionWizard_ChildForms
             {
                 // Any step failing here throws into the catch below, which shows one generic read
                 // error.
-                success = !PW.MassCal.SetDeviceType(4, false);
+                success = !PW.MassCal.SetDeviceType((byte)DeviceType.ZMDI_Prog, false);
                 if (!success)
                     throw new Exception();
                 success = !await PW.MassCal.startDUTComms();

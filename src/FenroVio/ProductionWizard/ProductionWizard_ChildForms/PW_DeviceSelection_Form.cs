@@ -62,7 +62,7 @@ namespace FenroVio.ProductionWizard.ProductionWizard_ChildForms
 
             PW.MassCal.SetDevice(Device.ZSSC3240);
             // A true result here, or from startDUTComms, is handled as a failure.
-            if (PW.MassCal.SetDeviceType(4, false))
+            if (PW.MassCal.SetDeviceType((byte)DeviceType.ZMDI_Prog, false))
             {
                 PW.MassCal.ProgErr();
                 ResumeProgrammerCheck();
@@ -98,7 +98,7 @@ namespace FenroVio.ProductionWizard.ProductionWizard_ChildForms
             }
 
             PW.MassCal.SetDevice(Device.RAA2S4251B);
-            if (PW.MassCal.SetDeviceType(4, false))
+            if (PW.MassCal.SetDeviceType((byte)DeviceType.ZMDI_Prog, false))
             {
                 PW.MassCal.ProgErr();
                 ResumeProgrammerCheck();
