@@ -47,14 +47,14 @@ namespace FenroVio.ProductionWizard.ProductionWizard_ChildForms
                 PW.MassCal.AmpErr();
                 return;
             }
-            var readSerialNoTask = await PW.MassCal.readSerialNo();
-            var success = !readSerialNoTask.Item1;
+            var readSerialNoResult = await PW.MassCal.readSerialNo();
+            var success = !readSerialNoResult.Item1;
             if (!success)
             {
                 PW.MassCal.AmpErr();
                 return;
             }
-            PW.serialNumber = readSerialNoTask.Item2.ToString();
+            PW.serialNumber = readSerialNoResult.Item2.ToString();
             SerialNumber_TextBox.Text = PW.serialNumber;
             CurrentChannel_Textbox.Text = PW.CurrentChannel.ToString();
         }
@@ -171,10 +171,10 @@ namespace FenroVio.ProductionWizard.ProductionWizard_ChildForms
         }
 
         /// <summary>
-        /// Wired to each box's Leave event, not TextChanged, so the model only updates when focus
+        /// Wired to each box's Leave event, so the model only updates when focus
         /// moves away. Any change to a main point or to P1/P4 output re-derives P2/P3.
         /// </summary>
-        private void CalibrationPoints_TextBox_TextChanged(object sender, EventArgs e)
+        private void CalibrationPoints_TextBox_Leave(object sender, EventArgs e)
         {
             if (sender == null)
                 return;
@@ -706,11 +706,11 @@ namespace FenroVio.ProductionWizard.ProductionWizard_ChildForms
         /// Computes coefficients, writes them to the device and switches it to analogue output so
         /// the operator can measure the result.
         /// </summary>
-        private async void Proceed_Button_Click(object sender, EventArgs e)
+        private async void Calibrate_Button_Click(object sender, EventArgs e)
         {
             bool error;
             // A true return from SetDeviceType is an error and is reported through ProgErr.
-            if (PW.MassCal.SetDeviceType(4, false))
+            if (PW.MassCal.SetDeviceType((byte)DeviceType.ZMDI_Prog, false))
             {
                 PW.MassCal.ProgErr();
                 return;
@@ -750,9 +750,9 @@ namespace FenroVio.ProductionWizard.ProductionWizard_ChildForms
                 // The output mode chosen depends on the low two bits of CFGOUT when the device is
                 // a ZSC31050.
                 if (PW.MassCal.device == Device.ZSC31050 && (PW.MassCal.ZSC31050_EEPROMMAP.CFGOUT & 3) == 1)
-                    PW.MassCal.SetDeviceType(2, true);
+                    PW.MassCal.SetDeviceType((byte)DeviceType.Current, true);
                 else
-                    PW.MassCal.SetDeviceType(1, true);
+                    PW.MassCal.SetDeviceType((byte)DeviceType.Voltage, true);
             }
             else
             {
@@ -918,17 +918,17 @@ namespace FenroVio.ProductionWizard.ProductionWizard_ChildForms
             {
                 // Any step failing here throws into the catch below, which shows one generic read
                 // error.
-                success = !PW.MassCal.SetDeviceType(4, false);
+                success = !PW.MassCal.SetDeviceType((byte)DeviceType.ZMDI_Prog, false);
                 if (!success)
                     throw new Exception();
                 success = !await PW.MassCal.startDUTComms();
                 if (!success)
                     throw new Exception();
-                var readSerialNoTask = await PW.MassCal.readSerialNo();
-                success = !readSerialNoTask.Item1;
+                var readSerialNoResult = await PW.MassCal.readSerialNo();
+                success = !readSerialNoResult.Item1;
                 if (!success)
                     throw new Exception();
-                PW.serialNumber = readSerialNoTask.Item2.ToString();
+                PW.serialNumber = readSerialNoResult.Item2.ToString();
                 SerialNumber_TextBox.Text = PW.serialNumber;
             }
             catch
