@@ -183,7 +183,7 @@ namespace FenroVio.Tests
             ClickAndWait("RAMWrite_Button", "FreeMem2_Read_TextBox");
             Set("Offset_TextBox", "DEF");
             string file = NewFile(".txt");
-            Click("button1");
+            Click("SaveReadConfiguration_Button");
             FormDriver.AnswerFileDialog(file);
             FormDriver.WaitFor(() => File.Exists(file));
             Assert.StartsWith("0ABC", File.ReadAllText(file));

@@ -38,10 +38,10 @@ namespace FenroVio.Engineering
             SaveConfiguration_Button.Name = "SaveConfiguration_Button";
             SaveConfiguration_Button.Bounds = new Rectangle(7, 45, 114, 24);
             SaveConfiguration_Button.Text = "Save Write Config";
-            button1 = new Button();
-            button1.Name = "button1";
-            button1.Bounds = new Rectangle(121, 45, 114, 24);
-            button1.Text = "Save Read Config";
+            SaveReadConfiguration_Button = new Button();
+            SaveReadConfiguration_Button.Name = "SaveReadConfiguration_Button";
+            SaveReadConfiguration_Button.Bounds = new Rectangle(121, 45, 114, 24);
+            SaveReadConfiguration_Button.Text = "Save Read Config";
             LoadConfiguration_Button = new Button();
             LoadConfiguration_Button.Name = "LoadConfiguration_Button";
             LoadConfiguration_Button.Bounds = new Rectangle(235, 45, 114, 24);
@@ -580,7 +580,7 @@ namespace FenroVio.Engineering
             label96.Bounds = new Rectangle(132, 711, 170, 15);
             label96.Text = "Free Register 2";
             EEPROM_GroupBox.Controls.AddRange(new Control[] { RAMWrite_Button, CopyReadToWrite_Button,
-                RAMRead_Button, SaveConfiguration_Button, button1, LoadConfiguration_Button, label28, label29,
+                RAMRead_Button, SaveConfiguration_Button, SaveReadConfiguration_Button, LoadConfiguration_Button, label28, label29,
                 label30, label31, label32, label33, Offset_TextBox, Offset_Read_TextBox, label65, label34,
                 Gain_TextBox, Gain_Read_TextBox, label66, label35, NonLinearity2ndOrder_TextBox,
                 NonLinearity2ndOrder_Read_TextBox, label67, label36, NonLinearity3rdOrder_TextBox,
@@ -1911,7 +1911,7 @@ namespace FenroVio.Engineering
             P4M_button.Click += Bridge_Button_Click;
             P1U_button.Click += Bridge_Button_Click;
             P2U_button.Click += Bridge_Button_Click;
-            button1.Click += SaveReadConfiguration_Button_Click;
+            SaveReadConfiguration_Button.Click += SaveReadConfiguration_Button_Click;
             deltaRange_TextBox.TextChanged += deltaRange_TextBox_TextChanged;
             Min1_TextBox.TextChanged += Min1_TextBox_TextChanged;
             Max1_TextBox.TextChanged += Max1_TextBox_TextChanged;

@@ -409,7 +409,7 @@ namespace FenroVio.Engineering
         /// This panel hosts the embedded mass-calibration form, which fills it completely.
         /// </summary>
         private Panel MassCalPanel;
-        private Button button1;
+        private Button SaveReadConfiguration_Button;
         private Button CopyReadToWrite_Button;
         private Button LoadCalibrationCoefficients_Button;
         private Button SaveCalibrationCoefficients_Button;
