@@ -563,7 +563,7 @@ namespace FenroVio.Engineering
         /// The boxes are enabled before the percents are computed, so the percents reflect the new
         /// selection.
         /// </summary>
-        private void AddTempOutput_GroupBox_SelectedIndexChanged(object sender, EventArgs e)
+        private void AddTempOutput_ComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             ConfigureTempTargetBoxes();
             CalcTempTargetPercs();

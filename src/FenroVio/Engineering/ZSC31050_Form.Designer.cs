@@ -1861,7 +1861,7 @@ namespace FenroVio.Engineering
             BiasCurrent_ComboBox.SelectedIndexChanged += BiasCurrent_ComboBox_SelectedIndexChanged;
             Pressure_Calib_combobox.SelectedIndexChanged += Pressure_Calib_combobox_SelectedIndexChanged;
             Temp_Calib_combobox.SelectedIndexChanged += Temp_Calib_combobox_SelectedIndexChanged;
-            AddTempOutput_ComboBox.SelectedIndexChanged += AddTempOutput_GroupBox_SelectedIndexChanged;
+            AddTempOutput_ComboBox.SelectedIndexChanged += AddTempOutput_ComboBox_SelectedIndexChanged;
             enaXZC_CheckBox.CheckedChanged += enaXZC_CheckBox_CheckedChanged;
             EnableT2Measurement_CheckBox.CheckedChanged += EnableT2Measurement_CheckBox_CheckedChanged;
             VFCClkDiv_CheckBox.CheckedChanged += VFCClkDiv_CheckBox_CheckedChanged;
