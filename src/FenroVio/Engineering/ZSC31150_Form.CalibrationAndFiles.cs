@@ -500,12 +500,11 @@ namespace FenroVio.Engineering
             else
             {
                 var dut = ((ZSC31150)MassCal.DeviceUnderTest);
-                UInt16 temp;
-                dut.ZSC31150_START_AD_CMV_AZC(out temp);
+                UInt16 cmvRaw;
+                dut.ZSC31150_START_AD_CMV_AZC(out cmvRaw);
                 // The raw 16-bit result is reinterpreted as a signed value without changing any
                 // bits.
-                Int16 temp1 = (short)temp;
-                CMV_TextBox.Text = temp1.ToString();
+                CMV_TextBox.Text = ((short)cmvRaw).ToString();
                 // Recalculating straight away keeps the CMV limit register in step with the new
                 // reading.
                 CMVLimits(this, new EventArgs());
