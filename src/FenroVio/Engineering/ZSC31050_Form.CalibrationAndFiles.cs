@@ -592,7 +592,7 @@ namespace FenroVio.Engineering
         {
             try
             {
-                editRegister(Lmin_TextBox, 15, 0, (int)System.Convert.ToUInt16(System.Convert.ToDouble(Min1_TextBox.Text) * 20));
+                editRegister(Lmin_TextBox, 15, 0, System.Convert.ToUInt16(System.Convert.ToDouble(Min1_TextBox.Text) * 20));
             }
             catch {}
         }
@@ -600,7 +600,7 @@ namespace FenroVio.Engineering
         {
             try
             {
-                editRegister(Lmax_TextBox, 15, 0, (int)System.Convert.ToUInt16(System.Convert.ToDouble(Max1_TextBox.Text) * 20));
+                editRegister(Lmax_TextBox, 15, 0, System.Convert.ToUInt16(System.Convert.ToDouble(Max1_TextBox.Text) * 20));
             }
             catch {}
         }
@@ -617,8 +617,8 @@ namespace FenroVio.Engineering
                 {
                     // In PWM mode the threshold and hysteresis registers hold the PWM min and max,
                     // each scaled × 20.
-                    editRegister(Alarm1Threshold_TextBox, 15, 0, (int)System.Convert.ToUInt16(System.Convert.ToDouble(Min2_TextBox.Text) * 20));
-                    editRegister(Alarm1Hysteresis_TextBox, 15, 0, (int)System.Convert.ToUInt16(System.Convert.ToDouble(Max2_TextBox.Text) * 20));
+                    editRegister(Alarm1Threshold_TextBox, 15, 0, System.Convert.ToUInt16(System.Convert.ToDouble(Min2_TextBox.Text) * 20));
+                    editRegister(Alarm1Hysteresis_TextBox, 15, 0, System.Convert.ToUInt16(System.Convert.ToDouble(Max2_TextBox.Text) * 20));
 
                 }
                 //Alarm1 Controls
@@ -627,12 +627,12 @@ namespace FenroVio.Engineering
                     // Percent of full scale times 655.36, so 100 % maps to 65536 counts and 50 %
                     // maps to 32768. 100 % itself overflows ToUInt16 and throws, which the empty
                     // catch swallows.
-                    editRegister(Alarm1Threshold_TextBox, 15, 0, (int)System.Convert.ToUInt16(System.Convert.ToDouble(Alarm1ThresOnPerc_TextBox.Text) * 655.36));
+                    editRegister(Alarm1Threshold_TextBox, 15, 0, System.Convert.ToUInt16(System.Convert.ToDouble(Alarm1ThresOnPerc_TextBox.Text) * 655.36));
                     // Hysteresis is the on-minus-off distance in the same scale. Example: on 60,
                     // off 50 gives 10 × 655.36 = 6553.6, which rounds to 6554. An off value above
                     // the on value throws.
                     UInt16 decimalval = System.Convert.ToUInt16((System.Convert.ToDouble(Alarm1ThresOnPerc_TextBox.Text) - System.Convert.ToDouble(Alarm1ThresOffPerc_TextBox.Text)) * 655.36);
-                    editRegister(Alarm1Hysteresis_TextBox, 15, 0, (int)decimalval);
+                    editRegister(Alarm1Hysteresis_TextBox, 15, 0, decimalval);
                     // The on delay goes in the low byte in 2 ms steps and the off delay in the
                     // high byte in 20 ms steps. Example: 100 ms on gives 50 and 1000 ms off gives
                     // 50. The integer division truncates.
@@ -688,9 +688,9 @@ namespace FenroVio.Engineering
                 if (PortmodeIO2_ComboBox.Text == "ALARM2")
                 {
                     // Same percent-to-count scaling and delay packing as Alarm1.
-                    editRegister(Alarm2Threshold_TextBox, 15, 0, (int)System.Convert.ToUInt16(System.Convert.ToDouble(Alarm2ThresOnPerc_TextBox.Text) * 655.36));
+                    editRegister(Alarm2Threshold_TextBox, 15, 0, System.Convert.ToUInt16(System.Convert.ToDouble(Alarm2ThresOnPerc_TextBox.Text) * 655.36));
                     UInt16 decimalval = System.Convert.ToUInt16((System.Convert.ToDouble(Alarm2ThresOnPerc_TextBox.Text) - System.Convert.ToDouble(Alarm2ThresOffPerc_TextBox.Text)) * 655.36);
-                    editRegister(Alarm2Hysteresis_TextBox, 15, 0, (int)decimalval);
+                    editRegister(Alarm2Hysteresis_TextBox, 15, 0, decimalval);
                     editRegister(Alarm2OnOffDelay_TextBox, 7, 0, System.Convert.ToUInt16(Alarm2Onms_TextBox.Text) / 2);
                     editRegister(Alarm2OnOffDelay_TextBox, 15, 8, System.Convert.ToUInt16(Alarm2Offms_TextBox.Text) / 20);
                 }
@@ -800,8 +800,8 @@ namespace FenroVio.Engineering
 
                 // The upper bound goes into the hysteresis register and the lower bound into the
                 // threshold register, both reused for CMV.
-                this.editRegister(Alarm2Hysteresis_TextBox, 15, 0, (int)CMVVAluePercentageP);
-                this.editRegister(Alarm2Threshold_TextBox, 15, 0, (int)CMVVAluePercentageN);
+                this.editRegister(Alarm2Hysteresis_TextBox, 15, 0, CMVVAluePercentageP);
+                this.editRegister(Alarm2Threshold_TextBox, 15, 0, CMVVAluePercentageN);
             }
             catch
             {

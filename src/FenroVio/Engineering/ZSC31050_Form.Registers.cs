@@ -181,7 +181,7 @@ namespace FenroVio.Engineering
             // valid for any previous index from 0 to 31.
             for (int i = 0; i < 32; i++)
             {
-                XZC_ComboBox.Items.Add(((span / 31d) * (double)i).ToString("F1"));
+                XZC_ComboBox.Items.Add(((span / 31d) * i).ToString("F1"));
             }
             XZC_ComboBox.SelectedIndex = p;
             // The span index goes into CFGAFE bits 3..0, so the combo order must match the
@@ -660,20 +660,20 @@ namespace FenroVio.Engineering
             switch (ADCRange_ComboBox.Text)
             {
                 case "1/2":
-                    PrhH = System.Convert.ToInt32((double)PrhBit * 0.5 - 1);
-                    PrhL = System.Convert.ToInt32(-((double)PrhBit * 0.5 - 1));
+                    PrhH = System.Convert.ToInt32(PrhBit * 0.5 - 1);
+                    PrhL = System.Convert.ToInt32(-(PrhBit * 0.5 - 1));
                     break;
                 case "3/4":
-                    PrhH = System.Convert.ToInt32((double)PrhBit * 0.75 - 1);
-                    PrhL = System.Convert.ToInt32(-((double)PrhBit * 0.25 - 1));
+                    PrhH = System.Convert.ToInt32(PrhBit * 0.75 - 1);
+                    PrhL = System.Convert.ToInt32(-(PrhBit * 0.25 - 1));
                     break;
                 case "7/8":
-                    PrhH = System.Convert.ToInt32((double)PrhBit * 0.875 - 1);
-                    PrhL = System.Convert.ToInt32(-((double)PrhBit * 0.125 - 1));
+                    PrhH = System.Convert.ToInt32(PrhBit * 0.875 - 1);
+                    PrhL = System.Convert.ToInt32(-(PrhBit * 0.125 - 1));
                     break;
                 case "15/16":
-                    PrhH = System.Convert.ToInt32((double)PrhBit * 0.9375 - 1);
-                    PrhL = System.Convert.ToInt32(-((double)PrhBit * 0.0625 - 1));
+                    PrhH = System.Convert.ToInt32(PrhBit * 0.9375 - 1);
+                    PrhL = System.Convert.ToInt32(-(PrhBit * 0.0625 - 1));
                     break;
             }
             if (RngChk_CheckBox.Checked)
