@@ -795,13 +795,13 @@ namespace FenroVio.Engineering
         {
             try
             {
-                short CMVVAluePercentageP = System.Convert.ToInt16((System.Convert.ToDouble(CMVPercVBRP_TextBox.Text) / 100) * 16384 + System.Convert.ToDouble(CMV_TextBox.Text));
-                short CMVVAluePercentageN = System.Convert.ToInt16(-((System.Convert.ToDouble(CMVPercVBRN_TextBox.Text) / 100) * 16384) + System.Convert.ToDouble(CMV_TextBox.Text));
+                short CMVLimitPos = System.Convert.ToInt16((System.Convert.ToDouble(CMVPercVBRP_TextBox.Text) / 100) * 16384 + System.Convert.ToDouble(CMV_TextBox.Text));
+                short CMVLimitNeg = System.Convert.ToInt16(-((System.Convert.ToDouble(CMVPercVBRN_TextBox.Text) / 100) * 16384) + System.Convert.ToDouble(CMV_TextBox.Text));
 
                 // The upper bound goes into the hysteresis register and the lower bound into the
                 // threshold register, both reused for CMV.
-                this.editRegister(Alarm2Hysteresis_TextBox, 15, 0, CMVVAluePercentageP);
-                this.editRegister(Alarm2Threshold_TextBox, 15, 0, CMVVAluePercentageN);
+                this.editRegister(Alarm2Hysteresis_TextBox, 15, 0, CMVLimitPos);
+                this.editRegister(Alarm2Threshold_TextBox, 15, 0, CMVLimitNeg);
             }
             catch
             {
