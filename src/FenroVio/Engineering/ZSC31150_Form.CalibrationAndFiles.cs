@@ -678,13 +678,13 @@ namespace FenroVio.Engineering
             // have run.
             populateEEPROMFromTextbox();
             ZSC31150_EEPROMMAP_Class newEEPROM = new ZSC31150_EEPROMMAP_Class();
-            CopyMassCallEEPROMToNewEEPROMByValue(newEEPROM);
+            CopyMassCalEEPROMToNewEEPROMByValue(newEEPROM);
             PopulateSettingsFromNewEEPROM(newEEPROM);
             MassCal.ZSC31150_EEPROMMAP.setFromArray8bit(newEEPROM.toArray8bit());
             populateTextboxFromEEPROM();
         }
 
-        private void CopyMassCallEEPROMToNewEEPROMByValue(ZSC31150_EEPROMMAP_Class newEEPROM)
+        private void CopyMassCalEEPROMToNewEEPROMByValue(ZSC31150_EEPROMMAP_Class newEEPROM)
         {
             newEEPROM.ADJREF = MassCal.ZSC31150_EEPROMMAP.ADJREF;
             newEEPROM.CFGAFE = MassCal.ZSC31150_EEPROMMAP.CFGAFE;
