@@ -216,14 +216,14 @@ namespace FenroVio.Engineering
                                 // The target temperatures are read from the C boxes and passed through
                                 // TemperatureConversionForCalibration. The boxes may hold Fahrenheit
                                 // when the F radio button is checked.
-                                float TminCelc = TemperatureConversionForCalibration(Convert.ToDouble(TMedC_TextBox.Text));
-                                float TmaxCelc = TemperatureConversionForCalibration(Convert.ToDouble(TUppC_TextBox.Text));
+                                float TmedTarget = TemperatureConversionForCalibration(Convert.ToDouble(TMedC_TextBox.Text));
+                                float TuppTarget = TemperatureConversionForCalibration(Convert.ToDouble(TUppC_TextBox.Text));
                                 // A true return from the library means failure here. This is the
                                 // opposite of the startDUTComms/err convention, so keep the test as it
                                 // is.
                                 bool temptest = MassCal.TemperatureCalibrationLinear(Tmed_val, Tupp_val,
-                                    TminCelc,
-                                    TmaxCelc,
+                                    TmedTarget,
+                                    TuppTarget,
                                     ref offsT, ref gainT);
                                 non2T = 0;
                                 if (temptest)
@@ -236,13 +236,13 @@ namespace FenroVio.Engineering
                         case 2: // 3PT Calibration
                             {
 
-                                float TminCelc = TemperatureConversionForCalibration(Convert.ToDouble(TLowC_TextBox.Text));
-                                float TmedCelc = TemperatureConversionForCalibration(Convert.ToDouble(TMedC_TextBox.Text));
-                                float TmaxCelc = TemperatureConversionForCalibration(Convert.ToDouble(TUppC_TextBox.Text));
+                                float TlowTarget = TemperatureConversionForCalibration(Convert.ToDouble(TLowC_TextBox.Text));
+                                float TmedTarget = TemperatureConversionForCalibration(Convert.ToDouble(TMedC_TextBox.Text));
+                                float TuppTarget = TemperatureConversionForCalibration(Convert.ToDouble(TUppC_TextBox.Text));
                                 // Argument order is low, upper, medium for both readings and
                                 // temperatures. That differs from the box order on the form, so do not
                                 // reorder it to match the UI.
-                                bool temptest= MassCal.TemperatureCalibration2ndOrder(Tlow_val, Tupp_val, Tmed_val, TminCelc, TmaxCelc, TmedCelc,
+                                bool temptest= MassCal.TemperatureCalibration2ndOrder(Tlow_val, Tupp_val, Tmed_val, TlowTarget, TuppTarget, TmedTarget,
                                     digiOut, ref offsT, ref gainT, ref non2T);
                                 if (temptest)
                                 {
