@@ -956,26 +956,26 @@ namespace FenroVio.Engineering
             ClkDiv_Label.Name = "ClkDiv_Label";
             ClkDiv_Label.Bounds = new Rectangle(204, 22, 70, 15);
             ClkDiv_Label.Text = "Clock Div.";
-            PWMFreq_Label = new Label();
-            PWMFreq_Label.Name = "PWMFreq_Label";
-            PWMFreq_Label.Bounds = new Rectangle(6, 47, 35, 15);
-            PWMFreq_Label.Text = "Osc.";
-            PWMFreq_TextBox = new TextBox();
-            PWMFreq_TextBox.Name = "PWMFreq_TextBox";
-            PWMFreq_TextBox.Bounds = new Rectangle(42, 44, 60, 20);
-            PWMFreq_TextBox.Enabled = false;
+            OscFreq_Label = new Label();
+            OscFreq_Label.Name = "OscFreq_Label";
+            OscFreq_Label.Bounds = new Rectangle(6, 47, 35, 15);
+            OscFreq_Label.Text = "Osc.";
+            OscFreq_TextBox = new TextBox();
+            OscFreq_TextBox.Name = "OscFreq_TextBox";
+            OscFreq_TextBox.Bounds = new Rectangle(42, 44, 60, 20);
+            OscFreq_TextBox.Enabled = false;
             label6 = new Label();
             label6.Name = "label6";
             label6.Bounds = new Rectangle(104, 47, 40, 15);
             label6.Text = "[kHz]";
-            PWMPeriod_Label = new Label();
-            PWMPeriod_Label.Name = "PWMPeriod_Label";
-            PWMPeriod_Label.Bounds = new Rectangle(150, 47, 38, 15);
-            PWMPeriod_Label.Text = "PWM";
-            PWMPeriod_TextBox = new TextBox();
-            PWMPeriod_TextBox.Name = "PWMPeriod_TextBox";
-            PWMPeriod_TextBox.Bounds = new Rectangle(188, 44, 50, 20);
-            PWMPeriod_TextBox.Enabled = false;
+            PWMFreq_Label = new Label();
+            PWMFreq_Label.Name = "PWMFreq_Label";
+            PWMFreq_Label.Bounds = new Rectangle(150, 47, 38, 15);
+            PWMFreq_Label.Text = "PWM";
+            PWMFreq_TextBox = new TextBox();
+            PWMFreq_TextBox.Name = "PWMFreq_TextBox";
+            PWMFreq_TextBox.Bounds = new Rectangle(188, 44, 50, 20);
+            PWMFreq_TextBox.Enabled = false;
             label11 = new Label();
             label11.Name = "label11";
             label11.Bounds = new Rectangle(240, 47, 34, 15);
@@ -1023,7 +1023,7 @@ namespace FenroVio.Engineering
             groupBox3.Controls.AddRange(new Control[] { label17, PWM2HActive_RadioButton,
                 PWM2LActive_RadioButton });
             PWM_GroupBox.Controls.AddRange(new Control[] { PWMResol_ComboBox, PWMResol_Label, PWMClkDiv_ComboBox,
-                ClkDiv_Label, PWMFreq_Label, PWMFreq_TextBox, label6, PWMPeriod_Label, PWMPeriod_TextBox, label11,
+                ClkDiv_Label, OscFreq_Label, OscFreq_TextBox, label6, PWMFreq_Label, PWMFreq_TextBox, label11,
                 groupBox2, groupBox3 });
             ALARMMode_Label = new Label();
             ALARMMode_Label.Name = "ALARMMode_Label";

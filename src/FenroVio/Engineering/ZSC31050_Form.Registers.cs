@@ -364,7 +364,7 @@ namespace FenroVio.Engineering
                     break;
             }
 
-            //Calc PWM Frequency
+            //Calc oscillator frequency
             switch (FineOscillator_ComboBox.Text)
             {
                 case "-20%":
@@ -397,9 +397,9 @@ namespace FenroVio.Engineering
                     coarseClk = 0;
                     break;
             }
-            PWMFreq_TextBox.Text = (coarseClk).ToString("F1");
+            OscFreq_TextBox.Text = (coarseClk).ToString("F1");
 
-            //Clac PWM Period
+            //Calc PWM frequency
             coarseClk = coarseClk * 1000;
             switch (PWMClkDiv_ComboBox.Text)
             {
@@ -418,7 +418,7 @@ namespace FenroVio.Engineering
             // The PWM resolution index 0 means 9 bits, so the divisor is 2^(index+9). For example,
             // 2 MHz with no trim, divider 1 and index 0 gives 2000000/512 = 3906 Hz.
             coarseClk = coarseClk / (1 << (PWMResol_ComboBox.SelectedIndex + 9));
-            PWMPeriod_TextBox.Text = coarseClk.ToString("F0");
+            PWMFreq_TextBox.Text = coarseClk.ToString("F0");
         }
 
         private void VFCClkDiv_CheckBox_CheckedChanged(object sender, System.EventArgs e)
