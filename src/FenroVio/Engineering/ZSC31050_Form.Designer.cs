@@ -38,10 +38,10 @@ namespace FenroVio.Engineering
             SaveConfiguration_Button.Name = "SaveConfiguration_Button";
             SaveConfiguration_Button.Bounds = new Rectangle(7, 45, 114, 24);
             SaveConfiguration_Button.Text = "Save Write Config";
-            button1 = new Button();
-            button1.Name = "button1";
-            button1.Bounds = new Rectangle(121, 45, 114, 24);
-            button1.Text = "Save Read Config";
+            SaveReadConfiguration_Button = new Button();
+            SaveReadConfiguration_Button.Name = "SaveReadConfiguration_Button";
+            SaveReadConfiguration_Button.Bounds = new Rectangle(121, 45, 114, 24);
+            SaveReadConfiguration_Button.Text = "Save Read Config";
             LoadConfiguration_Button = new Button();
             LoadConfiguration_Button.Name = "LoadConfiguration_Button";
             LoadConfiguration_Button.Bounds = new Rectangle(235, 45, 114, 24);
@@ -580,7 +580,7 @@ namespace FenroVio.Engineering
             label96.Bounds = new Rectangle(132, 711, 170, 15);
             label96.Text = "Free Register 2";
             EEPROM_GroupBox.Controls.AddRange(new Control[] { RAMWrite_Button, CopyReadToWrite_Button,
-                RAMRead_Button, SaveConfiguration_Button, button1, LoadConfiguration_Button, label28, label29,
+                RAMRead_Button, SaveConfiguration_Button, SaveReadConfiguration_Button, LoadConfiguration_Button, label28, label29,
                 label30, label31, label32, label33, Offset_TextBox, Offset_Read_TextBox, label65, label34,
                 Gain_TextBox, Gain_Read_TextBox, label66, label35, NonLinearity2ndOrder_TextBox,
                 NonLinearity2ndOrder_Read_TextBox, label67, label36, NonLinearity3rdOrder_TextBox,
@@ -956,26 +956,26 @@ namespace FenroVio.Engineering
             ClkDiv_Label.Name = "ClkDiv_Label";
             ClkDiv_Label.Bounds = new Rectangle(204, 22, 70, 15);
             ClkDiv_Label.Text = "Clock Div.";
-            PWMFreq_Label = new Label();
-            PWMFreq_Label.Name = "PWMFreq_Label";
-            PWMFreq_Label.Bounds = new Rectangle(6, 47, 35, 15);
-            PWMFreq_Label.Text = "Osc.";
-            PWMFreq_TextBox = new TextBox();
-            PWMFreq_TextBox.Name = "PWMFreq_TextBox";
-            PWMFreq_TextBox.Bounds = new Rectangle(42, 44, 60, 20);
-            PWMFreq_TextBox.Enabled = false;
+            OscFreq_Label = new Label();
+            OscFreq_Label.Name = "OscFreq_Label";
+            OscFreq_Label.Bounds = new Rectangle(6, 47, 35, 15);
+            OscFreq_Label.Text = "Osc.";
+            OscFreq_TextBox = new TextBox();
+            OscFreq_TextBox.Name = "OscFreq_TextBox";
+            OscFreq_TextBox.Bounds = new Rectangle(42, 44, 60, 20);
+            OscFreq_TextBox.Enabled = false;
             label6 = new Label();
             label6.Name = "label6";
             label6.Bounds = new Rectangle(104, 47, 40, 15);
             label6.Text = "[kHz]";
-            PWMPeriod_Label = new Label();
-            PWMPeriod_Label.Name = "PWMPeriod_Label";
-            PWMPeriod_Label.Bounds = new Rectangle(150, 47, 38, 15);
-            PWMPeriod_Label.Text = "PWM";
-            PWMPeriod_TextBox = new TextBox();
-            PWMPeriod_TextBox.Name = "PWMPeriod_TextBox";
-            PWMPeriod_TextBox.Bounds = new Rectangle(188, 44, 50, 20);
-            PWMPeriod_TextBox.Enabled = false;
+            PWMFreq_Label = new Label();
+            PWMFreq_Label.Name = "PWMFreq_Label";
+            PWMFreq_Label.Bounds = new Rectangle(150, 47, 38, 15);
+            PWMFreq_Label.Text = "PWM";
+            PWMFreq_TextBox = new TextBox();
+            PWMFreq_TextBox.Name = "PWMFreq_TextBox";
+            PWMFreq_TextBox.Bounds = new Rectangle(188, 44, 50, 20);
+            PWMFreq_TextBox.Enabled = false;
             label11 = new Label();
             label11.Name = "label11";
             label11.Bounds = new Rectangle(240, 47, 34, 15);
@@ -1023,7 +1023,7 @@ namespace FenroVio.Engineering
             groupBox3.Controls.AddRange(new Control[] { label17, PWM2HActive_RadioButton,
                 PWM2LActive_RadioButton });
             PWM_GroupBox.Controls.AddRange(new Control[] { PWMResol_ComboBox, PWMResol_Label, PWMClkDiv_ComboBox,
-                ClkDiv_Label, PWMFreq_Label, PWMFreq_TextBox, label6, PWMPeriod_Label, PWMPeriod_TextBox, label11,
+                ClkDiv_Label, OscFreq_Label, OscFreq_TextBox, label6, PWMFreq_Label, PWMFreq_TextBox, label11,
                 groupBox2, groupBox3 });
             ALARMMode_Label = new Label();
             ALARMMode_Label.Name = "ALARMMode_Label";
@@ -1861,7 +1861,7 @@ namespace FenroVio.Engineering
             BiasCurrent_ComboBox.SelectedIndexChanged += BiasCurrent_ComboBox_SelectedIndexChanged;
             Pressure_Calib_combobox.SelectedIndexChanged += Pressure_Calib_combobox_SelectedIndexChanged;
             Temp_Calib_combobox.SelectedIndexChanged += Temp_Calib_combobox_SelectedIndexChanged;
-            AddTempOutput_ComboBox.SelectedIndexChanged += AddTempOutput_GroupBox_SelectedIndexChanged;
+            AddTempOutput_ComboBox.SelectedIndexChanged += AddTempOutput_ComboBox_SelectedIndexChanged;
             enaXZC_CheckBox.CheckedChanged += enaXZC_CheckBox_CheckedChanged;
             EnableT2Measurement_CheckBox.CheckedChanged += EnableT2Measurement_CheckBox_CheckedChanged;
             VFCClkDiv_CheckBox.CheckedChanged += VFCClkDiv_CheckBox_CheckedChanged;
@@ -1911,7 +1911,7 @@ namespace FenroVio.Engineering
             P4M_button.Click += Bridge_Button_Click;
             P1U_button.Click += Bridge_Button_Click;
             P2U_button.Click += Bridge_Button_Click;
-            button1.Click += SaveReadConfiguration_Button_Click;
+            SaveReadConfiguration_Button.Click += SaveReadConfiguration_Button_Click;
             deltaRange_TextBox.TextChanged += deltaRange_TextBox_TextChanged;
             Min1_TextBox.TextChanged += Min1_TextBox_TextChanged;
             Max1_TextBox.TextChanged += Max1_TextBox_TextChanged;

@@ -82,16 +82,16 @@ namespace FenroVio.Engineering
         private GroupBox ALARM_GroupBox;
         private ComboBox PWMResol_ComboBox;
         private ComboBox PWMClkDiv_ComboBox;
+        private TextBox OscFreq_TextBox;
         private TextBox PWMFreq_TextBox;
-        private TextBox PWMPeriod_TextBox;
         private Label PWMResol_Label;
-        private Label PWMFreq_Label;
+        private Label OscFreq_Label;
         private Label ClkDiv_Label;
         private RadioButton PWM2LActive_RadioButton;
         private RadioButton PWM2HActive_RadioButton;
         private RadioButton PWM1LActive_RadioButton;
         private RadioButton PWM1HActive_RadioButton;
-        private Label PWMPeriod_Label;
+        private Label PWMFreq_Label;
         private Label label11;
         private Label label6;
         private GroupBox groupBox2;
@@ -409,7 +409,7 @@ namespace FenroVio.Engineering
         /// This panel hosts the embedded mass-calibration form, which fills it completely.
         /// </summary>
         private Panel MassCalPanel;
-        private Button button1;
+        private Button SaveReadConfiguration_Button;
         private Button CopyReadToWrite_Button;
         private Button LoadCalibrationCoefficients_Button;
         private Button SaveCalibrationCoefficients_Button;

@@ -181,7 +181,7 @@ namespace FenroVio.Engineering
             // valid for any previous index from 0 to 31.
             for (int i = 0; i < 32; i++)
             {
-                XZC_ComboBox.Items.Add(((span / 31d) * (double)i).ToString("F1"));
+                XZC_ComboBox.Items.Add(((span / 31d) * i).ToString("F1"));
             }
             XZC_ComboBox.SelectedIndex = p;
             // The span index goes into CFGAFE bits 3..0, so the combo order must match the
@@ -364,7 +364,7 @@ namespace FenroVio.Engineering
                     break;
             }
 
-            //Calc PWM Frequency
+            //Calc oscillator frequency
             switch (FineOscillator_ComboBox.Text)
             {
                 case "-20%":
@@ -397,9 +397,9 @@ namespace FenroVio.Engineering
                     coarseClk = 0;
                     break;
             }
-            PWMFreq_TextBox.Text = (coarseClk).ToString("F1");
+            OscFreq_TextBox.Text = (coarseClk).ToString("F1");
 
-            //Clac PWM Period
+            //Calc PWM frequency
             coarseClk = coarseClk * 1000;
             switch (PWMClkDiv_ComboBox.Text)
             {
@@ -418,7 +418,7 @@ namespace FenroVio.Engineering
             // The PWM resolution index 0 means 9 bits, so the divisor is 2^(index+9). For example,
             // 2 MHz with no trim, divider 1 and index 0 gives 2000000/512 = 3906 Hz.
             coarseClk = coarseClk / (1 << (PWMResol_ComboBox.SelectedIndex + 9));
-            PWMPeriod_TextBox.Text = coarseClk.ToString("F0");
+            PWMFreq_TextBox.Text = coarseClk.ToString("F0");
         }
 
         private void VFCClkDiv_CheckBox_CheckedChanged(object sender, System.EventArgs e)
@@ -660,20 +660,20 @@ namespace FenroVio.Engineering
             switch (ADCRange_ComboBox.Text)
             {
                 case "1/2":
-                    PrhH = System.Convert.ToInt32((double)PrhBit * 0.5 - 1);
-                    PrhL = System.Convert.ToInt32(-((double)PrhBit * 0.5 - 1));
+                    PrhH = System.Convert.ToInt32(PrhBit * 0.5 - 1);
+                    PrhL = System.Convert.ToInt32(-(PrhBit * 0.5 - 1));
                     break;
                 case "3/4":
-                    PrhH = System.Convert.ToInt32((double)PrhBit * 0.75 - 1);
-                    PrhL = System.Convert.ToInt32(-((double)PrhBit * 0.25 - 1));
+                    PrhH = System.Convert.ToInt32(PrhBit * 0.75 - 1);
+                    PrhL = System.Convert.ToInt32(-(PrhBit * 0.25 - 1));
                     break;
                 case "7/8":
-                    PrhH = System.Convert.ToInt32((double)PrhBit * 0.875 - 1);
-                    PrhL = System.Convert.ToInt32(-((double)PrhBit * 0.125 - 1));
+                    PrhH = System.Convert.ToInt32(PrhBit * 0.875 - 1);
+                    PrhL = System.Convert.ToInt32(-(PrhBit * 0.125 - 1));
                     break;
                 case "15/16":
-                    PrhH = System.Convert.ToInt32((double)PrhBit * 0.9375 - 1);
-                    PrhL = System.Convert.ToInt32(-((double)PrhBit * 0.0625 - 1));
+                    PrhH = System.Convert.ToInt32(PrhBit * 0.9375 - 1);
+                    PrhL = System.Convert.ToInt32(-(PrhBit * 0.0625 - 1));
                     break;
             }
             if (RngChk_CheckBox.Checked)

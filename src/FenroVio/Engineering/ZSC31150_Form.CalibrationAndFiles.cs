@@ -500,12 +500,11 @@ namespace FenroVio.Engineering
             else
             {
                 var dut = ((ZSC31150)MassCal.DeviceUnderTest);
-                UInt16 temp;
-                dut.ZSC31150_START_AD_CMV_AZC(out temp);
+                UInt16 cmvRaw;
+                dut.ZSC31150_START_AD_CMV_AZC(out cmvRaw);
                 // The raw 16-bit result is reinterpreted as a signed value without changing any
                 // bits.
-                Int16 temp1 = (short)temp;
-                CMV_TextBox.Text = temp1.ToString();
+                CMV_TextBox.Text = ((short)cmvRaw).ToString();
                 // Recalculating straight away keeps the CMV limit register in step with the new
                 // reading.
                 CMVLimits(this, new EventArgs());
@@ -679,13 +678,13 @@ namespace FenroVio.Engineering
             // have run.
             populateEEPROMFromTextbox();
             ZSC31150_EEPROMMAP_Class newEEPROM = new ZSC31150_EEPROMMAP_Class();
-            CopyMassCallEEPROMToNewEEPROMByValue(newEEPROM);
+            CopyMassCalEEPROMToNewEEPROMByValue(newEEPROM);
             PopulateSettingsFromNewEEPROM(newEEPROM);
             MassCal.ZSC31150_EEPROMMAP.setFromArray8bit(newEEPROM.toArray8bit());
             populateTextboxFromEEPROM();
         }
 
-        private void CopyMassCallEEPROMToNewEEPROMByValue(ZSC31150_EEPROMMAP_Class newEEPROM)
+        private void CopyMassCalEEPROMToNewEEPROMByValue(ZSC31150_EEPROMMAP_Class newEEPROM)
         {
             newEEPROM.ADJREF = MassCal.ZSC31150_EEPROMMAP.ADJREF;
             newEEPROM.CFGAFE = MassCal.ZSC31150_EEPROMMAP.CFGAFE;
