@@ -7,7 +7,7 @@ using System.Text;
 namespace FenroVio.DeviceProgramming.Devices
 {
     //16 bit unsigned register
-    [BitFieldNumberOfBitsAttribute((byte)16)]
+    [BitFieldNumberOfBitsAttribute(16)]
     public struct BasicRegister_t : IBitField
     {
         [BitFieldInfoAttribute(offset: 0x0, length: 16)]
@@ -15,7 +15,7 @@ namespace FenroVio.DeviceProgramming.Devices
     }
 
     //16 bit signed register
-    [BitFieldNumberOfBitsAttribute((byte)16)]
+    [BitFieldNumberOfBitsAttribute(16)]
     public struct BasicSignedRegister_t : IBitField
     {
         [BitFieldInfoAttribute(offset: 0x0, length: 16)]
@@ -250,7 +250,7 @@ namespace FenroVio.DeviceProgramming.Devices
             {
                 return true;
             }
-            number = ((int)bytes[3] << 24) | ((int)bytes[2] << 16) | ((int)bytes[1] << 8) | ((int)bytes[0]);
+            number = (bytes[3] << 24) | (bytes[2] << 16) | (bytes[1] << 8) | bytes[0];
             return false;
         }
 
