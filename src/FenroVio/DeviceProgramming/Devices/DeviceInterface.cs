@@ -62,12 +62,12 @@ namespace FenroVio.DeviceProgramming.Devices
             byte[] arr8 = new byte[0];
             for (int i = 0; i < arr16.Length; i++)
             {
-                //switch byte order to LSB first
+                //switch byte order to MSB first
                 byte[] bytes = BitConverter.GetBytes(arr16[i]);
                 if (BitConverter.IsLittleEndian)
                 {
-                    byte[] littleEndianBytes = { bytes[1], bytes[0] };
-                    arr8 = (arr8.Concat(littleEndianBytes)).ToArray();
+                    byte[] bigEndianBytes = { bytes[1], bytes[0] };
+                    arr8 = (arr8.Concat(bigEndianBytes)).ToArray();
                 }
                 else
                 {
