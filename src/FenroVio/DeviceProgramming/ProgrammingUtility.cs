@@ -94,15 +94,15 @@ namespace FenroVio.DeviceProgramming
             // Frame is 0xA5, 0x5A, body length, body; the length fits one byte, so bodies over 255
             // bytes would wrap.
             byte[] ReceiveData = new byte[data.Length + 3];
-            ReceiveData[0] = (byte)0xA5;
-            ReceiveData[1] = (byte)0x5A;
+            ReceiveData[0] = 0xA5;
+            ReceiveData[1] = 0x5A;
             ReceiveData[2] = (byte)(data.Length);
             data.CopyTo(ReceiveData, 3);
             string outputMessage;
 
             status = fTDI.SendData(ReceiveData, ReceiveData.Length,out outputMessage);
 
-            if ((uint)status != (uint)FTDI_Interface.FTDI_Info.OK)
+            if (status != FTDI_Interface.FTDI_Info.OK)
             {
                 GenericOutputDebug("Failed to Send Data\r\n");
                 return null;
@@ -114,7 +114,7 @@ namespace FenroVio.DeviceProgramming
             // replaced by the received buffer here.
             status = fTDI.GetReceiveData((expectedByteLengthReceived + 4),(int)(timeout_ms * DelayMultiplier), out ReceiveData, out uint readBytes, out outputMessage);
 
-            if ((uint)status != (uint)FTDI_Interface.FTDI_Info.OK)
+            if (status != FTDI_Interface.FTDI_Info.OK)
             {
                 GenericOutputDebug(outputMessage);
                 GenericOutputDebug("Failed to Receive Data\r\n");
