@@ -67,7 +67,7 @@ namespace FenroVio.Utilities
                 var info = prop.GetCustomAttribute(typeof(BitFieldInfoAttribute)) as BitFieldInfoAttribute;
                 if (info != null && prop.CanWrite)
                 {
-                    UInt16 mask = (UInt16) (Math.Pow(2, (double) info.Length) - 1);
+                    UInt16 mask = (UInt16) (Math.Pow(2, info.Length) - 1);
                     object propVal = Convert.ChangeType((value >> info.Offset) & mask, prop.PropertyType);
                     prop.SetValue(obj, propVal);
                 }
@@ -89,7 +89,7 @@ namespace FenroVio.Utilities
                 {
                     // The mask is positive, so the result is never negative and a signed field is
                     // not sign-extended; a 4-bit field holding 0xF yields 15, not -1.
-                    UInt16 mask = (UInt16)(Math.Pow(2, (double)info.Length) - 1);
+                    UInt16 mask = (UInt16)(Math.Pow(2, info.Length) - 1);
                     object propVal = Convert.ChangeType((short)((value >> info.Offset) & mask), prop.PropertyType);
                     prop.SetValue(obj, propVal);
                 }
