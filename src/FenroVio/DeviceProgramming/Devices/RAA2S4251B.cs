@@ -384,7 +384,7 @@ namespace FenroVio.DeviceProgramming.Devices
             
             // The register address is sent big-endian. The reply is one status byte followed by
             // two big-endian data bytes.
-            UInt16GetBigEndianBytes((UInt16)register, out byte[] regBytes);
+            UInt16GetBigEndianBytes(register, out byte[] regBytes);
             byte[] resp = programmingUtility.Command(0x7F, regBytes, _defaultTimeout, 3);
             if (programmingUtility.isFail(resp))
             {
@@ -408,8 +408,8 @@ namespace FenroVio.DeviceProgramming.Devices
         /// <returns></returns>
         public bool WriteShadowWord(ushort register, UInt16 value)
         {
-            UInt16GetBigEndianBytes((UInt16)register, out byte[] regBytes);
-            UInt16GetBigEndianBytes((UInt16)value, out byte[] valueBytes);
+            UInt16GetBigEndianBytes(register, out byte[] regBytes);
+            UInt16GetBigEndianBytes(value, out byte[] valueBytes);
 
             // The payload is 4 bytes: the register address and then the value, each big-endian.
             byte[] txBytes = regBytes.Concat(valueBytes).ToArray();
@@ -464,8 +464,8 @@ namespace FenroVio.DeviceProgramming.Devices
         private bool WriteNVMWord(UInt16 register, UInt16 value)
         {
 
-            UInt16GetBigEndianBytes((UInt16)register, out byte[] regBytes);
-            UInt16GetBigEndianBytes((UInt16)value, out byte[] valueBytes);
+            UInt16GetBigEndianBytes(register, out byte[] regBytes);
+            UInt16GetBigEndianBytes(value, out byte[] valueBytes);
 
             byte[] txBytes = regBytes.Concat(valueBytes).ToArray();
 
@@ -537,7 +537,7 @@ namespace FenroVio.DeviceProgramming.Devices
         /// </summary>
         private static void UInt16GetBigEndianBytes(UInt16 value, out byte[] bytes)
         {
-            bytes = BitConverter.GetBytes((UInt16)value);
+            bytes = BitConverter.GetBytes(value);
             // Reverse if this system is little-endian
             if (BitConverter.IsLittleEndian)
             {
