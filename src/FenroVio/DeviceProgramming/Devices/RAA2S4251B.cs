@@ -138,7 +138,7 @@ namespace FenroVio.DeviceProgramming.Devices
 
             // 58 words come back as 116 bytes, read from shadow word 0. The map is updated only
             // when the read succeeds.
-            if (ReadShadowBurst(0, 58, out byte[] arr) == false)
+            if (ReadShadowBurst(0, RAA2S4251B_EEPROM_MAP.NumApplicationConfigRegisters, out byte[] arr) == false)
             {
                 RAA2S4251B_EEPROM_MAP.setFromArray8bit(arr);
                 return false;
