@@ -16,7 +16,7 @@ namespace FenroVio.DeviceProgramming.Devices
         /// count changes the length of toArray16bit, toArray8bit and the minimum length
         /// setFromArray8bit accepts.
         /// </summary>
-        public const int NumApplicationConfigRegisters = (byte)0x3A;
+        public const int NumApplicationConfigRegisters = 0x3A;
 
         /// <summary>
         /// Untyped whole-word view. Addresses that several register views share (0x22 to 0x26,
@@ -1480,7 +1480,7 @@ namespace FenroVio.DeviceProgramming.Devices
         {
             // Throws ArgumentException if the input is null or shorter than 116 bytes. No register
             // is changed in that case, because the check comes before the loop.
-            if (arr == null || arr.Length < 0x3A*2)
+            if (arr == null || arr.Length < NumApplicationConfigRegisters*2)
             {
                 throw new ArgumentException("Array null or wrong length");
             }
