@@ -1589,8 +1589,6 @@ namespace FenroVio.DeviceProgramming.Devices
         /// </summary>
         public void UpdateSignature()
         {
-            UInt16[] dataArray = this.toArray16bit();
-            UInt16 crcLen = (UInt16)(dataArray.Count() - 1);
             UInt16 dataToBeChecked = 15;
 
             UInt16[] data = this.toArray16bit();
@@ -1626,7 +1624,7 @@ namespace FenroVio.DeviceProgramming.Devices
             IBitField crcField = this.ApplCfgCrc;
             // The stored checksum is the bitwise complement of the low 16 bits of the running
             // value. For example, a running value of 3 gives 0xFFFC.
-            crcField.UpdateFromUInt16((UInt16)Convert.ToUInt16(~tempCrc & 0xFFFF));
+            crcField.UpdateFromUInt16(Convert.ToUInt16(~tempCrc & 0xFFFF));
             // The struct is boxed through IBitField so that the update applies to the box. It is
             // then unboxed and written back, because updating a struct copy alone would be lost.
             this.ApplCfgCrc = (ApplCfgCrc_t)crcField;
