@@ -305,15 +305,13 @@ namespace FenroVio.DeviceProgramming.Devices
                 // gives 1.
                 Array.Copy(bytes, 0, tmp, 0, tmp.Length - 1);
                 Array.Reverse(tmp);
-                var test = BitConverter.ToInt32(tmp, 0) >> 8;
-                return test;
+                return BitConverter.ToInt32(tmp, 0) >> 8;
             }
             else
             {
                 var tmp = new byte[4];
                 Array.Copy(bytes, 1, tmp, 1, tmp.Length - 1);
-                var test = BitConverter.ToInt32(bytes, 1) >> 8;
-                return test;
+                return BitConverter.ToInt32(bytes, 1) >> 8;
             }
         }
         #endregion
