@@ -109,7 +109,6 @@ namespace FenroVio.DeviceProgramming.Devices
         }
         private float UnPackFloatFromByteArray(byte[] byteArray, int index)
         {
-            float f = 0;
             byte[] floatBytes = new byte[4];
             if (System.BitConverter.IsLittleEndian)
             {
@@ -127,20 +126,13 @@ namespace FenroVio.DeviceProgramming.Devices
                 floatBytes[3] = byteArray[index];
             }
 
-            f = System.BitConverter.ToSingle(floatBytes, 0);
-
-            return f;
+            return System.BitConverter.ToSingle(floatBytes, 0);
 
         }
         private uint UnPackUint32FromByteArray(byte[] byteArray, int index)
         {
-            uint u;
-
             // Reverses PackUint32ToByteArray: byte index+3 becomes the most significant byte.
-            u = (uint)(byteArray[index] | (uint)((byteArray[index + 1]) << 8) | (uint)((byteArray[index + 2]) << 16) | (uint)((byteArray[index + 3]) << 24));
-            
-
-            return u;
+            return (uint)(byteArray[index] | (uint)((byteArray[index + 1]) << 8) | (uint)((byteArray[index + 2]) << 16) | (uint)((byteArray[index + 3]) << 24));
 
         }
         
