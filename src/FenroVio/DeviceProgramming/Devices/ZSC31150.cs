@@ -71,11 +71,11 @@ namespace FenroVio.DeviceProgramming.Devices
             if (ZSC31150_EEP_WRITE_EN())
                 return true;   // failure
 
-            // Step 2 write the serial word
-            byte[] serialWords = ZSC31150_EEPROMMAP.toArray8bit();
+            // Step 2 write the EEPROM bytes
+            byte[] eepromBytes = ZSC31150_EEPROMMAP.toArray8bit();
             // The burst write sends all 38 bytes, Signature and the FreeMem words included. The
             // FreeMem words are not covered by the signature computation.
-            if (ZSC31150_WRITE_ALL(serialWords))
+            if (ZSC31150_WRITE_ALL(eepromBytes))
             {
                 // Command 0x1C is sent even after a failed burst write, so the chip is asked to
                 // regenerate its signature whatever the outcome. Only the write result decides the
@@ -99,13 +99,13 @@ namespace FenroVio.DeviceProgramming.Devices
                     return true;   // failure
             }
 
-            byte[] serialWords;
-            if (ZSC31150_READ_ALL(out serialWords))
+            byte[] eepromBytes;
+            if (ZSC31150_READ_ALL(out eepromBytes))
                 return true;  // failure
 
-            // Runs only on success. On failure serialWords is null and the map keeps its earlier
+            // Runs only on success. On failure eepromBytes is null and the map keeps its earlier
             // contents.
-            ZSC31150_EEPROMMAP.setFromArray8bit(serialWords);
+            ZSC31150_EEPROMMAP.setFromArray8bit(eepromBytes);
             return false;  // success
         }
 
