@@ -381,7 +381,7 @@ namespace FenroVio.DeviceProgramming.Devices
             // and the two free words after it are left out, so changing FreeMem1 or FreeMem2 never
             // changes the signature. If a word is inserted before ADJREF in toArray16bit, this
             // count must change with it.
-            UInt16 sum = 29;
+            UInt16 wordCount = 29;
             // The checksum walks the words in the order toArray16bit returns them, so that order
             // is part of the signature and must match the chip's memory order.
             UInt16[] data = this.toArray16bit();
@@ -391,7 +391,7 @@ namespace FenroVio.DeviceProgramming.Devices
             Int32 crcPoly = 0xA005;
             Int32 l_crc;
             Int32 j;
-            for (int i = 0; i < sum ; i++)
+            for (int i = 0; i < wordCount ; i++)
             {
                 // Each data word is XORed into the low 16 bits before its feedback bit is taken.
                 crc ^= data[i];
