@@ -16,7 +16,7 @@ namespace FenroVio.DeviceProgramming.Devices
         /// count changes the length of toArray16bit, toArray8bit and the minimum length
         /// setFromArray8bit accepts.
         /// </summary>
-        public const int NumApplicationConfigRegisters = (byte)0x3A;
+        public const int NumApplicationConfigRegisters = 0x3A;
 
         /// <summary>
         /// Untyped whole-word view. Addresses that several register views share (0x22 to 0x26,
@@ -1480,7 +1480,7 @@ namespace FenroVio.DeviceProgramming.Devices
         {
             // Throws ArgumentException if the input is null or shorter than 116 bytes. No register
             // is changed in that case, because the check comes before the loop.
-            if (arr == null || arr.Length < 0x3A*2)
+            if (arr == null || arr.Length < NumApplicationConfigRegisters*2)
             {
                 throw new ArgumentException("Array null or wrong length");
             }
@@ -1589,8 +1589,6 @@ namespace FenroVio.DeviceProgramming.Devices
         /// </summary>
         public void UpdateSignature()
         {
-            UInt16[] dataArray = this.toArray16bit();
-            UInt16 crcLen = (UInt16)(dataArray.Count() - 1);
             UInt16 dataToBeChecked = 15;
 
             UInt16[] data = this.toArray16bit();
@@ -1626,7 +1624,7 @@ namespace FenroVio.DeviceProgramming.Devices
             IBitField crcField = this.ApplCfgCrc;
             // The stored checksum is the bitwise complement of the low 16 bits of the running
             // value. For example, a running value of 3 gives 0xFFFC.
-            crcField.UpdateFromUInt16((UInt16)Convert.ToUInt16(~tempCrc & 0xFFFF));
+            crcField.UpdateFromUInt16(Convert.ToUInt16(~tempCrc & 0xFFFF));
             // The struct is boxed through IBitField so that the update applies to the box. It is
             // then unboxed and written back, because updating a struct copy alone would be lost.
             this.ApplCfgCrc = (ApplCfgCrc_t)crcField;
